@@ -5,7 +5,7 @@ using G90Pro.MainTab;
 using G90Pro.Properties;
 using G90Pro.子界面;
 using Microsoft.Win32;
-using BrivoLor;
+using Util.Controls;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,7 +1,6 @@
 using System.Management;
 using System.Windows;
 using System.IO.Ports;
-using G90Pro.UI;
 using System.Windows.Threading;
 using Newtonsoft.Json;
 using System.Windows.Forms;

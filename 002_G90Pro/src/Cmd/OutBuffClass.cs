@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Util.Control;
-using G90Pro.Win.MainWin;
 using Common;
 
 namespace G90Pro.Cmd

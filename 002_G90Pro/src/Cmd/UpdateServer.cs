@@ -5,12 +5,9 @@ using System.Xml;
 using System.IO;
 using System.Net;
 using System.Xml.Serialization;
-using G90Pro.Command;
 using System.Collections;
 using System.Windows;
-using G90Pro.Command.DataSqliteHelper.DataAccess;
 using System.Windows.Controls;
-using G90Pro.Command.CommonHelper;
 
 namespace G90Pro.Cmd
 {

@@ -4,9 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using ZHX;
+using Util.Controls;
 using G90Pro.Cmd;
-using UtilityClass;
 
 namespace G90Pro.CmdTab
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using SYRONOR;
+using Util.Controls;
 using G90Pro.子界面;
 namespace G90Pro.CmdTab
 {

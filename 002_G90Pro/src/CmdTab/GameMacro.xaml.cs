@@ -1,5 +1,4 @@
 using G90Pro.MainTab;
-using SYRONOR;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;

@@ -5,6 +5,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using G90Pro.Cmd;
+using Util.Controls;
 using G90Pro;
 
 namespace G90Pro.CmdTab
@@ -14,8 +15,8 @@ namespace G90Pro.CmdTab
     /// </summary>
     public partial class HotSetting : UserControl
     {
-        public List<SYRONOR.IconButton> ListIcon = new List<SYRONOR.IconButton>();
-        public SYRONOR.IconButton TempIconButton;
+        public List<IconButton> ListIcon = new List<IconButton>();
+        public IconButton TempIconButton;
         public byte KeyID;
         public byte Byte1;
         public byte Byte2;
@@ -103,7 +104,7 @@ namespace G90Pro.CmdTab
         /// </summary>
         private void bt_Left_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            SYRONOR.IconButton icon = sender as SYRONOR.IconButton;
+            IconButton icon = sender as IconButton;
             this.TempIconButton = icon;
             this.IconButtonClick(this.TempIconButton);
             this.hotsetdata();
@@ -186,9 +187,9 @@ namespace G90Pro.CmdTab
         /// IsEnable false marks the selected icon. Afterwards at most one icon is selected; an icon
         /// not in ListIcon leaves none selected.
         /// </summary>
-        public void IconButtonClick(SYRONOR.IconButton icon)
+        public void IconButtonClick(IconButton icon)
         {
-            foreach (SYRONOR.IconButton ic in this.ListIcon)
+            foreach (IconButton ic in this.ListIcon)
             {
                 if (ic == icon)
                     ic.IsEnable = false;
@@ -207,7 +208,7 @@ namespace G90Pro.CmdTab
 
         public void ClearIsEnable()
         {
-            foreach (SYRONOR.IconButton ic in this.ListIcon)
+            foreach (IconButton ic in this.ListIcon)
             {
                 if (!ic.IsEnable)
                     ic.IsEnable = true;

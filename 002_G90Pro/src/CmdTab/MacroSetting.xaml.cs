@@ -8,7 +8,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using G90Pro;
 using G90Pro.Cmd;
-using SYRONOR;
+using Util.Controls;
 using G90Pro.MainTab;
 namespace G90Pro.CmdTab
 {

@@ -7,7 +7,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using G90Pro;
 using G90Pro.Cmd;
-using SYRONOR;
+using Util.Controls;
 namespace G90Pro.CmdTab
 {
     /// <summary>

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using SYRONOR;
+using Util.Controls;
 using G90Pro.Cmd;
 namespace G90Pro.CmdTab
 {

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using G90Pro.Cmd;
-using NingTao;
+using Util.Controls;
 
 namespace G90Pro.MainTab
 {
@@ -99,10 +99,10 @@ namespace G90Pro.MainTab
         {
             // The dialog opens on release because the press is swallowed by the
             // PreviewMouseLeftButtonDown handler.
-            ShowCmdFuc(sender as NingTao.imageButton);
+            ShowCmdFuc(sender as imageButton);
         }
 
-        public void ShowCmdFuc(NingTao.imageButton btn)
+        public void ShowCmdFuc(imageButton btn)
         {
             // Counts keys whose KeyID is 176, then removes the clicked key from the count if it is
             // one. For example, if only btnLeft holds 176, clicking it gives 1 - 1 = 0 and the
@@ -151,7 +151,7 @@ namespace G90Pro.MainTab
         {
             // Tags 6 and 7 are listed out of order but still map to btn_no7 and btn_no8. Tags
             // outside 0 to 8 change nothing.
-            switch (Convert.ToInt16((sender as NingTao.imageButton).Tag))
+            switch (Convert.ToInt16((sender as imageButton).Tag))
             {
                 case 0:
                     btn_no1.ImageUp = new BitmapImage(new Uri("pack://application:,,,/Resources/1b.png"));
@@ -187,7 +187,7 @@ namespace G90Pro.MainTab
         private void btnLeft_MouseLeave(object sender, MouseEventArgs e)
         {
             // Puts back the "c" image that the matching MouseEnter case replaced with "b".
-            switch (Convert.ToInt16((sender as NingTao.imageButton).Tag))
+            switch (Convert.ToInt16((sender as imageButton).Tag))
             {
                 case 0:
                     btn_no1.ImageUp = new BitmapImage(new Uri("pack://application:,,,/Resources/1c.png"));
@@ -223,7 +223,7 @@ namespace G90Pro.MainTab
 
         private void btn_no1_MouseEnter(object sender, MouseEventArgs e)
         {
-            string String = (sender as NingTao.imageButton).Name;
+            string String = (sender as imageButton).Name;
         }
 
 

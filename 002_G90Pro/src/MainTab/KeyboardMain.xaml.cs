@@ -10,7 +10,6 @@ using G90Pro.子界面;
 using G90Pro.Cmd;
 using G90Pro.Control;
 using Util.Controls;
-using BrivoLor;
 
 namespace G90Pro.MainTab
 {

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using G90Pro.Cmd;
 using System.Threading;
-using BrivoLor;
+using Util.Controls;
 using Keys = System.Windows.Forms.Keys;
 
 namespace G90Pro.MainTab

@@ -1,5 +1,4 @@
 using G90Pro.Cmd;
-using BrivoLor.HelpFuntion;
 using System;
 using System.Windows;
 using System.Windows.Controls;

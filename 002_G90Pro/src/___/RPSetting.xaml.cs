@@ -6,7 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using G90Pro.Cmd;
-using BrivoLor;
+using Util.Controls;
 
 namespace G90Pro.子界面
 {

@@ -3,10 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using BrivoLor;
+using Util.Controls;
 using G90Pro.Cmd;
 using System.Windows.Interop;
-using G90Pro.SQL;
 using System.Threading;
 using System.Data.SQLite;
 
