@@ -19,7 +19,7 @@ namespace G90Pro.CmdTab
         /// This is the last clicked button. hotsetdata reads it, so it must be set before that
         /// call.
         /// </summary>
-        public SYRONOR.IconButton TempIconButton;
+        public IconButton TempIconButton;
         public byte KeyID, Byte1, Byte2, Byte3, Byte4;               //控件标示
         public List<IconButton> ListIcon = new List<IconButton>();   //所有切换触发显示按钮列表
         public MediaSetting()
