@@ -474,7 +474,7 @@ namespace G90Pro
         {
             // Memory is trimmed when the window hides to the tray, because the process keeps
             // running there.
-            Kernel32.FlushMemory();
+            BootLoader.FlushMemory.Flush();
 
             ShowInTaskbar = false;
 
@@ -519,7 +519,7 @@ namespace G90Pro
             // Marking the preview event handled stops the bubbling MouseLeftButtonDown, so the
             // window's DragMove does not start from this button.
             e.Handled = true;
-            Kernel32.FlushMemory();
+            BootLoader.FlushMemory.Flush();
 
             WindowState = WindowState.Minimized;
         }
@@ -658,7 +658,7 @@ namespace G90Pro
             }
             else
             {
-                Kernel32.FlushMemory();
+                BootLoader.FlushMemory.Flush();
 
             }
         }
