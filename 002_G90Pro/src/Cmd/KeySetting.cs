@@ -95,7 +95,13 @@ namespace G90Pro.Cmd
             热键功能 = 2,
             附件功能 = 3,
             媒体命令 = 4,
-            键盘命令 = 5
+            键盘命令 = 5,
+            // MyXml.SelectKeyType's names for the 0xFD codes. They are the categories of the pages
+            // that build those codes (HotSetting, AccessorySetting, KeyBoardSetting), so ShowCmd
+            // opens the right page for them.
+            鼠标单键 = 热键功能,
+            鼠标组合键 = 附件功能,
+            飞天键 = 键盘命令
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -60,6 +60,17 @@ namespace G90Pro.Cmd
         /// One shared list, and GetLanguageList returns this same instance.
         /// </summary>
         public static List<string> liCurrentLan = new List<string>();
+        /// <summary>
+        /// Named positions in liCurrentLan, for the texts the wheel window shares with the other
+        /// settings windows (124, 125 and 127 are also read by number there).
+        /// </summary>
+        public enum LanSet
+        {
+            恢复默认 = 124,
+            保存 = 125,
+            滚轮灵敏度 = 127,
+            滚轮翻页功能 = 128
+        }
         public static string m_sXmlFolderDir;//用户配置文件存储目录
         public static string LanFolderDir = Application.StartupPath.ToString() + "\\DataFile\\LanguageFile";//初始配置文档存储目录
         public static string UserLanFolderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\LanguageFile";//用户重置配置文档存储目录
