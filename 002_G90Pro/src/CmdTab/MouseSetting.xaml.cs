@@ -98,8 +98,8 @@ namespace G90Pro.CmdTab
         {
             KeyID = MyKey;
             ClearIsEnable();
-            // Tags are hex text, so "0A" gives 10, and the panel covers codes 0x01 to 0x0F. A
-            // KeyID outside that range leaves every button enabled.
+            // Tags are hex text, so "B0" gives 0xB0 (left click), the codes SelectFunction and
+            // SelectKeyType know. A KeyID that matches no tag leaves every button enabled.
             IconButton item = ListIcon.Find(delegate (IconButton var) { return Convert.ToInt16(var.Tag.ToString(),16) == KeyID; });
             if (item != null)
                 item.IsEnable = false;
@@ -119,7 +119,7 @@ namespace G90Pro.CmdTab
             if (bt != null)
             {
                 bt.IsEnable = false;
-                // The Tag is parsed as hex, so "0E" gives 0x0E (14).
+                // The Tag is parsed as hex, so "C1" gives 0xC1 (193).
                 KeyID = Convert.ToByte(bt.Tag.ToString(), 16);
                 Byte1 = 0;
                 Byte2 = 0;

@@ -42,10 +42,9 @@ namespace G90Pro.MainTab
         {
             //从数据库中读取滚轮设置
             System.Data.DataTable dt = SQLManage.SelectData(MainWindow.MyDirEntity, SQLManage.SaveType.Roller, MainWindow.CurrentProfile);
-            if (dt != null)
+            if (dt.Rows.Count > 0)
             {
-                // A non-null table is taken to hold at least one row: column 0 is the speed,
-                // column 1 the page flag.
+                // Column 0 is the speed, column 1 the page flag.
                 WheelSpeed = Convert.ToInt16(dt.Rows[0][0]);
                 WheelPage = Convert.ToInt16(dt.Rows[0][1]);
             }

@@ -36,7 +36,7 @@ namespace G90Pro.子界面
                    MainWindow.MyDirEntity,
                    SQLManage.SaveType.MousePoint,
                    MainWindow.CurrentProfile);
-            if (data != null)
+            if (data.Rows.Count > 0)
             {
                 slider1.Value = Convert.ToInt16(data.Rows[0][0]);
                 MousePointaccuracy = Convert.ToInt16(data.Rows[0][1]);

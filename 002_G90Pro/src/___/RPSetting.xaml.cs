@@ -45,7 +45,7 @@ namespace G90Pro.子界面
             Bind(MainWindow.MyDirEntity.ReportRate);         
         }
         /// <summary>
-        /// Device codes map to buttons: 0 is 1000, 2 is 500, 8 is 125.
+        /// Device codes map to buttons: 0 is 1000, 1 is 250, 2 is 500, 8 is 125 (the buttons' Tags).
         /// </summary>
         public void Bind(int hz)
         {
@@ -61,6 +61,7 @@ namespace G90Pro.子界面
                     btn125.IsEnable = false;
                     break;
                 case 1:
+                    btn250.IsEnable = false;
                     break;
             }
         }
@@ -138,6 +139,7 @@ namespace G90Pro.子界面
             TempRP = Convert.ToInt16((listimgbtn.Find(x => x.IsEnable == false)).Tag);
             MainWindow.MyDirEntity.ReportRate = TempRP;
             OutBuffClass.SettingRP();
+            SQLManage.SaveMode(MainWindow.CurMouseProfileIndex, MainWindow.MyDirEntity);
             Close();
         }
     }

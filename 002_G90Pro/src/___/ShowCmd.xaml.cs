@@ -155,39 +155,41 @@ namespace G90Pro.子界面
         private void btnOK_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             KeySetting temp = _nSetting;
+            // The bytes go in before KeyID, because the KeyID setter builds the name and the type
+            // from them.
             switch (MyCmd.SelectedIndex)
             {
                 case 0:
                     // A KeyID of 0 means nothing was picked. The dialog stays open and the setting
                     // is not changed.
                     if (btnMacro.KeyID == 0) return;
-                    _nSetting.KeyID = btnMacro.KeyID;
                     _nSetting.Byte1 = btnMacro.Byte1;
                     _nSetting.Byte2 = btnMacro.Byte2; _nSetting.Byte3 = btnMacro.Byte3; _nSetting.Byte4 = btnMacro.Byte4;
+                    _nSetting.KeyID = btnMacro.KeyID;
                     break;
                 case 1:
                     if (btnMouse.KeyID == 0) return;
-                    _nSetting.KeyID = btnMouse.KeyID;
                     _nSetting.Byte1 = btnMouse.Byte1;
                     _nSetting.Byte2 = btnMouse.Byte2; _nSetting.Byte3 = btnMouse.Byte3; _nSetting.Byte4 = btnMouse.Byte4;
+                    _nSetting.KeyID = btnMouse.KeyID;
                     break;
                 case 2:
                     if (btnHot.KeyID == 0) return;
-                    _nSetting.KeyID = btnHot.KeyID;
                     _nSetting.Byte1 = btnHot.Byte1;
                     _nSetting.Byte2 = btnHot.Byte2; _nSetting.Byte3 = btnHot.Byte3; _nSetting.Byte4 = btnHot.Byte4;
+                    _nSetting.KeyID = btnHot.KeyID;
                     break;
                 case 3:
                     if (btnAcess.KeyID == 0) return;
-                    _nSetting.KeyID = btnAcess.KeyID;
                     _nSetting.Byte1 = btnAcess.Byte1;
                     _nSetting.Byte2 = btnAcess.Byte2; _nSetting.Byte3 = btnAcess.Byte3; _nSetting.Byte4 = btnAcess.Byte4;
+                    _nSetting.KeyID = btnAcess.KeyID;
                     break;
                 case 4:
                     if (btnMedia.KeyID == 0) return;
-                    _nSetting.KeyID = btnMedia.KeyID;
                     _nSetting.Byte1 = btnMedia.Byte1;
                     _nSetting.Byte2 = btnMedia.Byte2; _nSetting.Byte3 = btnMedia.Byte3; _nSetting.Byte4 = btnMedia.Byte4;
+                    _nSetting.KeyID = btnMedia.KeyID;
                     break;
                 // The keyboard bytes are copied before the empty test. Byte4 is not part of the
                 // test, so a value in Byte4 alone still counts as empty. In that case the dialog
