@@ -341,6 +341,7 @@ namespace G90Pro
             // The file directories are set up before the language list is read. CreateLanguage
             // must fill liCurrentLan before LoaderLanguage indexes into it.
             Myxml.InitFileDir();//读取配置文件需要导入的表数据,初始化客户文件存储目录 
+            InitDriverEntityList();
             //加载语言包
 
             CreateLanguage();
@@ -348,6 +349,50 @@ namespace G90Pro
             LoaderLanguage();
             CreateNewsThread();
 
+        }
+        /// <summary>
+        /// Reads the three onboard profiles from the stored Profile rows into DriverEntityList and
+        /// makes the applied one (else slot 0) MyDirEntity. A row without a key list gets nine
+        /// empty keys, which DefaultFuc fills with the factory codes.
+        /// </summary>
+        public void InitDriverEntityList()
+        {
+            DriverEntityList.Clear();
+            DataTable dt = SQLManage.SelectData(null, SQLManage.SaveType.ProfileSelectAll, string.Empty);
+            foreach (DataRow row in dt.Select(string.Empty, "Number"))
+            {
+                DriverEntity de = new DriverEntity();
+                de.Number = Convert.ToInt32(row["Number"]);
+                de.ProfileName = row["ProfileName"].ToString();
+                de.Apply = Convert.ToBoolean(row["Apply"]);
+                de.IsChooseLink = row["IsChooseLink"] != DBNull.Value && Convert.ToBoolean(row["IsChooseLink"]);
+                de.linkName = row["LinkName"].ToString();
+                DataRow full = SQLManage.SelectData(de, SQLManage.SaveType.Profile, de.ProfileName).Rows[0];
+                if (full["KeyList"] is byte[])
+                    de.Key_List = SQLManage.DeserializeJsonToObject<ObservableCollection<KeySetting>>(SQLManage.DeSerializeDataToString((byte[])full["KeyList"]));
+                if (de.Key_List == null || de.Key_List.Count == 0)
+                {
+                    de.Key_List = new ObservableCollection<KeySetting>();
+                    for (byte i = 0; i < 9; i++) de.Key_List.Add(new KeySetting() { KeyIndex = i });
+                }
+                de.Device = full["Mouse"].ToString();
+                de.CurrentDPILv = Convert.ToInt32(full["DPILevel"]);
+                string[] x = full["DPIXData"].ToString().Split(' '), y = full["DPIYData"].ToString().Split(' ');
+                if (x.Length >= 5 && y.Length >= 5)
+                {
+                    de.DPI1_X = Convert.ToInt32(x[0]); de.DPI2_X = Convert.ToInt32(x[1]); de.DPI3_X = Convert.ToInt32(x[2]); de.DPI4_X = Convert.ToInt32(x[3]); de.DPI5_X = Convert.ToInt32(x[4]);
+                    de.DPI1_Y = Convert.ToInt32(y[0]); de.DPI2_Y = Convert.ToInt32(y[1]); de.DPI3_Y = Convert.ToInt32(y[2]); de.DPI4_Y = Convert.ToInt32(y[3]); de.DPI5_Y = Convert.ToInt32(y[4]);
+                }
+                de.ReportRate = Convert.ToInt32(full["Reportrate"]);
+                if (full["Light_Type_Data_1"] is byte[]) de.Light_Type_Data_1 = (byte[])full["Light_Type_Data_1"];
+                if (full["Light_Type_Data_2"] is byte[]) de.Light_Type_Data_2 = (byte[])full["Light_Type_Data_2"];
+                DriverEntityList.Add(de);
+            }
+            CurMouseProfileIndex = Math.Max(0, DriverEntityList.FindIndex(d => d.Apply));
+            MyDirEntity = DriverEntityList[CurMouseProfileIndex];
+            chk_linkExe.IsChecked = MyDirEntity.IsChooseLink;
+            if (DriverEntityList.Exists(d => d.IsChooseLink)) StartCheckPross();
+            DefaultFuc();
         }
         public void CreateLanguage()
         {
@@ -366,6 +411,7 @@ namespace G90Pro
             Profile_LocalList.list.ItemsSource = FwProfileNames;
             Profile_LocalList.list.SelectedValue = CurMouseProfileIndex;
             CurrentProfile= FwProfileNames[CurMouseProfileIndex].Name;
+            chk_linkExe.IsChecked = DriverEntityList[CurMouseProfileIndex].IsChooseLink;
         }
         /// <summary>
         /// 创建获取设备信息
@@ -597,7 +643,9 @@ namespace G90Pro
         }
         private void bt_editPro_Click(object sender, RoutedEventArgs e)
         {
-
+            txt_ProfileEdit.Text = MyDirEntity.ProfileName;
+            grid_ProfileEdit.Visibility = System.Windows.Visibility.Visible;
+            txt_ProfileEdit.Focus();
         }
 
         private void bt_addPro_Click(object sender, RoutedEventArgs e)
@@ -875,14 +923,29 @@ namespace G90Pro
             {
                 CurMouseProfileIndex = Profile_LocalList.list.SelectedIndex;
                 CurrentProfile = FwProfileNames[CurMouseProfileIndex].Name;
+                // The chosen slot's stored entity becomes current; SwitchMode_event then binds it.
+                MyDirEntity = DriverEntityList[CurMouseProfileIndex];
                 OutBuffClass.SwitchMode(CurMouseProfileIndex);
             }
 
         }
 
+        /// <summary>
+        /// Renames the current onboard profile: the entity, its stored row (SaveMode matches the
+        /// slot Number) and the profile list.
+        /// </summary>
         private void bt_true_Click(object sender, RoutedEventArgs e)
         {
-
+            string name = txt_ProfileEdit.Text.Trim();
+            if (name.Length > 0)
+            {
+                MyDirEntity.ProfileName = name;
+                DriverEntityList[CurMouseProfileIndex].ProfileName = name;
+                SQLManage.SaveMode(CurMouseProfileIndex, MyDirEntity);
+                SynProfile_Manage.SynFwName();
+                ProfileSwitchCombox();
+            }
+            grid_ProfileEdit.Visibility = System.Windows.Visibility.Hidden;
         }
 
         private void bt_false_Click(object sender, RoutedEventArgs e)
@@ -894,7 +957,7 @@ namespace G90Pro
         {
             if (e.Key == Key.Return)
             {
-
+                bt_true_Click(sender, null);
             }
         }
 
@@ -990,9 +1053,60 @@ namespace G90Pro
 
         }
 
+        /// <summary>
+        /// Links the current profile to a program: checking asks for its .exe, unchecking drops
+        /// the link. The link is stored in the profile's IsChooseLink/LinkName columns, and the
+        /// checkPross thread switches to the profile while that program runs.
+        /// </summary>
         private void chk_linkExe_Click(object sender, RoutedEventArgs e)
         {
+            if (chk_linkExe.IsChecked == true)
+            {
+                OpenFileDialog openWindow = new OpenFileDialog();
+                openWindow.Filter = "Program (*.exe)|*.exe";
+                if (openWindow.ShowDialog() != true)
+                {
+                    chk_linkExe.IsChecked = false;
+                    return;
+                }
+                MyDirEntity.linkName = Path.GetFileNameWithoutExtension(openWindow.FileName);
+            }
+            MyDirEntity.IsChooseLink = chk_linkExe.IsChecked == true;
+            SQLManage.SaveLink(CurMouseProfileIndex, MyDirEntity.IsChooseLink, MyDirEntity.linkName);
+            StartCheckPross();
+        }
 
+        private void StartCheckPross()
+        {
+            if (checkPross == null)
+            {
+                checkPross = new Thread(CheckLinkedProgram);
+                checkPross.IsBackground = true;
+                checkPross.Start();
+            }
+        }
+
+        /// <summary>
+        /// Every two seconds: when the program linked to a profile runs and another profile is
+        /// current, the list selects the linked one, which sends the switch to the mouse.
+        /// </summary>
+        private void CheckLinkedProgram()
+        {
+            while (true)
+            {
+                DataTable dt = SQLManage.SelectData(null, SQLManage.SaveType.ProfileAppSwicth, string.Empty);
+                foreach (DataRow row in dt.Rows)
+                {
+                    int number = Convert.ToInt32(row["Number"]);
+                    if (row["IsChooseLink"] != DBNull.Value && Convert.ToBoolean(row["IsChooseLink"]) && number != CurMouseProfileIndex
+                        && Process.GetProcessesByName(row["LinkName"].ToString()).Length > 0)
+                    {
+                        this.Dispatcher.Invoke(new Action(() => Profile_LocalList.list.SelectedIndex = number));
+                        break;
+                    }
+                }
+                Thread.Sleep(2000);
+            }
         }
 
 

@@ -337,6 +337,20 @@ namespace G90Pro.Cmd
         }
 
         /// <summary>
+        /// Stores whether the profile in slot Mode is linked to a program, and the program's name.
+        /// </summary>
+        public static bool SaveLink(int Mode, bool IsChooseLink, string LinkName)
+        {
+            SQLiteParameter[] parameters =
+            {
+                new SQLiteParameter("@Number", Mode),
+                new SQLiteParameter("@IsChooseLink", IsChooseLink),
+                new SQLiteParameter("@LinkName", LinkName ?? string.Empty)
+            };
+            return ParamSaveData("Update Profile set IsChooseLink = @IsChooseLink,LinkName = @LinkName where Number = @Number", parameters);
+        }
+
+        /// <summary>
         /// Selects which query SelectData builds.
         /// </summary>
         public enum SaveType
