@@ -72,7 +72,8 @@ namespace BootLoader
         public enum CyBootloaderUpdateMode
         {
             MT,
-            AT
+            AT,
+            NONE
         }
 
 

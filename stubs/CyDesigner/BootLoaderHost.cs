@@ -1,0 +1,25 @@
+// Stand-in for the Cypress bootloader-host libraries, written for this project.
+using CyDesigner.Common.Base;
+using CyDesigner.Common.Transport.Settings;
+
+namespace CyDesigner.Common.Tools.CyBootLoaderHost;
+
+public enum CyBootloadAction { PROGRAM, ERASE, VERIFY }
+
+/// <summary>The bootloader host's settings (shared through CyApp.AquireSettings).</summary>
+public class CyBootLoaderHostSettings : ICyTransportSettings { }
+
+/// <summary>
+/// The host application object. The stand-in shows no GUI: it keeps the arguments and makes
+/// itself the current app, so that settings and GetCurrentApp work as the callers expect.
+/// </summary>
+public class CyBootLoaderHostApp : CyApp
+{
+    private readonly string[] m_args;
+
+    public CyBootLoaderHostApp(string[] args, bool showGui)
+    {
+        m_args = (string[])args?.Clone() ?? new string[0];
+        MakeCurrent();
+    }
+}
