@@ -341,10 +341,11 @@ namespace G90Pro
             // The file directories are set up before the language list is read. CreateLanguage
             // must fill liCurrentLan before LoaderLanguage indexes into it.
             Myxml.InitFileDir();//读取配置文件需要导入的表数据,初始化客户文件存储目录 
-            InitDriverEntityList();
             //加载语言包
 
             CreateLanguage();
+            // The stored keys are named from the language list, so the profiles load after it.
+            InitDriverEntityList();
             CreateGetHIDThread();
             LoaderLanguage();
             CreateNewsThread();
