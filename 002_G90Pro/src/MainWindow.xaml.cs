@@ -126,6 +126,7 @@ namespace G90Pro
             MyHID.MouseDataList_event += userMacro.MacroDataListBend;
             MyHID.MouseMacroLeightMax_event += userMacro.MacroLeightMaxToBar;
             MyHID.MouseProfileSwitch_Event += MyHID_MouseProfileSwitch_Event;
+            MyHID.MacroName_event += userMacro.MacroNameBend;
         }
        
         private void MyHID_MouseProfileSwitch_Event(int num)
@@ -398,6 +399,10 @@ namespace G90Pro
                         // again, so names from an earlier detection are not listed twice.
                         MacroMain.MarcoNames.Clear();
                         OutBuffClass.GetMacroHead();
+                        // Then the mouse's macros by name, and the profile in use: the replies fill
+                        // MacroMain.MarcoNames and, through M700SynData_Event, the profile list.
+                        OutBuffClass.GetAllMacroName();
+                        OutBuffClass.SynchronMouseProfile();
                         if (tool != null) tool.GetFWVer();
                         CheckPage();
                     }

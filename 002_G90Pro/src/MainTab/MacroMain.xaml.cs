@@ -1286,6 +1286,17 @@ namespace G90Pro.MainTab
             }));
         }
         /// <summary>
+        /// A macro stored on the mouse, read back by name (0xFC 02). It is listed as one already on
+        /// the mouse, so selecting it reads its steps from there.
+        /// </summary>
+        public void MacroNameBend(int MacroID, string MacroName)
+        {
+            this.Dispatcher.Invoke(new Action(() =>
+            {
+                MarcoNames.Add(new Macro() { MacroID = MacroID, MacroName = MacroName, Number = CopyNumber(1), IsNewMacro = false });
+            }));
+        }
+        /// <summary>
         /// 进度条参数赋值
         /// </summary>
         /// <param name="MacroLeight">脚本容量</param>
