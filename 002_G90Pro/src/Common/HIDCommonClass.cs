@@ -50,8 +50,8 @@ namespace Common
     ///                    macro read, packets laid out as the 0xFD upload's: s the sub-command
     ///                    asked, id the MacroID, k packet 1..t, lo hi the total length, c the
     ///                    data bytes in this packet (at [9]). The data of all packets is what the
-    ///                    upload wrote: name (30 bytes, ConvertKey.Changecode's UTF-16LE), 0, 0,
-    ///                    event length (LE), event records.
+    ///                    upload wrote: name (30 bytes from ConvertKey.Changecode, read back as
+    ///                    UTF-16LE, zero-padded), 0, 0, event length (LE), event records.
     ///                    s = 01 (GetMacroData): after packet t → MouseDataList_event(records)
     ///                    s = 02 (GetAllMacroName): packet 1 of each stored macro →
     ///                    MacroName_event(id, name)
