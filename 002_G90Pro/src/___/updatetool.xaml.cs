@@ -336,6 +336,7 @@ namespace G90Pro.子界面
                     if (!File.Exists(Bootloader.PathFile))
                     {
                         Cmd.OutBuffClass.ShowMsg( FileErrorStr);
+                        MyUpType = UpdateType.固件升级;
                         return;
                     }
                     else
@@ -343,6 +344,8 @@ namespace G90Pro.子界面
                         //如果存在判断固件是否完整
                         if (GetMD5HashFromFile( Bootloader.PathFile).ToUpper() != DT.Rows[0]["MD5"].ToString())
                         {
+                            Cmd.OutBuffClass.ShowMsg(FileMd5ErrorStr);
+                            MyUpType = UpdateType.固件升级;
                             return;
                         }
                     }
