@@ -842,14 +842,14 @@ namespace G90Pro
                     if (tool == null)
                     {
                         // This may be called from a worker thread, so the version check and dialog
-                        // run on the UI thread. The table must have at least one row, and firmware
-                        // older than row 0's version opens the automatic update.
+                        // run on the UI thread. GetFWFile is empty when no UpdateFW row has the
+                        // device's type; firmware older than row 0's version opens the automatic update.
                         this.Dispatcher.Invoke(new System.Action(() =>
                         {
                             //If check you need to rise you can rise Window in this context
 
                             DataTable dt = SQLManage.GetFWFile();
-                            if (MyHID.FWver < Convert.ToInt16(dt.Rows[0]["version"]))
+                            if (dt.Rows.Count > 0 && MyHID.FWver < Convert.ToInt16(dt.Rows[0]["version"]))
                             {
                                 tool = new UpdateTool();
                                 tool.DT = dt;
