@@ -322,7 +322,7 @@ namespace G90Pro.子界面
         /// <summary>
         /// Acts only in 自动升级. DT must already hold a first row with version, DriverName and MD5
         /// columns. The file hash is uppercased before comparison, so the stored MD5 matches only
-        /// as uppercase hex.
+        /// as uppercase hex. A missing or mismatching file is reported and OK then asks for a file.
         /// </summary>
         public void AutoUpdate()
         {
