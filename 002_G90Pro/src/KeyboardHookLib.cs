@@ -25,12 +25,12 @@ namespace G90Pro
             public int scanCode;
             public int flags;
             public int time;
-            public int dwExtraInfo;
+            public IntPtr dwExtraInfo;
         }
 
         public delegate void ProcessKeyHandle(HookStruct param, out bool handle, KeyAction action);
 
-        private delegate int HookProc(int nCode, IntPtr wParam, IntPtr lParam);
+        private delegate IntPtr HookProc(int nCode, IntPtr wParam, IntPtr lParam);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
         private static extern IntPtr SetWindowsHookEx(int idHook, HookProc lpfn, IntPtr hInstance, int threadId);
@@ -39,7 +39,7 @@ namespace G90Pro
         private static extern bool UnhookWindowsHookEx(IntPtr idHook);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        private static extern int CallNextHookEx(IntPtr idHook, int nCode, IntPtr wParam, IntPtr lParam);
+        private static extern IntPtr CallNextHookEx(IntPtr idHook, int nCode, IntPtr wParam, IntPtr lParam);
 
         [DllImport("kernel32.dll")]
         private static extern IntPtr GetModuleHandle(string name);
@@ -72,7 +72,7 @@ namespace G90Pro
             }
         }
 
-        private int KeyboardHookProc(int nCode, IntPtr wParam, IntPtr lParam)
+        private IntPtr KeyboardHookProc(int nCode, IntPtr wParam, IntPtr lParam)
         {
             ProcessKeyHandle handler = callback;
             if (nCode >= 0 && handler != null)
@@ -85,7 +85,7 @@ namespace G90Pro
                     bool handle;
                     handler(hookStruct, out handle, action);
                     if (handle)
-                        return 1;
+                        return (IntPtr)1;
                 }
             }
             return CallNextHookEx(hookHandle, nCode, wParam, lParam);

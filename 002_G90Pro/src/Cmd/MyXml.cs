@@ -495,9 +495,10 @@ namespace G90Pro.Cmd
                 {
                     foreach (XmlNode nodeChild in root2)
                     {
-                        // KeyValue must be 0..255 for Convert.ToByte, and the other numeric fields
-                        // must fit Int16. A missing child element makes SelectSingleNode return
-                        // null and the read throws. Nothing here catches, so the exception reaches
+                        // KeyValue must be 0..255 for Convert.ToByte, Delay an Int32 (the edit
+                        // dialog allows up to 65535), and the other numeric fields must fit Int16.
+                        // A missing child element makes SelectSingleNode return null and the read
+                        // throws. Nothing here catches, so the exception reaches
                         // the caller.
                         MacroMain.MacroLayers.Add(new LayerItem
                         {
@@ -505,7 +506,7 @@ namespace G90Pro.Cmd
                             KeyValue = Convert.ToByte(nodeChild.SelectSingleNode("KeyValue").InnerText),
                             MyContent = nodeChild.SelectSingleNode("Content").InnerText,
                             Num = Convert.ToInt16(nodeChild.SelectSingleNode("ID").InnerText),
-                            Delay = Convert.ToInt16(nodeChild.SelectSingleNode("Delay").InnerText),
+                            Delay = Convert.ToInt32(nodeChild.SelectSingleNode("Delay").InnerText),
                             PointX = Convert.ToInt16(nodeChild.SelectSingleNode("PointX").InnerText),
                             PointY = Convert.ToInt16(nodeChild.SelectSingleNode("PointY").InnerText),
                         });

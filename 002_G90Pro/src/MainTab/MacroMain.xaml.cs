@@ -556,8 +556,9 @@ namespace G90Pro.MainTab
                     TempLayerItem.Delay = (int)((DateTime.Now.Ticks - CurrentDelay.Ticks) / 10000);
                 else
                     TempLayerItem.Delay = ComDelayTime;
-                if (item != null)
-                    TempLayerItem = item;
+                // Stop passes null: the last step's delay is then final, and a later Stop or
+                // Apply does not overwrite it.
+                TempLayerItem = item;
                 CurrentDelay = DateTime.Now;
             }
         }
@@ -962,7 +963,7 @@ namespace G90Pro.MainTab
         private void imageButton_PreviewMouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
         {
             //判断插入的位置
-            if (MyMacroDataList.SelectedItems == null || MyMacroDataList.Items.Count == 0)
+            if (MyMacroDataList.SelectedItem == null || MyMacroDataList.Items.Count == 0)
             {
                 InsertMacroIndex = 0;
             }
@@ -1036,7 +1037,7 @@ namespace G90Pro.MainTab
                     item.Delay = win.Delay;                  
                     item.EventType = win.EventType;
                     item.KeyValue = win.KeyValue;
-                    List<string> ListKeyName = new List<string>() { BtnLeft, BtnMid, BtnRight };
+                    List<string> ListKeyName = new List<string>() { BtnLeft, BtnRight, BtnMid };
                     switch (item.EventType)
                     {
                         case 2://Key down

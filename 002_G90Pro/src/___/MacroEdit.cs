@@ -428,7 +428,8 @@ namespace G90Pro.子界面
                 case 1:
                     NaComAction();
                     List<string> _CommandMouseKey = new List<string>() { BtnLeft, BtnRight, BtnMid, WheelUp, WheelDown };
-                    if (MyEditEntity.EventType == 4 || MyEditEntity.EventType == 5)
+                    // Wheel steps (8, 9) are mouse steps too, as in InitType.
+                    if (MyEditEntity.EventType == 4 || MyEditEntity.EventType == 5 || MyEditEntity.EventType == 8 || MyEditEntity.EventType == 9)
                     {
                         MouseInit();
                     }
