@@ -126,6 +126,7 @@ namespace G90Pro
             MyHID.MouseDataList_event += userMacro.MacroDataListBend;
             MyHID.MouseMacroLeightMax_event += userMacro.MacroLeightMaxToBar;
             MyHID.MouseProfileSwitch_Event += MyHID_MouseProfileSwitch_Event;
+            MyHID.MacroName_event += userMacro.MacroNameBend;
         }
        
         private void MyHID_MouseProfileSwitch_Event(int num)
@@ -341,10 +342,11 @@ namespace G90Pro
             // The file directories are set up before the language list is read. CreateLanguage
             // must fill liCurrentLan before LoaderLanguage indexes into it.
             Myxml.InitFileDir();//读取配置文件需要导入的表数据,初始化客户文件存储目录 
-            InitDriverEntityList();
             //加载语言包
 
             CreateLanguage();
+            // The stored keys are named from the language list, so the profiles load after it.
+            InitDriverEntityList();
             CreateGetHIDThread();
             LoaderLanguage();
             CreateNewsThread();
@@ -444,6 +446,10 @@ namespace G90Pro
                         // again, so names from an earlier detection are not listed twice.
                         MacroMain.MarcoNames.Clear();
                         OutBuffClass.GetMacroHead();
+                        // Then the mouse's macros by name, and the profile in use: the replies fill
+                        // MacroMain.MarcoNames and, through M700SynData_Event, the profile list.
+                        OutBuffClass.GetAllMacroName();
+                        OutBuffClass.SynchronMouseProfile();
                         if (tool != null) tool.GetFWVer();
                         CheckPage();
                     }
