@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using G90Pro.Cmd;
@@ -40,13 +39,8 @@ public class MacroTests
     [Fact]
     public void MacroInfoRowWrittenRenamedReadBackDeleted()
     {
-        string db = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-        using (var c = new SQLiteConnection("Data Source=" + db))
-        {
-            c.Open();
-            new SQLiteCommand("create table MacroInfo(ProfileName text, Number int, MacroID int, " +
-                "MacroName text, DelayType bool, IsNewMacro bool, MacroData blob)", c).ExecuteNonQuery();
-        }
+        string db = Path.Combine(Path.GetTempPath(), "ProfileDB-" + Guid.NewGuid() + ".db");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFile", "Profile", "ProfileDB.db"), db);
         SQLManage.SqlPath = db;
         var m = new Macro { MacroName = "Macro_1", MacroID = 3, Number = 1, DelayType = true };
         var steps = new ObservableCollection<LayerItem> { Step(2, 0x41, 300), Step(6, 0, 20, -3, 5) };
