@@ -1013,27 +1013,27 @@ namespace G90Pro.MainTab
             {
                 LayerItem item = MyMacroDataList.SelectedItem as LayerItem;
                 G90Pro.子界面.MacroEdit win = new G90Pro.子界面.MacroEdit(item);
-                // The old size of the step is taken off before the dialog, so the size of the type
-                // chosen there can be added afterwards.
-                switch (item.EventType)
-                {
-                    case 2://Key键盘
-                    case 3://Key键盘
-                    case 4://鼠标按键
-                    case 5://鼠标按键
-                        progressBarCount.Value -= 5;
-                        break;
-                    case 6://鼠标坐标
-                        progressBarCount.Value -= 8;
-                        break;
-                    case 8://上下滚动
-                    case 9://上下滚动
-                        progressBarCount.Value -= 4;
-                        break;
-                }
                 win.Owner = (MainWindow)App.Current.MainWindow;
                 if (win.ShowDialog() == true)
                 {
+                    // Once the dialog is confirmed, the old size of the step is taken off, so the
+                    // size of the type chosen there can be added. A cancelled edit changes nothing.
+                    switch (item.EventType)
+                    {
+                        case 2://Key键盘
+                        case 3://Key键盘
+                        case 4://鼠标按键
+                        case 5://鼠标按键
+                            progressBarCount.Value -= 5;
+                            break;
+                        case 6://鼠标坐标
+                            progressBarCount.Value -= 8;
+                            break;
+                        case 8://上下滚动
+                        case 9://上下滚动
+                            progressBarCount.Value -= 4;
+                            break;
+                    }
                     item.Delay = win.Delay;                  
                     item.EventType = win.EventType;
                     item.KeyValue = win.KeyValue;
