@@ -498,8 +498,7 @@ namespace G90Pro.Cmd
                         // KeyValue must be 0..255 for Convert.ToByte, Delay an Int32 (the edit
                         // dialog allows up to 65535), and the other numeric fields must fit Int16.
                         // A missing child element makes SelectSingleNode return null and the read
-                        // throws. Nothing here catches, so the exception reaches
-                        // the caller.
+                        // throws. Nothing here catches, so the exception reaches the caller.
                         MacroMain.MacroLayers.Add(new LayerItem
                         {
                             EventType = Convert.ToInt16(nodeChild.SelectSingleNode("EventType").InnerText),
