@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Text;
 using G90Pro.Cmd;
 using Xunit;
 
@@ -30,9 +31,12 @@ public class MacroTests
     }
 
     [Fact]
-    public void NameTakesThirtyBytes()
+    public void NameTakesThirtyBytesAndReadsBackAsTheMouseReturnsIt()
     {
-        Assert.Equal(30, ConvertKey.Changecode("Macro_1").Length);
+        // HIDCommonClass reads a name back as UTF-16LE with the zero padding trimmed.
+        byte[] name = ConvertKey.Changecode("Macro_1");
+        Assert.Equal(30, name.Length);
+        Assert.Equal("Macro_1", Encoding.Unicode.GetString(name).TrimEnd('\0'));
         Assert.Equal(30, ConvertKey.Changecode(new string('x', 40)).Length);
     }
 
