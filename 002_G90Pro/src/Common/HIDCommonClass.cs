@@ -8,8 +8,6 @@ using G90Pro.Cmd;
 using G90Pro.HID;
 using HidSharp;
 
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("G90Pro.Tests")]
-
 namespace G90Pro.HID
 {
     public enum DeviceState { NoFind, FindEnd, UpFW }
@@ -266,7 +264,7 @@ namespace Common
         }
 
         /// <summary>Hands one input report to the event its command waits for (layouts above).</summary>
-        internal void OnReport(byte[] r)
+        public void OnReport(byte[] r)
         {
             if (r == null || r.Length < ReportLength) return;
             switch (r[1])
