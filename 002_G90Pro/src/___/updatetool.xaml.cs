@@ -322,7 +322,7 @@ namespace G90Pro.子界面
         /// <summary>
         /// Acts only in 自动升级. DT must already hold a first row with version, DriverName and MD5
         /// columns. The file hash is uppercased before comparison, so the stored MD5 matches only
-        /// as uppercase hex.
+        /// as uppercase hex. A missing or mismatching file is reported and OK then asks for a file.
         /// </summary>
         public void AutoUpdate()
         {
@@ -336,6 +336,7 @@ namespace G90Pro.子界面
                     if (!File.Exists(Bootloader.PathFile))
                     {
                         Cmd.OutBuffClass.ShowMsg( FileErrorStr);
+                        MyUpType = UpdateType.固件升级;
                         return;
                     }
                     else
@@ -343,6 +344,8 @@ namespace G90Pro.子界面
                         //如果存在判断固件是否完整
                         if (GetMD5HashFromFile( Bootloader.PathFile).ToUpper() != DT.Rows[0]["MD5"].ToString())
                         {
+                            Cmd.OutBuffClass.ShowMsg(FileMd5ErrorStr);
+                            MyUpType = UpdateType.固件升级;
                             return;
                         }
                     }
