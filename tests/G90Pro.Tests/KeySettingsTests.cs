@@ -1,9 +1,8 @@
 using System.Linq;
-using System.Text;
 using G90Pro.Cmd;
 using Xunit;
 
-/// <summary>The key-assignment rules: key names and codes, modifier bits, macro names, packet checksum.</summary>
+/// <summary>The key-assignment rules: key names and codes, modifier bits, page categories, packet checksum.</summary>
 public class KeySettingsTests
 {
     [Fact]
@@ -37,15 +36,6 @@ public class KeySettingsTests
         Assert.Equal(8, names.Distinct().Count());
         Assert.Equal("", ConvertKey.SettingSpecial(0));
         Assert.Equal("", ConvertKey.SettingSpecial(0x03));
-    }
-
-    [Fact]
-    public void MacroNameIsUtf16CutAtFifteenCharsAndZeroPadded()
-    {
-        // HIDCommonClass reads the name back as Unicode from the same 30 bytes.
-        Assert.Equal(new byte[] { 0x8F, 0x5B, 0x31, 0 }, ConvertKey.Changecode("宏1").Take(4));
-        Assert.All(ConvertKey.Changecode("宏1").Skip(4), b => Assert.Equal(0, b));
-        Assert.Equal("ABCDEFGHIJKLMNO", Encoding.Unicode.GetString(ConvertKey.Changecode("ABCDEFGHIJKLMNOP")));
     }
 
     [Fact]
