@@ -53,7 +53,7 @@ namespace G90Pro
 
             // This is sent only after every macro slot has been written, and before the key
             // assignment bytes.
-            MainWindow.MyHID.SendToDevice64(inData, 0x02);
+            MainWindow.MyHID.SendToDevice64(inData);
             Thread.Sleep(30);
             SendingKeyUsingByte();
         }
@@ -111,7 +111,7 @@ namespace G90Pro
                 inData[dataIndex] = MainWindow.MainProfileEntity.Key_List[i - 2].UsingByte[3];
                 dataIndex++;
             }
-            bool Sus = MainWindow.MyHID.SendToDevice64(inData, 0x0);
+            bool Sus = MainWindow.MyHID.SendToDevice64(inData);
             Thread.Sleep(20);
             // A fresh array is used, so every byte not set below is zero.
             inData = new byte[33];
@@ -121,7 +121,7 @@ namespace G90Pro
             inData[0 + 27] = 0x01;
             inData[0 + 29] = 0x04;
             inData[0 + 31] = 0x02;
-            Sus = MainWindow.MyHID.SendToDevice64(inData, 0x0);
+            Sus = MainWindow.MyHID.SendToDevice64(inData);
 
         }
 
@@ -137,9 +137,9 @@ namespace G90Pro
             // The 512-byte array allocated here is replaced by the one MacroItemToBuff returns.
             byte[] buff = new byte[512];
             int _keymacroID = MainWindow.MainProfileEntity.MacroRelationByte[_keymacroIndex];
-            // Every nonzero ID in MacroRelationByte must match a macro in MarcoNamesList.
+            // Every nonzero ID in MacroRelationByte must match a macro in MarcoNames.
             // Otherwise Find returns null, and MacroItemToBuff fails when it reads RepeateTime.
-            Macro MarcoOne = MainTab.MacroMain.MarcoNamesList.ToList().Find(var => var.MacroID == _keymacroID);
+            Macro MarcoOne = MainTab.MacroMain.MarcoNames.ToList().Find(var => var.MacroID == _keymacroID);
             buff = MacroItemToBuff(MarcoOne);
             byte[] inData = new byte[9];
             inData[1] = 19;
@@ -151,7 +151,7 @@ namespace G90Pro
             inData[5] = 0x00;
             inData[6] = 0x00;
 
-            MainWindow.MyHID.SendToDevice64(inData, 0x02);
+            MainWindow.MyHID.SendToDevice64(inData);
 
             Thread.Sleep(20);
 
@@ -159,63 +159,63 @@ namespace G90Pro
             // Byte 0 of each 33-byte report stays zero, and the 32 payload bytes go in bytes 1 to
             // 32. The same array is reused, and every chunk overwrites all 32 payload bytes.
             Array.Copy(buff, 0, inData1, 1, 32);
-            bool Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x0);
+            bool Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 32, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 64, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
             Array.Copy(buff, 96, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 128, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 160, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
             Array.Copy(buff, 192, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
             Array.Copy(buff, 224, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(30);
 
             Array.Copy(buff, 256, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 288, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
             Array.Copy(buff, 320, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 352, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 384, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 416, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 448, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
             Thread.Sleep(20);
 
             Array.Copy(buff, 480, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1, 0x00);
+            Sus = MainWindow.MyHID.SendToDevice64(inData1);
  
         }
 
@@ -457,7 +457,7 @@ namespace G90Pro
             inData[4] = 0x0;
             inData[5] = 0x0;
             inData[6] = 0x0;
-            MainWindow.MyHID.SendToDevice64(inData, 0x02);
+            MainWindow.MyHID.SendToDevice64(inData);
         }
 
         public static byte ChangeColorTodate(byte _ColorValue)
@@ -475,11 +475,11 @@ namespace G90Pro
 
             inData[0] = 0x0;
             inData[1] = 20;
-            MainWindow.MyHID.SendToDevice64(inData, 0x02);
+            MainWindow.MyHID.SendToDevice64(inData);
             Thread.Sleep(50);
             // LightByte is sent exactly as stored, so its length and layout must already match
             // what the device expects.
-            MainWindow.MyHID.SendToDevice64(MainWindow.MainProfileEntity.Lightentity.LightByte, 0x00);
+            MainWindow.MyHID.SendToDevice64(MainWindow.MainProfileEntity.Lightentity.LightByte);
         }
 
         //send poll rate
@@ -490,7 +490,7 @@ namespace G90Pro
             inData[1] = 1;
             // The (byte) cast keeps only the low 8 bits of ReportingRate.
             inData[2] = (byte)MainWindow.MainProfileEntity.MouseParameterEntity.ReportingRate;
-            MainWindow.MyHID.SendToDevice64(inData, 2);
+            MainWindow.MyHID.SendToDevice64(inData);
         }
 
         //send sensor height
@@ -501,7 +501,7 @@ namespace G90Pro
             inData[1] = 4;
             // Only the low 8 bits of StaticHegiht are sent.
             inData[2] = (byte)MainWindow.MainProfileEntity.MouseParameterEntity.StaticHegiht;
-            MainWindow.MyHID.SendToDevice64(inData, 2);
+            MainWindow.MyHID.SendToDevice64(inData);
         }
 
         //send DPI value
@@ -552,9 +552,9 @@ namespace G90Pro
                 inData[0 + 7] = (byte)MainWindow.MainProfileEntity.MouseParameterEntity.DPILv;
             }
 
-            MainWindow.MyHID.SendToDevice64(inData, 2);
+            MainWindow.MyHID.SendToDevice64(inData);
             Thread.Sleep(60);
-            MainWindow.MyHID.SendToDevice64(outData, 0x00);
+            MainWindow.MyHID.SendToDevice64(outData);
         }
         //read LED data
         public static void GetLEDData()
@@ -562,10 +562,9 @@ namespace G90Pro
             byte[] inData = new byte[9];
 
             inData[1] = 148;
-            MainWindow.MyHID.SendToDevice64(inData, 0x02);
-
-            byte[] outData = new byte[9];
-            MainWindow.MyHID.GetDataInReport(ref outData);
+            MainWindow.MyHID.SendToDevice64(inData);
+            // The reply read that followed (its result unused) has no counterpart here: this
+            // version's device layer takes replies on its reader thread.
         }
 
     }

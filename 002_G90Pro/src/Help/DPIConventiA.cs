@@ -25,7 +25,7 @@ namespace G90Pro.Help
             int keys = 0;
             if (int.TryParse(value.ToString(), out keys))
             {
-                kk = DPIControlA.DPIArray[keys].ToString();
+                kk = DPIControl.DPIArray[keys].ToString();
             }
 
 

@@ -291,10 +291,10 @@ namespace G90Pro.MainTab
                     int UsedMacroID = MainWindow.MainProfileEntity.MacroRelationByte[SelectKey.MacroIndex];
                     try
                     {
-                        Macro value = MacroMain.MarcoNamesList.ToList().Find(var => var.MacroID == UsedMacroID);
+                        Macro value = MacroMain.MarcoNames.ToList().Find(var => var.MacroID == UsedMacroID);
                         // Find returns null when no macro has this ID, so reading MacroName
                         // throws. The catch turns that into the generic label below.
-                        name = MacroMain.MarcoNamesList.ToList().Find(var => var.MacroID == UsedMacroID).MacroName;
+                        name = MacroMain.MarcoNames.ToList().Find(var => var.MacroID == UsedMacroID).MacroName;
                     }
                     catch (Exception)
                     {
@@ -320,15 +320,13 @@ namespace G90Pro.MainTab
         {         
             if (SelectKey != null)
             {
-                // A new dialog is built on every click, bound to the selected key and the profile
-                // entity held by this page.
-                cmd = new ShowCmd(SelectKey, KeybordProfileEntity);
+                // A new dialog is built on every click, for the selected key's index.
+                cmd = new ShowCmd(SelectKey.KeyboardIndex);
                 cmd.Owner = Application.Current.MainWindow;
-                // Subscribing before ShowDialog lets the dialog refresh the function label while
-                // it is open. ShowDialog blocks until the dialog closes.
-                cmd.ShowFunactionEvent += new ShowCmd.ShowFunactionName(ShowSettingKeyFunactionName);
-                cmd.Bind(SelectKey.KeyboardIndex);
+                // ShowDialog blocks until the dialog closes; the function label is refreshed
+                // after it.
                 cmd.ShowDialog();
+                ShowSettingKeyFunactionName(SelectKey.KeyboardIndex);
             }
         }
 
@@ -362,7 +360,7 @@ namespace G90Pro.MainTab
             SendingDataClass.SendKeyData();
             // Saving comes after sending and stores the key list together with the macro relations
             // under the active profile's name and ID.
-            KBSQLManage.SaveKeyAndMacro(MainWindow.MainProfileEntity.Key_List, MainWindow.MainProfileEntity.MacroRelationByte, MainWindow.IsUsingProfileName, MainWindow.IsUsingProfileID);
+            KBSQLManage.SaveKeyAndMacro(MainWindow.MainProfileEntity.Key_List, MainWindow.MainProfileEntity.MacroRelationByte, MainWindow.CurrentProfile, MainWindow.CurMouseProfileIndex);
 
             // The selected key may be one of the reset keys, so its label is read again from the
             // updated profile.
@@ -400,7 +398,7 @@ namespace G90Pro.MainTab
                 // This runs after UsingByte is restored, so the label shows the default function.
                 BtnFunctionName.Text = GetFunctionName(SelectKey.KeyboardIndex);
 
-                KBSQLManage.SaveKeyAndMacro(MainWindow.MainProfileEntity.Key_List, MainWindow.MainProfileEntity.MacroRelationByte, MainWindow.IsUsingProfileName, MainWindow.IsUsingProfileID);
+                KBSQLManage.SaveKeyAndMacro(MainWindow.MainProfileEntity.Key_List, MainWindow.MainProfileEntity.MacroRelationByte, MainWindow.CurrentProfile, MainWindow.CurMouseProfileIndex);
 
 
             }

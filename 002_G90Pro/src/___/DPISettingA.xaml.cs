@@ -159,10 +159,6 @@ namespace G90Pro.子界面
         private void btnClose_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             this.Close();
-
-            // Removing a handler that was never added does nothing, so this line is harmless even
-            // if the dialog never subscribed.
-            MainWindow.MyHID.DPIStateSyn_Event -= MyHID_DPIStateSyn_Event;
         }
 
         private void btnSave_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -184,9 +180,9 @@ namespace G90Pro.子界面
             MainWindow.MainProfileEntity.MouseParameterEntity.DPIData5_X = FunctionClass.MG635UAChangeDpiData(Convert.ToInt16(dPIControl1.DPIValue5));
             MainWindow.MainProfileEntity.MouseParameterEntity.DPIData6_X = FunctionClass.MG635UAChangeDpiData(Convert.ToInt16(dPIControl1.DPIValue6));
             SendingDataClass.SetDPIData();
-            // Writes the same values to the profile named by IsUsingProfileName and
-            // IsUsingProfileID, so they are kept after the dialog closes.
-            KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.IsUsingProfileName, MainWindow.IsUsingProfileID);
+            // Writes the same values to the profile named by CurrentProfile and
+            // CurMouseProfileIndex, so they are kept after the dialog closes.
+            KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.CurrentProfile, MainWindow.CurMouseProfileIndex);
 
             this.Close();
         }

@@ -342,14 +342,14 @@ namespace G90Pro.子界面
 		/// </summary>
 		private void btnSave_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
-			new System.Threading.Thread(delegate
+			new System.Threading.Thread(delegate ()
 			{
 				base.Dispatcher.Invoke(delegate
 				{
 					this.DPIValueToBuff();
 					this.GetCurrnetDPI();
 					SendingDataClass.SetDPIData();
-					KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.IsUsingProfileName, MainWindow.IsUsingProfileID);
+					KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.CurrentProfile, MainWindow.CurMouseProfileIndex);
 					OutBuffClass.ShowMsg("设置成功");
 				});
 			}).Start();

@@ -11,8 +11,7 @@ using Common;
 
 using Microsoft.Win32;
 using G90Pro.Cmd;
-using G90Pro.Cmd.DeciveClass;
-using G90Pro.Sys;
+using static G90Pro.Cmd.DeciveClass;
 using SysForm = System.Windows.Forms;
 
 namespace G90Pro.子界面
@@ -398,7 +397,7 @@ namespace G90Pro.子界面
                 // Cleared so the watchdog may start a retry for this new attempt.
                 IsUpdateState = false;
                 // Needs either a detected mouse or one already in update mode.
-                if ((!MainWindow.MyHID.myDeviceDetected) && (!MainWindow.MyHID.isMouseUpdate))  //添加2.4G升级判断
+                if ((!MainWindow.MyHID.myDeviceDetectedMouse) && (!MainWindow.MyHID.isMouseUpdate))  //添加2.4G升级判断
                 {
                     return;
                 }
@@ -452,7 +451,7 @@ namespace G90Pro.子界面
                 MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG = new byte[6];
                 MainWindow.MainProfileEntity.MouseParameterEntity.DPIMaxLv = 6;
                 SendingDataClass.SetDPIData();
-                KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.IsUsingProfileName, MainWindow.IsUsingProfileID);
+                KBSQLManage.SaveDPIAndRP(MainWindow.MainProfileEntity.MouseParameterEntity, MainWindow.CurrentProfile, MainWindow.CurMouseProfileIndex);
                 System.Threading.Thread.Sleep(200);
             }
         }
@@ -513,7 +512,7 @@ namespace G90Pro.子界面
         public void SetKeyboardPROGRAM()
         {
             // Byte 0 stays 0 and the command sits in bytes 1 to 8. A second write with 0x8F in
-            // byte 1 follows, then one feature read.
+            // byte 1 follows.
             byte[] UPFW_WriteData = new byte[0x9];
             UPFW_WriteData[0] = 0x00;
             UPFW_WriteData[1] = 0x0F;
@@ -525,16 +524,12 @@ namespace G90Pro.子界面
             UPFW_WriteData[7] = 0x99;
             UPFW_WriteData[8] = 0xEE;
 
-            bool stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData, 0x02);
+            bool stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData);
             byte[] UPFW_WriteData9 = new byte[0x9];
             UPFW_WriteData9[1] = 0x8F;
-            stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData9, 0x02);
-
-
-            byte[] readbuffer2 = new byte[0x9];
-
-            bool a = Hid.HidD_GetFeature(MainWindow.MyHID.writeHandle64, readbuffer2, readbuffer2.Length);
-
+            stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData9);
+            // The feature read that followed (its result unused) has no counterpart here: this
+            // version's device layer keeps no raw handle and takes replies on its reader thread.
         }
 
 

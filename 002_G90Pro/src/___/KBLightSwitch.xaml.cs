@@ -1,5 +1,3 @@
-using G90Pro.Sys;
-
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -127,7 +125,7 @@ namespace G90Pro.子界面
             MainWindow.MainProfileEntity.Lightentity.LightByte[64] = (byte)ChangeLightSpeedBarToData((int)this.sliderSpeed.Value);
 
             SendingDataClass.SetLEDmode();
-            Cmd.KBSQLManage.UpdateLightData(MainWindow.IsUsingProfileID, MainWindow.MainProfileEntity.Lightentity);
+            Cmd.KBSQLManage.UpdateLightData(MainWindow.CurMouseProfileIndex, MainWindow.MainProfileEntity.Lightentity);
         }
 
         /// <summary>
@@ -150,7 +148,7 @@ namespace G90Pro.子界面
             MainWindow.MainProfileEntity.Lightentity.LightByte[64] = 0x00;
 
             SendingDataClass.SetLEDmode();
-            Cmd.KBSQLManage.UpdateLightData(MainWindow.IsUsingProfileID, MainWindow.MainProfileEntity.Lightentity);
+            Cmd.KBSQLManage.UpdateLightData(MainWindow.CurMouseProfileIndex, MainWindow.MainProfileEntity.Lightentity);
             GetProfileLghtData();
         }
     }

@@ -94,7 +94,7 @@ namespace G90Pro.子界面
         private void SetcolorBtn_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             System.Windows.Media.Color CheckColor = Colors.Red;
-            ColorPickFrom myColorPickFrom;
+            System.Windows.Forms.ColorDialog myColorPickFrom;
             for (int i = 0; i < ColorCheckBoxList.Count; i++)
             {
                 if (ColorCheckBoxList[i].IsChecked.GetValueOrDefault())
@@ -105,18 +105,17 @@ namespace G90Pro.子界面
             }
 
             //打开颜色对话框
-            myColorPickFrom = new ColorPickFrom();
-            myColorPickFrom.Owner = Application.Current.MainWindow;
-            myColorPickFrom.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            myColorPickFrom.SelectedColor = CheckColor;
-            if (myColorPickFrom.ShowDialog().GetValueOrDefault())
+            myColorPickFrom = new System.Windows.Forms.ColorDialog();
+            myColorPickFrom.Color = System.Drawing.Color.FromArgb(CheckColor.A, CheckColor.R, CheckColor.G, CheckColor.B);
+            if (myColorPickFrom.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                SelectBox.Background = new SolidColorBrush(myColorPickFrom.SelectedColor);
+                Color SelectedColor = Color.FromArgb(myColorPickFrom.Color.A, myColorPickFrom.Color.R, myColorPickFrom.Color.G, myColorPickFrom.Color.B);
+                SelectBox.Background = new SolidColorBrush(SelectedColor);
                 SelectColorlabel.Background = SelectBox.Background;
                 if (ChangeSevenColor_event != null)
                 {
                     // The box's Tag (0 to 6) is the palette index passed to listeners.
-                    ChangeSevenColor_event(Convert.ToInt32(SelectBox.Tag), myColorPickFrom.SelectedColor);
+                    ChangeSevenColor_event(Convert.ToInt32(SelectBox.Tag), SelectedColor);
                 }
             }
         }
@@ -141,7 +140,7 @@ namespace G90Pro.子界面
                 SendColor_event();
             }
            SendingDataClass.SetLEDmode();
-           Cmd.KBSQLManage.UpdateLightData(MainWindow.IsUsingProfileID, MainWindow.MainProfileEntity.Lightentity);
+           Cmd.KBSQLManage.UpdateLightData(MainWindow.CurMouseProfileIndex, MainWindow.MainProfileEntity.Lightentity);
         }
         /// <summary>
         /// 获取配置文件中七彩颜色
@@ -219,7 +218,7 @@ namespace G90Pro.子界面
             MainWindow.MainProfileEntity.Lightentity.LightByte[61] = 3;
             MainWindow.MainProfileEntity.Lightentity.CheckBokColorList = FunctionClass.GetCheckBoxDefaultColor();
             SendingDataClass.SetLEDmode();
-            Cmd.KBSQLManage.UpdateLightData(MainWindow.IsUsingProfileID, MainWindow.MainProfileEntity.Lightentity);
+            Cmd.KBSQLManage.UpdateLightData(MainWindow.CurMouseProfileIndex, MainWindow.MainProfileEntity.Lightentity);
             // Listeners are notified before this panel reloads its boxes from the new default
             // list.
             if (ShowProfileColor_event != null)

@@ -1,0 +1,12 @@
+// Stand-in for the Cypress CyUSB library (CyUSB.dll), written for this project. Only the types
+// the other-version firmware window ___/updatefw declares fields of; it calls none of their members.
+namespace CyUSB
+{
+    public class CyHidDevice
+    {
+    }
+
+    public class USBDeviceList
+    {
+    }
+}
