@@ -60,6 +60,17 @@ namespace G90Pro.Cmd
         /// One shared list, and GetLanguageList returns this same instance.
         /// </summary>
         public static List<string> liCurrentLan = new List<string>();
+        /// <summary>
+        /// Named positions in liCurrentLan, for the texts the wheel window shares with the other
+        /// settings windows (124, 125 and 127 are also read by number there).
+        /// </summary>
+        public enum LanSet
+        {
+            恢复默认 = 124,
+            保存 = 125,
+            滚轮灵敏度 = 127,
+            滚轮翻页功能 = 128
+        }
         public static string m_sXmlFolderDir;//用户配置文件存储目录
         public static string LanFolderDir = Application.StartupPath.ToString() + "\\DataFile\\LanguageFile";//初始配置文档存储目录
         public static string UserLanFolderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\LanguageFile";//用户重置配置文档存储目录
@@ -495,17 +506,17 @@ namespace G90Pro.Cmd
                 {
                     foreach (XmlNode nodeChild in root2)
                     {
-                        // KeyValue must be 0..255 for Convert.ToByte, and the other numeric fields
-                        // must fit Int16. A missing child element makes SelectSingleNode return
-                        // null and the read throws. Nothing here catches, so the exception reaches
-                        // the caller.
+                        // KeyValue must be 0..255 for Convert.ToByte, Delay an Int32 (the edit
+                        // dialog allows up to 65535), and the other numeric fields must fit Int16.
+                        // A missing child element makes SelectSingleNode return null and the read
+                        // throws. Nothing here catches, so the exception reaches the caller.
                         MacroMain.MacroLayers.Add(new LayerItem
                         {
                             EventType = Convert.ToInt16(nodeChild.SelectSingleNode("EventType").InnerText),
                             KeyValue = Convert.ToByte(nodeChild.SelectSingleNode("KeyValue").InnerText),
                             MyContent = nodeChild.SelectSingleNode("Content").InnerText,
                             Num = Convert.ToInt16(nodeChild.SelectSingleNode("ID").InnerText),
-                            Delay = Convert.ToInt16(nodeChild.SelectSingleNode("Delay").InnerText),
+                            Delay = Convert.ToInt32(nodeChild.SelectSingleNode("Delay").InnerText),
                             PointX = Convert.ToInt16(nodeChild.SelectSingleNode("PointX").InnerText),
                             PointY = Convert.ToInt16(nodeChild.SelectSingleNode("PointY").InnerText),
                         });

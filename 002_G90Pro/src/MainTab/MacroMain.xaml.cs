@@ -556,8 +556,9 @@ namespace G90Pro.MainTab
                     TempLayerItem.Delay = (int)((DateTime.Now.Ticks - CurrentDelay.Ticks) / 10000);
                 else
                     TempLayerItem.Delay = ComDelayTime;
-                if (item != null)
-                    TempLayerItem = item;
+                // Stop passes null: the last step's delay is then final, and a later Stop or
+                // Apply does not overwrite it.
+                TempLayerItem = item;
                 CurrentDelay = DateTime.Now;
             }
         }
@@ -962,7 +963,7 @@ namespace G90Pro.MainTab
         private void imageButton_PreviewMouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
         {
             //判断插入的位置
-            if (MyMacroDataList.SelectedItems == null || MyMacroDataList.Items.Count == 0)
+            if (MyMacroDataList.SelectedItem == null || MyMacroDataList.Items.Count == 0)
             {
                 InsertMacroIndex = 0;
             }
@@ -1012,31 +1013,31 @@ namespace G90Pro.MainTab
             {
                 LayerItem item = MyMacroDataList.SelectedItem as LayerItem;
                 G90Pro.子界面.MacroEdit win = new G90Pro.子界面.MacroEdit(item);
-                // The old size of the step is taken off before the dialog, so the size of the type
-                // chosen there can be added afterwards.
-                switch (item.EventType)
-                {
-                    case 2://Key键盘
-                    case 3://Key键盘
-                    case 4://鼠标按键
-                    case 5://鼠标按键
-                        progressBarCount.Value -= 5;
-                        break;
-                    case 6://鼠标坐标
-                        progressBarCount.Value -= 8;
-                        break;
-                    case 8://上下滚动
-                    case 9://上下滚动
-                        progressBarCount.Value -= 4;
-                        break;
-                }
                 win.Owner = (MainWindow)App.Current.MainWindow;
                 if (win.ShowDialog() == true)
                 {
+                    // Once the dialog is confirmed, the old size of the step is taken off, so the
+                    // size of the type chosen there can be added. A cancelled edit changes nothing.
+                    switch (item.EventType)
+                    {
+                        case 2://Key键盘
+                        case 3://Key键盘
+                        case 4://鼠标按键
+                        case 5://鼠标按键
+                            progressBarCount.Value -= 5;
+                            break;
+                        case 6://鼠标坐标
+                            progressBarCount.Value -= 8;
+                            break;
+                        case 8://上下滚动
+                        case 9://上下滚动
+                            progressBarCount.Value -= 4;
+                            break;
+                    }
                     item.Delay = win.Delay;                  
                     item.EventType = win.EventType;
                     item.KeyValue = win.KeyValue;
-                    List<string> ListKeyName = new List<string>() { BtnLeft, BtnMid, BtnRight };
+                    List<string> ListKeyName = new List<string>() { BtnLeft, BtnRight, BtnMid };
                     switch (item.EventType)
                     {
                         case 2://Key down
@@ -1283,6 +1284,17 @@ namespace G90Pro.MainTab
                     MyMacroDataList.ScrollIntoView(MacroLayers[MacroLayers.Count - 1]);//列表数据跳转至底部加载项
                     CopyEnabled(true);
                 }
+            }));
+        }
+        /// <summary>
+        /// A macro stored on the mouse, read back by name (0xFC 02). It is listed as one already on
+        /// the mouse, so selecting it reads its steps from there.
+        /// </summary>
+        public void MacroNameBend(int MacroID, string MacroName)
+        {
+            this.Dispatcher.Invoke(new Action(() =>
+            {
+                MarcoNames.Add(new Macro() { MacroID = MacroID, MacroName = MacroName, Number = CopyNumber(1), IsNewMacro = false });
             }));
         }
         /// <summary>
