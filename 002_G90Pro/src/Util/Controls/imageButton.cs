@@ -33,6 +33,9 @@ namespace Util.Controls
             grid.Children.Add(text);
             Content = grid;
             Background = Brushes.Transparent;
+            // The pictures are blank placeholders: a button without text keeps a clickable size.
+            MinWidth = 24;
+            MinHeight = 24;
         }
 
         public string Text
