@@ -179,6 +179,9 @@ namespace G90Pro.子界面
                 {
                     MyShow.Text = UpTimeStr + Time + Sec;
                     Time--;
+                    // The countdown refreshes the bootloader port list ("正在刷新设备列表"): a port
+                    // found here is the one Selection_SelectionChanged hands to ExecuteOperation.
+                    Bootloader.TableApplyFilter();
                 }));
                 System.Threading.Thread.Sleep(1000);
             }
