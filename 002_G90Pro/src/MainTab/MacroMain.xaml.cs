@@ -798,7 +798,8 @@ namespace G90Pro.MainTab
         /// </summary>
         private void btnStart_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // Handling the press stops the button from acting on it; recording starts on release.
+            // Handling the press keeps it from the main window's DragMove, which would swallow the
+            // release. Every button here that acts on release shares this handler.
             e.Handled = true;
         }
 
