@@ -931,6 +931,7 @@ namespace G90Pro
                 CurrentProfile = FwProfileNames[CurMouseProfileIndex].Name;
                 // The chosen slot's stored entity becomes current; SwitchMode_event then binds it.
                 MyDirEntity = DriverEntityList[CurMouseProfileIndex];
+                chk_linkExe.IsChecked = MyDirEntity.IsChooseLink;
                 OutBuffClass.SwitchMode(CurMouseProfileIndex);
             }
 
@@ -1188,6 +1189,9 @@ namespace G90Pro
                 // else returns false without changing the current slot.
                 if (item.Device == "MG630U-C")
                 {
+                    // The slot keeps its name, as on a switch: the list, CurrentProfile and the
+                    // rows keyed by name still match it.
+                    item.ProfileName = DriverEntityList[CurMouseProfileIndex].ProfileName;
                     MyDirEntity = item;
                     foreach (var child in DriverEntityList) child.Apply = false;
                     MyDirEntity.Apply = true;
