@@ -54,7 +54,11 @@ namespace G90Pro.Cmd
         //设定循环档位数据
         public int[] SwitchDPIXY = new int[6];
         // DPI档位总数
-        public int DPIMaxLv;
+        /// <summary>
+        /// Index of the highest active level. The Profile table keeps no column for it (nor for
+        /// Brightness), so a stored profile starts at the factory value of DefaultDPI: five levels.
+        /// </summary>
+        public int DPIMaxLv = 4;
         // 默认DPI档位
         public int DefaultDPI;
         // 当前DPI档位
@@ -82,7 +86,11 @@ namespace G90Pro.Cmd
         // 卷动功能
         public int WheelPage;
         // 亮度
-        public int Brightness;
+        /// <summary>
+        /// The factory brightness of LightMode.DefaultLight. LightMode.Bind writes it into the colour
+        /// plate that fills the brightness slider, so 0 here would save the light switched off.
+        /// </summary>
+        public int Brightness = 204;
         // 模式编号
         private byte[] modeID = new byte[2];
         // 配置文件图片

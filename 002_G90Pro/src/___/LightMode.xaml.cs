@@ -43,6 +43,9 @@ namespace G90Pro.子界面
             // Setting the region value fires comRegion_SelectionChanged when the region actually
             // changes, which loads the region again and refreshes the mode controls.
             comRegion.SelectedValue = selected;
+            // When neither region nor mode changed (a profile switch between two profiles in the
+            // same mode), the controls are refreshed here from the colour plate LoadMode wrote.
+            comMode_SelectionChanged(comMode, null);
         }
         public void LoadMode(int selected)
         {
@@ -213,6 +216,8 @@ namespace G90Pro.子界面
             OutBuffClass.SettingLight();
             //保存最后选项
             SQLManage.SaveLastLight(index);
+            // The zones' data is kept with the profile; the colour plate is refilled from it.
+            SQLManage.SaveMode(MainWindow.CurMouseProfileIndex, MainWindow.MyDirEntity);
         }
 
         private void SettingLightData2(ref byte Speed, int Random, int Mode)
@@ -588,7 +593,10 @@ namespace G90Pro.子界面
                 comMode.Items.Add(new TextBlock { Text = MyXml.liCurrentLan[80], Tag = 4, FontFamily = new System.Windows.Media.FontFamily(MyXml.FontFamily), FontSize = MyXml.FontSize });
                 comMode.Items.Add(new TextBlock { Text = MyXml.liCurrentLan[81], Tag = 5, FontFamily = new System.Windows.Media.FontFamily(MyXml.FontFamily), FontSize = MyXml.FontSize });
                 // Index 0 is the "all" region (tag 2). Selecting it fires
-                // comRegion_SelectionChanged.
+                // comRegion_SelectionChanged. A profile bound before this page was first shown
+                // (Bind, at the profile sync) has selected it already, while comMode was still
+                // empty: then the region is loaded here, or no mode would be chosen.
+                if (comRegion.SelectedIndex == 0) comRegion_SelectionChanged(comRegion, null);
                 comRegion.SelectedIndex = 0;
             }
         }
