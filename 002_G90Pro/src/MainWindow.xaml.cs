@@ -164,6 +164,7 @@ namespace G90Pro
                     DriverEntityList[CurMouseProfileIndex] = MyDirEntity;
                     CmdMouse.BingdingData();
                     MouseLight.MyMain_LightSetting_event();
+                    MouseAdv.MyMain_AdvancedSetting_event(MyDirEntity);
                     DefaultFuc();
                     // The entity is saved only after the bindings, lighting and key defaults are
                     // applied, so the stored data matches what was sent to the mouse.
@@ -939,13 +940,14 @@ namespace G90Pro
 
         /// <summary>
         /// Renames the current onboard profile: the entity, its stored row (SaveMode matches the
-        /// slot Number) and the profile list.
+        /// slot Number), the light region and macro rows kept under its name, and the profile list.
         /// </summary>
         private void bt_true_Click(object sender, RoutedEventArgs e)
         {
             string name = txt_ProfileEdit.Text.Trim();
             if (name.Length > 0)
             {
+                SQLManage.RenameProfile(DriverEntityList[CurMouseProfileIndex].ProfileName, name);
                 MyDirEntity.ProfileName = name;
                 DriverEntityList[CurMouseProfileIndex].ProfileName = name;
                 SQLManage.SaveMode(CurMouseProfileIndex, MyDirEntity);
@@ -1095,23 +1097,26 @@ namespace G90Pro
 
         /// <summary>
         /// Every two seconds: when the program linked to a profile runs and another profile is
-        /// current, the list selects the linked one, which sends the switch to the mouse.
+        /// current, the list selects the linked one, which sends the switch to the mouse. While the
+        /// current profile's own linked program runs, it stays.
         /// </summary>
         private void CheckLinkedProgram()
         {
             while (true)
             {
                 DataTable dt = SQLManage.SelectData(null, SQLManage.SaveType.ProfileAppSwicth, string.Empty);
+                int target = -1;
                 foreach (DataRow row in dt.Rows)
                 {
                     int number = Convert.ToInt32(row["Number"]);
-                    if (row["IsChooseLink"] != DBNull.Value && Convert.ToBoolean(row["IsChooseLink"]) && number != CurMouseProfileIndex
+                    if (row["IsChooseLink"] != DBNull.Value && Convert.ToBoolean(row["IsChooseLink"])
                         && Process.GetProcessesByName(row["LinkName"].ToString()).Length > 0)
                     {
-                        this.Dispatcher.Invoke(new Action(() => Profile_LocalList.list.SelectedIndex = number));
-                        break;
+                        if (number == CurMouseProfileIndex) { target = -1; break; }
+                        if (target < 0) target = number;
                     }
                 }
+                if (target >= 0) this.Dispatcher.Invoke(new Action(() => Profile_LocalList.list.SelectedIndex = target));
                 Thread.Sleep(2000);
             }
         }
@@ -1189,9 +1194,11 @@ namespace G90Pro
                 // else returns false without changing the current slot.
                 if (item.Device == "MG630U-C")
                 {
-                    // The slot keeps its name, as on a switch: the list, CurrentProfile and the
-                    // rows keyed by name still match it.
+                    // The slot keeps its name and program link, as on a switch: the list,
+                    // CurrentProfile and the rows keyed by name still match it.
                     item.ProfileName = DriverEntityList[CurMouseProfileIndex].ProfileName;
+                    item.IsChooseLink = DriverEntityList[CurMouseProfileIndex].IsChooseLink;
+                    item.linkName = DriverEntityList[CurMouseProfileIndex].linkName;
                     MyDirEntity = item;
                     foreach (var child in DriverEntityList) child.Apply = false;
                     MyDirEntity.Apply = true;
@@ -1200,6 +1207,7 @@ namespace G90Pro
                     DriverEntityList[CurMouseProfileIndex] = MyDirEntity;
                     CmdMouse.BingdingData();
                     MouseLight.MyMain_LightSetting_event();
+                    MouseAdv.MyMain_AdvancedSetting_event(MyDirEntity);
                     Cmd.ApplyMacro(MyDirEntity.MacroList);
                 }
                 else return false;
@@ -1253,6 +1261,14 @@ namespace G90Pro
             if (IsyesOrNo == true)
             {
                 OutBuffClass.DefaultFuc(4,(byte)CurMouseProfileIndex);
+                // The current profile takes the factory values the mouse now has, is stored and
+                // shown on the key and light pages (the DPI window reads it when it opens).
+                DefaultKey();
+                DefaultDPI();
+                MouseLight.lightMode1.DefaultLight();
+                SQLManage.SaveMode(CurMouseProfileIndex, MyDirEntity);
+                CmdMouse.BingdingData();
+                MouseLight.MyMain_LightSetting_event();
             }
         }
 

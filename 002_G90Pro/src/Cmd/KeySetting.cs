@@ -32,6 +32,15 @@ namespace G90Pro.Cmd
             // Byte4. 0xD9 and 0xF0 to 0xF2 keep only Byte1, and 0xFD keeps all four. Keyboard-type
             // keys keep Byte1 and Byte2, and every other code clears all four.
             byte[] spe = SpecialID(keyID);if (spe.Length > 0){Byte1 = spe[0];Byte2 = spe[1];Byte3 = spe[2];Byte4 = spe[3];}}}//键位编号
+        /// <summary>
+        /// A stored key list is read with KeyID before Byte1 to Byte4, so the KeyID setter worked
+        /// the type out from zero bytes. Once the stored bytes are in, it is worked out from them.
+        /// </summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            _KeyType = MyXml.SelectKeyType(KeyID, Byte1, Byte2, Byte3, Byte4);
+        }
         private string keyName;
         /// <summary>
         /// Raises PropertyChanged so bound labels refresh whenever KeyID changes.

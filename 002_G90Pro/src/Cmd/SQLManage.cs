@@ -351,6 +351,20 @@ namespace G90Pro.Cmd
         }
 
         /// <summary>
+        /// Moves a renamed profile's LastSave and MacroInfo rows from its old name to the new one.
+        /// </summary>
+        public static bool RenameProfile(string OldName, string NewName)
+        {
+            SQLiteParameter[] parameters =
+            {
+                new SQLiteParameter("@OldName", OldName),
+                new SQLiteParameter("@NewName", NewName)
+            };
+            return ParamSaveData("Update LastSave set ProfileName = @NewName where ProfileName = @OldName;" +
+                "Update MacroInfo set ProfileName = @NewName where ProfileName = @OldName", parameters);
+        }
+
+        /// <summary>
         /// Selects which query SelectData builds.
         /// </summary>
         public enum SaveType

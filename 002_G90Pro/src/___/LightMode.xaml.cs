@@ -495,6 +495,10 @@ namespace G90Pro.子界面
         private void btnReset_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             OutBuffClass.DefaultFuc(3, (byte)(MainWindow.CurMouseProfileIndex));
+            // The profile takes the mouse's factory lighting, is stored and shown.
+            DefaultLight();
+            SQLManage.SaveMode(MainWindow.CurMouseProfileIndex, MainWindow.MyDirEntity);
+            Bind();
         }
 
         /// <summary>
