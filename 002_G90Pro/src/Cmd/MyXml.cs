@@ -490,42 +490,44 @@ namespace G90Pro.Cmd
 
             if (root != null && root2 != null)
             {
-                // MacroID is not taken from the file. AddMacroID picks the lowest ID not already
-                // used in MacroMain.MarcoNames. Number must be a whole number in -32768..32767 or
+                // The macro and its steps are read before anything is added, so a bad file leaves
+                // no half-made macro. Number must be a whole number in -32768..32767 or
                 // Convert.ToInt16 throws.
-                MacroMain.AddMacro(new Macro() 
+                Macro m = new Macro()
                 {
                    Number = Convert.ToInt16( root.SelectSingleNode("Number").InnerText),
-                   MacroID = AddMacroID(),
                    MacroName = root.SelectSingleNode("MacroName").InnerText,
                    DelayType = root.SelectSingleNode("DelayType").InnerText == "0" ? false : true,
                    IsNewMacro = root.SelectSingleNode("IsNewMacro").InnerText == "0" ? false : true
-                });
-
-                if (root2 != null)
+                };
+                List<LayerItem> steps = new List<LayerItem>();
+                foreach (XmlNode nodeChild in root2)
                 {
-                    foreach (XmlNode nodeChild in root2)
+                    // KeyValue must be 0..255 for Convert.ToByte, Delay an Int32 (the edit
+                    // dialog allows up to 65535), and the other numeric fields must fit Int16.
+                    // A missing child element makes SelectSingleNode return null and the read
+                    // throws. Nothing here catches, so the exception reaches the caller.
+                    steps.Add(new LayerItem
                     {
-                        // KeyValue must be 0..255 for Convert.ToByte, Delay an Int32 (the edit
-                        // dialog allows up to 65535), and the other numeric fields must fit Int16.
-                        // A missing child element makes SelectSingleNode return null and the read
-                        // throws. Nothing here catches, so the exception reaches the caller.
-                        MacroMain.MacroLayers.Add(new LayerItem
-                        {
-                            EventType = Convert.ToInt16(nodeChild.SelectSingleNode("EventType").InnerText),
-                            KeyValue = Convert.ToByte(nodeChild.SelectSingleNode("KeyValue").InnerText),
-                            MyContent = nodeChild.SelectSingleNode("Content").InnerText,
-                            Num = Convert.ToInt16(nodeChild.SelectSingleNode("ID").InnerText),
-                            Delay = Convert.ToInt32(nodeChild.SelectSingleNode("Delay").InnerText),
-                            PointX = Convert.ToInt16(nodeChild.SelectSingleNode("PointX").InnerText),
-                            PointY = Convert.ToInt16(nodeChild.SelectSingleNode("PointY").InnerText),
-                        });
-                    }
-                    // True once both Macro and Data exist, even when Data has no LayerItem
-                    // children.
-                    bOk = true;
-                    MacroMain.MacroDataListBendXml();
+                        EventType = Convert.ToInt16(nodeChild.SelectSingleNode("EventType").InnerText),
+                        KeyValue = Convert.ToByte(nodeChild.SelectSingleNode("KeyValue").InnerText),
+                        MyContent = nodeChild.SelectSingleNode("Content").InnerText,
+                        Num = Convert.ToInt16(nodeChild.SelectSingleNode("ID").InnerText),
+                        Delay = Convert.ToInt32(nodeChild.SelectSingleNode("Delay").InnerText),
+                        PointX = Convert.ToInt16(nodeChild.SelectSingleNode("PointX").InnerText),
+                        PointY = Convert.ToInt16(nodeChild.SelectSingleNode("PointY").InnerText),
+                    });
                 }
+                // MacroID is not taken from the file: the mouse's first free slot is taken, as for
+                // a new macro. With none free the import fails.
+                m.MacroID = MacroMain.AddMacroID();
+                if (m.MacroID == 0) return false;
+                MacroMain.AddMacro(m);
+                foreach (LayerItem step in steps) MacroMain.MacroLayers.Add(step);
+                // True once both Macro and Data exist, even when Data has no LayerItem
+                // children.
+                bOk = true;
+                MacroMain.MacroDataListBendXml();
             }
             return bOk;
         }

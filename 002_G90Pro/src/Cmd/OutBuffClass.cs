@@ -205,8 +205,10 @@ namespace G90Pro.Cmd
             try
             {
                 // PackOffset counts event bytes only; the name and header are added when the first
-                // packet is built.
+                // packet is built. The upload reads from the first byte, also after one that got no
+                // acknowledgement and stopped mid-list.
                 PackOffset = 0;
+                PackOffsetIndex = 0;
                 ListBoxItemPackList.Clear();
                 CurrentSendMacro = MacroSend.MacroMain;
 
@@ -290,9 +292,6 @@ namespace G90Pro.Cmd
                     }
                 }
 
-                // PackOffsetIndex is not reset here. It returns to 0 only when an upload reaches
-                // its final empty call, so a conversion must follow a finished upload or reading
-                // starts mid-list.
                 PackIndex = 0;
                 TotalPackIndex = 0;
                 TotalLength = 0;
@@ -633,6 +632,7 @@ namespace G90Pro.Cmd
             try
             {
                 PackOffset = 0;
+                PackOffsetIndex = 0;
                 ListBoxItemPackList.Clear();
                 CurrentSendMacro = MacroSend.MainWin;
 

@@ -81,37 +81,8 @@ namespace G90Pro.子界面
         public void Bind()
         {
             string strkey = MyXml.liCurrentLan[60] + MyXml.liCurrentLan[61] + ">";
-            // If KeyIndex has no case here, KeyName keeps its previous text.
-            switch (_nSetting.KeyIndex)
-            {
-                case 1://左键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[1];
-                    break;
-                case 2://右键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[2];
-                    break;
-                case 3://普通键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[3];
-                    break;
-                case 5://滚轮
-                    KeyName.Text = strkey + MyXml.liCurrentLan[5];
-                    break;
-                case 4://中键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[4];
-                    break;
-                case 6://等效DPI按键按键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[10];
-                    break;
-                case 7://等效间隔DPI按键按键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[11];
-                    break;
-                case 8://微调键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[6];
-                    break;
-                case 9://倾斜滚轮键
-                    KeyName.Text = strkey + MyXml.liCurrentLan[7];
-                    break;
-            }
+            // KeyIndex 0..8 is named as KeyMain labels the buttons.
+            KeyName.Text = strkey + MyXml.liCurrentLan[_nSetting.KeyIndex + 1];
             foreach (TextBlock text in myTabButton.Children)
             {
                 // The category is marked only when its caption text equals the enum member name.

@@ -9,7 +9,7 @@ namespace Util.Controls
     /// <summary>
     /// Picture button: an Image with a TextBlock over it. A UserControl, not a Button, so the
     /// MouseLeftButtonDown/Up events its users listen to are not marked handled. The picture
-    /// follows the mouse (ImageUp, ImageHover, ImageDown) and IsEnable (ImageDisable);
+    /// follows the mouse (ImageUp, ImageHover, ImageDown) and IsEnable (ImageDisable, else dimmed);
     /// StartButton keeps the pressed picture, as a toggle does.
     /// </summary>
     public class imageButton : UserControl
@@ -89,6 +89,8 @@ namespace Util.Controls
             else if (IsMouseOver) source = imageHover ?? imageUp;
             else source = imageUp;
             image.Source = source;
+            // Without a picture for it, IsEnable = false (the chosen function) shows dimmed.
+            Opacity = !isEnable && imageDisable == null ? 0.5 : 1;
         }
     }
 
