@@ -7,6 +7,7 @@ using System.Threading;
 using G90Pro.Cmd;
 using G90Pro.HID;
 using HidSharp;
+using Microsoft.Win32;
 
 namespace G90Pro.HID
 {
@@ -32,7 +33,8 @@ namespace Common
     /// the mouse is the HID interface with a vendor-defined usage page (0xFF00-0xFFFF) and
     /// 64-byte input and output reports after the report-ID byte, beside a mouse collection
     /// (Generic Desktop, Mouse) of the same VID/PID. The same vendor interface without a mouse
-    /// beside it, and with the VID of the mouse seen before, is the mouse in its bootloader.
+    /// beside it, and with the VID of the mouse seen before (in this run, else the one kept in
+    /// the registry beside the LANGUAGE setting), is the mouse in its bootloader.
     ///
     /// Every report is 65 bytes: [0] report ID 0, [1] the command it answers. The replies, as
     /// taken from what each handler consumes and what the matching command sends:
@@ -93,7 +95,7 @@ namespace Common
         readonly object scanLock = new object(), writeLock = new object();
         HidStream stream;
         string openPath;
-        int mouseVendor = -1;
+        int mouseVendor = RememberedVendor();
         SynchronizationContext ui;
         readonly List<byte> macroData = new List<byte>();
 
@@ -207,11 +209,47 @@ namespace Common
             lock (writeLock) stream = s;
             openPath = d.DevicePath;
             mouseVendor = d.VendorID;
+            try
+            {
+                using (RegistryKey key = SettingsKey()) key.SetValue("MouseVendor", mouseVendor);
+            }
+            catch (Exception)
+            {
+                // Not kept: a bootloader at the next start is found only after the mouse was seen.
+            }
             FWver = d.ReleaseNumberBcd;
             DeviceType = d.ProductID;
             myDeviceDetectedMouse = true;
             endthreadMouse = false;
             new Thread(Reader) { IsBackground = true, Name = "HID reader" }.Start(s);
+        }
+
+        /// <summary>The vendor ID of the last mouse opened, from an earlier run; -1 when none is kept.</summary>
+        static int RememberedVendor()
+        {
+            try
+            {
+                using (RegistryKey key = SettingsKey()) return Convert.ToInt32(key.GetValue("MouseVendor") ?? -1);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>The Settings key MyXml reads LANGUAGE from: the machine's where it can be written, else the user's.</summary>
+        static RegistryKey SettingsKey()
+        {
+            const string path = "Software\\NewG93S\\Alvovo NewG93S Driver\\Settings";
+            try
+            {
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(path, true);
+                if (key != null) return key;
+            }
+            catch (Exception)
+            {
+            }
+            return Registry.CurrentUser.CreateSubKey(path);
         }
 
         void Close()
