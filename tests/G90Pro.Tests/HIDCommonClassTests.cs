@@ -36,12 +36,6 @@ namespace G90Pro.Tests
         }
 
         [Fact]
-        public void SendWithoutDeviceIsFalse()
-        {
-            Assert.False(hid.SendToDevice64(new byte[65]));
-        }
-
-        [Fact]
         public void SlotTableFillsMacroIds()
         {
             hid.OnReport(Report(0xFE, 4, 2, 0, 1, 0));

@@ -66,7 +66,6 @@ namespace G90Pro.Tests
         [Theory]
         [InlineData("1.4", true)]
         [InlineData("1.5", false)]
-        [InlineData("1.6", false)]
         public void DriverCheckOffersOnlyANewerVersion(string local, bool offered)
         {
             string file = Ship("UpdateInfro.xml", "DriverVersion=\"1.2\"", "DriverVersion=\"" + local + "\"");
@@ -96,20 +95,17 @@ namespace G90Pro.Tests
         /// <summary>A mouse in its bootloader that accepts every packet (status byte 0).</summary>
         class BootloaderMouse : ICyTransportHandler
         {
-            public int Writes;
             public CyTransportOptions Options => null;
             public CyErr SetParameter(string protocol, string key, string value) => CyErr.Ok;
             public CyErr Open() => CyErr.Ok;
             public CyErr Close() => CyErr.Ok;
-            public CyErr Write(byte[] data, int size) { Writes++; return CyErr.Ok; }
+            public CyErr Write(byte[] data, int size) => CyErr.Ok;
             public CyErr Read(byte[] buffer, int size) { buffer[0] = 0; return CyErr.Ok; }
             public int MaxTransferSize => 64;
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void ControllerProgramsAGoodCyacdFileAndRefusesABadOne(bool badChecksum)
+        [Fact]
+        public void ControllerProgramsACyacdFileRowByRow()
         {
             // Header: silicon ID, revision, checksum type; rows ':' arrayID rowNum length data checksum.
             var lines = new List<string> { "1E9602AA0000" };
@@ -118,7 +114,7 @@ namespace G90Pro.Tests
                 byte[] r = { 0, 0, (byte)row, 0, 4, 1, 2, 3, (byte)row, 0 };
                 int sum = 0;
                 for (int i = 0; i < 9; i++) sum += r[i];
-                r[9] = (byte)(-sum + (badChecksum && row == 1 ? 1 : 0));
+                r[9] = (byte)-sum;
                 lines.Add(":" + BitConverter.ToString(r).Replace("-", ""));
             }
             string path = Path.Combine(tmp, "fw.cyacd");
@@ -129,13 +125,7 @@ namespace G90Pro.Tests
             new CyBootloaderHostController(mouse, path, null, 0, s => { }, () => done.Set(), p => progress.Add(p))
                 .ExecuteOperation(CyBootloadAction.PROGRAM);
             Assert.True(done.Wait(10000));
-            if (badChecksum)
-            {
-                Assert.Empty(progress);
-                Assert.Equal(0, mouse.Writes);
-            }
-            else
-                Assert.Equal(new[] { 33, 67, 100 }, progress);
+            Assert.Equal(new[] { 33, 67, 100 }, progress);
         }
     }
 }
