@@ -10,16 +10,13 @@ public enum CyBootloadAction { PROGRAM, ERASE, VERIFY }
 public class CyBootLoaderHostSettings : ICyTransportSettings { }
 
 /// <summary>
-/// The host application object. The stand-in shows no GUI: it keeps the arguments and makes
+/// The host application object. The stand-in shows no GUI and reads no arguments: it makes
 /// itself the current app, so that settings and GetCurrentApp work as the callers expect.
 /// </summary>
 public class CyBootLoaderHostApp : CyApp
 {
-    private readonly string[] m_args;
-
     public CyBootLoaderHostApp(string[] args, bool showGui)
     {
-        m_args = (string[])args?.Clone() ?? new string[0];
         MakeCurrent();
     }
 }

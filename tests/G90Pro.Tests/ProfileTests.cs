@@ -6,55 +6,54 @@ using System.Linq;
 using G90Pro.Cmd;
 using Xunit;
 
-namespace G90Pro.Tests
-{
-    /// <summary>The onboard profiles as MainWindow stores them: rename, program link, profile file.</summary>
-    public class ProfileTests
-    {
-        [Fact]
-        public void RenameAndProgramLinkAreStoredInTheSlotRow()
-        {
-            string db = Path.Combine(Path.GetTempPath(), "ProfileDB-" + Guid.NewGuid() + ".db");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFile", "Profile", "ProfileDB.db"), db);
-            SQLManage.SqlPath = db;
-            try
-            {
-                // bt_true_Click: the slot's light region and macro rows move to the new name, then
-                // SaveMode matches the slot by Number and rewrites its name.
-                Assert.Equal(1, SQLManage.SaveMacroData(new Macro { MacroName = "M", MacroID = 1 }, new ObservableCollection<LayerItem>(), SQLManage.SaveMacroType.MacroItemData, "配置文件2"));
-                Assert.True(SQLManage.RenameProfile("配置文件2", "Game"));
-                Assert.True(SQLManage.SaveMode(1, new DriverEntity { ProfileName = "Game" }));
-                Assert.Single(SQLManage.SelectData(null, SQLManage.SaveType.LastLight, "Game").Rows);
-                Assert.Single(SQLManage.SelectAllMacro("Game"));
-                // chk_linkExe_Click: the link goes to the same slot; CheckLinkedProgram reads it back.
-                Assert.True(SQLManage.SaveLink(1, true, "game"));
-                DataRow row = SQLManage.SelectData(null, SQLManage.SaveType.ProfileAppSwicth, string.Empty)
-                    .Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Number"]) == 1);
-                Assert.Equal("Game", row["ProfileName"]);
-                Assert.True(Convert.ToBoolean(row["IsChooseLink"]));
-                Assert.Equal("game", row["LinkName"]);
-                Assert.True(SQLManage.SaveLink(1, false, "game"));
-                Assert.False(Convert.ToBoolean(SQLManage.SelectData(null, SQLManage.SaveType.ProfileSelectAll, string.Empty)
-                    .Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Number"]) == 1)["IsChooseLink"]));
-                Assert.False(SQLManage.SaveLink(7, true, "none"));
-            }
-            finally { File.Delete(db); }
-        }
+namespace G90Pro.Tests;
 
-        [Fact]
-        public void ProfileFileReadsBackWhatExportWrote()
+/// <summary>The onboard profiles as MainWindow stores them: rename, program link, profile file.</summary>
+public class ProfileTests
+{
+    [Fact]
+    public void RenameAndProgramLinkAreStoredInTheSlotRow()
+    {
+        string db = Path.Combine(Path.GetTempPath(), "ProfileDB-" + Guid.NewGuid() + ".db");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFile", "Profile", "ProfileDB.db"), db);
+        SQLManage.SqlPath = db;
+        try
         {
-            // OutProfile writes SerializeObjectToData(entity); InputProfile reads it for Insert.
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".Profile");
-            File.WriteAllBytes(file, SQLManage.SerializeObjectToData(new DriverEntity { Device = "MG630U-C", ProfileName = "P", DPI3_X = 39, ReportRate = 2 }));
-            try
-            {
-                DriverEntity read = SQLManage.InputProfile(file);
-                Assert.Equal("MG630U-C", read.Device);
-                Assert.Equal(39, read.DPI3_X);
-                Assert.Equal(2, read.ReportRate);
-            }
-            finally { File.Delete(file); }
+            // bt_true_Click: the slot's light region and macro rows move to the new name, then
+            // SaveMode matches the slot by Number and rewrites its name.
+            Assert.Equal(1, SQLManage.SaveMacroData(new Macro { MacroName = "M", MacroID = 1 }, new ObservableCollection<LayerItem>(), SQLManage.SaveMacroType.MacroItemData, "配置文件2"));
+            Assert.True(SQLManage.RenameProfile("配置文件2", "Game"));
+            Assert.True(SQLManage.SaveMode(1, new DriverEntity { ProfileName = "Game" }));
+            Assert.Single(SQLManage.SelectData(null, SQLManage.SaveType.LastLight, "Game").Rows);
+            Assert.Single(SQLManage.SelectAllMacro("Game"));
+            // chk_linkExe_Click: the link goes to the same slot; CheckLinkedProgram reads it back.
+            Assert.True(SQLManage.SaveLink(1, true, "game"));
+            DataRow row = SQLManage.SelectData(null, SQLManage.SaveType.ProfileAppSwicth, string.Empty)
+                .Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Number"]) == 1);
+            Assert.Equal("Game", row["ProfileName"]);
+            Assert.True(Convert.ToBoolean(row["IsChooseLink"]));
+            Assert.Equal("game", row["LinkName"]);
+            Assert.True(SQLManage.SaveLink(1, false, "game"));
+            Assert.False(Convert.ToBoolean(SQLManage.SelectData(null, SQLManage.SaveType.ProfileSelectAll, string.Empty)
+                .Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Number"]) == 1)["IsChooseLink"]));
+            Assert.False(SQLManage.SaveLink(7, true, "none"));
         }
+        finally { File.Delete(db); }
+    }
+
+    [Fact]
+    public void ProfileFileReadsBackWhatExportWrote()
+    {
+        // OutProfile writes SerializeObjectToData(entity); InputProfile reads it for Insert.
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".Profile");
+        File.WriteAllBytes(file, SQLManage.SerializeObjectToData(new DriverEntity { Device = "MG630U-C", ProfileName = "P", DPI3_X = 39, ReportRate = 2 }));
+        try
+        {
+            DriverEntity read = SQLManage.InputProfile(file);
+            Assert.Equal("MG630U-C", read.Device);
+            Assert.Equal(39, read.DPI3_X);
+            Assert.Equal(2, read.ReportRate);
+        }
+        finally { File.Delete(file); }
     }
 }

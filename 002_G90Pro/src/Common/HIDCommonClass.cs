@@ -17,7 +17,7 @@ namespace G90Pro.HID
 namespace G90Pro
 {
     /// <summary>Byte positions in a 65-byte output report ([0] is the report ID, 0).</summary>
-    public enum ReportOffset { ReportID = 0, Parameter = 1 }
+    public enum ReportOffset { Parameter = 1 }
 
     /// <summary>
     /// Command bytes sent at ReportOffset.Parameter. The tree gives no value for the switch to
