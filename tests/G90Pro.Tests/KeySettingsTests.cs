@@ -51,5 +51,8 @@ public class KeySettingsTests
         Assert.Equal(KeySetting.KeyType.附件功能, MyXml.SelectKeyType(0xFD, 0x08, MouseDefinedManage.getNormalData("R"), 0, 0));
         Assert.Equal(KeySetting.KeyType.键盘命令, MyXml.SelectKeyType(0xFD, 0x05, MouseDefinedManage.getNormalData("A"), 0, 1));
         Assert.Equal(KeySetting.KeyType.鼠标功能, MyXml.SelectKeyType(0xB0, 0, 0, 0, 0));
+        // MacroSetting: a macro on a button is 0xF0..0xF2 with the macro's ID in Byte1 only.
+        Assert.Equal(KeySetting.KeyType.一键宏命令, MyXml.SelectKeyType(0xF0, 3, 0, 0, 0));
+        Assert.Equal(new byte[] { 3, 0, 0, 0 }, new KeySetting { Byte1 = 3, Byte2 = 4, Byte3 = 5, Byte4 = 6 }.SpecialID(0xF0));
     }
 }

@@ -42,6 +42,30 @@ public class ProfileTests
     }
 
     [Fact]
+    public void DpiLevelsReportRateAndLightZonesReadBackFromTheSlotRow()
+    {
+        string db = Path.Combine(Path.GetTempPath(), "ProfileDB-" + Guid.NewGuid() + ".db");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFile", "Profile", "ProfileDB.db"), db);
+        SQLManage.SqlPath = db;
+        try
+        {
+            // DPISetting / RPSetting: SaveMode stores the slot; InitDriverEntityList reads it back.
+            byte[] zone1 = Enumerable.Range(1, 12).Select(i => (byte)i).ToArray(), zone2 = Enumerable.Range(21, 12).Select(i => (byte)i).ToArray();
+            Assert.True(SQLManage.SaveMode(2, new DriverEntity { ProfileName = "P3", CurrentDPILv = 3, ReportRate = 2,
+                DPI1_X = 400, DPI2_X = 800, DPI3_X = 1600, DPI4_X = 3200, DPI5_X = 6400,
+                DPI1_Y = 500, DPI2_Y = 900, DPI3_Y = 1700, DPI4_Y = 3300, DPI5_Y = 6500,
+                Light_Type_Data_1 = zone1, Light_Type_Data_2 = zone2 }));
+            DataRow row = SQLManage.SelectData(null, SQLManage.SaveType.Profile, "P3").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { "400", "800", "1600", "3200", "6400" }, row["DPIXData"].ToString().Split(' '));
+            Assert.Equal(new[] { "500", "900", "1700", "3300", "6500" }, row["DPIYData"].ToString().Split(' '));
+            Assert.Equal((3, 2), (Convert.ToInt32(row["DPILevel"]), Convert.ToInt32(row["Reportrate"])));
+            Assert.Equal(zone1, (byte[])row["Light_Type_Data_1"]);
+            Assert.Equal(zone2, (byte[])row["Light_Type_Data_2"]);
+        }
+        finally { File.Delete(db); }
+    }
+
+    [Fact]
     public void ProfileFileReadsBackWhatExportWrote()
     {
         // OutProfile writes SerializeObjectToData(entity); InputProfile reads it for Insert.
