@@ -278,7 +278,7 @@ namespace G90Pro
         /// </summary>
         public static void GetMG635UADpiDictionary()
         {
-            // Keys are the values MG635UAChangeDpiData returns for bars 0 to 60, and each value is
+            // Keys are the values MG635UAChangeDpiData returns for bars 0 to 61, and each value is
             // that bar position. For example, bar 10 gives 27, and looking up 27 gives 10. Editing
             // either table means editing the other. Add throws on a repeated key, so this can run
             // only once unless the dictionary is cleared first.
@@ -343,7 +343,7 @@ namespace G90Pro
             MG635UADPIDictionary.Add(135, 58);
             MG635UADPIDictionary.Add(138, 59);
             MG635UADPIDictionary.Add(140, 60);
-            MG635UADPIDictionary.Add(144, 0);
+            MG635UADPIDictionary.Add(144, 61);
 
         }
 

@@ -211,7 +211,7 @@ namespace G90Pro
             keyASCIIDictionary.Add((byte)55, new byte[] { 0x24, 0x00 });  //7
             keyASCIIDictionary.Add((byte)56, new byte[] { 0x25, 0x00 });  //8
             keyASCIIDictionary.Add((byte)57, new byte[] { 0x26, 0x00 });  //9
-            keyASCIIDictionary.Add((byte)58, new byte[] { 0x27, 0x00 });  //0
+            keyASCIIDictionary.Add((byte)48, new byte[] { 0x27, 0x00 });  //0
             // Enter, Esc, Backspace, Tab and Space have scattered virtual key codes, so each needs
             // its own entry.
             keyASCIIDictionary.Add((byte)13, new byte[] { 0x28, 0x00 });  //ENTER
@@ -226,12 +226,12 @@ namespace G90Pro
             keyASCIIDictionary.Add((byte)220, new byte[] { 0x31, 0x00 });  //\ 此处为反斜杠 OK
             keyASCIIDictionary.Add((byte)0, new byte[] { 0x32, 0x00 });    //# 
             keyASCIIDictionary.Add((byte)186, new byte[] { 0x33, 0x00 });  //;
-            keyASCIIDictionary.Add((byte)222, new byte[]{0x32, 0x00});  //:
-            keyASCIIDictionary.Add((byte)192, new byte[]{0x33, 0x00});  //`
-            keyASCIIDictionary.Add((byte)188, new byte[] { 0x32, 0x00 });  //,
-            keyASCIIDictionary.Add((byte)190, new byte[] { 0x33, 0x00 });  //.
-            keyASCIIDictionary.Add((byte)191, new byte[]{0x32, 0x00});
-            keyASCIIDictionary.Add((byte)20, new byte[] { 0x33, 0x00 });  //CapsLock
+            keyASCIIDictionary.Add((byte)222, new byte[]{0x34, 0x00});  //:
+            keyASCIIDictionary.Add((byte)192, new byte[]{0x35, 0x00});  //`
+            keyASCIIDictionary.Add((byte)188, new byte[] { 0x36, 0x00 });  //,
+            keyASCIIDictionary.Add((byte)190, new byte[] { 0x37, 0x00 });  //.
+            keyASCIIDictionary.Add((byte)191, new byte[]{0x38, 0x00});
+            keyASCIIDictionary.Add((byte)20, new byte[] { 0x39, 0x00 });  //CapsLock
             // Shift, Ctrl and Alt use the modifier form: second byte 0x08, one bit per key in the
             // first byte. Per the comments, 0x01/0x02/0x04 are left Ctrl/Shift/Alt and
             // 0x10/0x20/0x40 are the right ones. Left Win below does not use this form.

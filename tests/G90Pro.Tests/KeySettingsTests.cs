@@ -20,6 +20,11 @@ public class KeySettingsTests
             Assert.Equal(code, ConvertKey.ToIndex((byte)ConvertKey.Dekey(code)));
         }
         Assert.Equal(0, MouseDefinedManage.getNormalData("NoSuchKey"));
+        // keyASCII's dictionary gives the same code as ToIndex for each plain key it lists.
+        if (keyASCII.keyASCIIDictionary.Count == 0) keyASCII.GetKeyASCII();
+        Assert.True(keyASCII.keyASCIIDictionary.ContainsKey(0x30)); // the 0 key
+        foreach (var entry in keyASCII.keyASCIIDictionary.Where(e => e.Key != 0 && e.Value[1] == 0))
+            Assert.Equal(ConvertKey.ToIndex(entry.Key), entry.Value[0]);
     }
 
     [Fact]
@@ -54,5 +59,13 @@ public class KeySettingsTests
         // MacroSetting: a macro on a button is 0xF0..0xF2 with the macro's ID in Byte1 only.
         Assert.Equal(KeySetting.KeyType.一键宏命令, MyXml.SelectKeyType(0xF0, 3, 0, 0, 0));
         Assert.Equal(new byte[] { 3, 0, 0, 0 }, new KeySetting { Byte1 = 3, Byte2 = 4, Byte3 = 5, Byte4 = 6 }.SpecialID(0xF0));
+    }
+
+    [Fact]
+    public void EveryDpiBarValueLooksUpItsOwnBar()
+    {
+        if (FunctionClass.MG635UADPIDictionary.Count == 0) FunctionClass.GetMG635UADpiDictionary();
+        for (int bar = 0; bar <= 61; bar++)
+            Assert.Equal(bar, FunctionClass.MG635UADPIDictionary[FunctionClass.MG635UAChangeDpiData(bar)]);
     }
 }

@@ -267,9 +267,9 @@ namespace G90Pro.Cmd
                     return MyXml.liCurrentLan[42];
                 else if ((mData[0] == 3) && (mData[1] == MouseDefinedManage.getNormalData("Tab")))//切换窗口 Shift+Ctrl+tab
                     return MyXml.liCurrentLan[41];
-                else if ((mData[0] == 1) && (mData[1] == 0xB5))//静音 
+                else if ((mData[0] == 1) && (mData[1] == 0xB5))//放大 Ctrl+滚轮上 
                     return MyXml.liCurrentLan[36];
-                else if ((mData[0] == 1) && (mData[1] == 0xB6))//上曲 
+                else if ((mData[0] == 1) && (mData[1] == 0xB6))//缩小 Ctrl+滚轮下 
                     return MyXml.liCurrentLan[37];
                 else if ((mData[0] == 1) && (mData[1] == MouseDefinedManage.getNormalData("0")))//FN锁定 
                     return MyXml.liCurrentLan[38];

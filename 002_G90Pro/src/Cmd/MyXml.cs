@@ -540,9 +540,9 @@ namespace G90Pro.Cmd
         public int  AddMacroID()
         {
             // Returns the lowest ID in 1..100 not used by any macro in MacroMain.MarcoNames, e.g.
-            // used {1, 2, 4} gives 3. When all 100 are taken the loop finds none and 1 is
+            // used {1, 2, 4} gives 3. When all 100 are taken the loop finds none and 0 is
             // returned.
-            int iNum = 1;
+            int iNum = 0;
             bool bFind = true;
             for (int i = 1; i <= 100; i++)
             {
