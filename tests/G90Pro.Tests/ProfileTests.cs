@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using G90Pro.Cmd;
@@ -79,5 +80,31 @@ public class ProfileTests
             Assert.Equal(2, read.ReportRate);
         }
         finally { File.Delete(file); }
+    }
+
+    [Fact]
+    public void KeyboardStoreSavesTheKeyListAndFindsMacrosByProfileName()
+    {
+        string db = Path.Combine(Path.GetTempPath(), "KBProfileDB-" + Guid.NewGuid() + ".db");
+        KBSQLManage.KBSqlPath = db;
+        try
+        {
+            // The keyboard store's tables, with the columns its statements name.
+            KBSQLManage.ParamSaveData("create table ProfileDB(ProfileName TEXT, ProfileID INTEGER, KeyData BLOB);" +
+                "create table MacroDB(ProfileID INTEGER, MacroID INTEGER, MacroName TEXT, MacroData BLOB, RepeateTime INTEGER)", null);
+            Assert.True(KBSQLManage.ParamSaveData("insert into ProfileDB values('K1', 1, @KeyData)",
+                new[] { new SQLiteParameter("@KeyData", KBSQLManage.SerializeObjectToData(new ObservableCollection<KeyCommon>())) }));
+            // KeyDataSave stores the edited key list; ReadTesting reads it back.
+            KBSQLManage.KeyDataSave(new ObservableCollection<KeyCommon> { new KeyCommon { KeyText = "A", KeyIndex = 4, FunctionID = 7 } }, "K1");
+            Assert.Equal(("A", 4, 7), KBSQLManage.ReadTesting("K1", 1).Select(k => (k.KeyText, k.KeyIndex, k.FunctionID)).Single());
+            // A macro is stored under the profile's ID; SelectMacro finds it by the profile's name.
+            var steps = new MacroDatas();
+            steps.MacroLayers.Add(new LayerItem { EventType = 2, KeyValue = 0x41, Delay = 300 });
+            Assert.Equal(1, KBSQLManage.MacroDataMethod(new Macro { MacroName = "M1", MacroID = 2, RepeateTime = 3, MacroItemData = steps }, KBSQLManage.MacroManageType.MacroItemData, 1));
+            Macro macro = KBSQLManage.SelectMacro("K1", "M1").Single();
+            Assert.Equal((2, 3, 0x41), (macro.MacroID, macro.RepeateTime, macro.MacroItemData.MacroLayers.Single().KeyValue));
+            Assert.Empty(KBSQLManage.SelectMacro("K2", "M1"));
+        }
+        finally { File.Delete(db); }
     }
 }

@@ -408,7 +408,7 @@ namespace G90Pro.Cmd
 
             #region 宏节点
             List<Macro> macro = new List<Macro>();
-            string sql = "select * from MacroDB where MacroName=@MacroName and ProfileName=@ProfileName";
+            string sql = "select * from MacroDB where MacroName=@MacroName and ProfileID in (select ProfileID from ProfileDB where ProfileName=@ProfileName)";
             DataTable dt = QueryTable(sql, new SQLiteParameter("@MacroName", Name), new SQLiteParameter("@ProfileName", ProfileName));
             foreach (DataRow item in dt.Rows)
             {
@@ -659,7 +659,7 @@ namespace G90Pro.Cmd
             SQLiteConnectionStringBuilder sb = new SQLiteConnectionStringBuilder();
             sb.DataSource = KBSqlPath;
             SQLiteParameter[] param = new SQLiteParameter[]{
-                new SQLiteParameter("@Light"),
+                new SQLiteParameter("@KeyData"),
                 new SQLiteParameter("@ProfileName")
         };
             //按键处理----保存一份并用于切换
@@ -667,7 +667,7 @@ namespace G90Pro.Cmd
             param[0].Value = Light;
             param[1].Value = ProfileName;
             // Rows are matched by name, so every row with this ProfileName is updated.
-            string sql = "UPDATE ProfileDB SET Light=@Light WHERE ProfileName = @ProfileName ";
+            string sql = "UPDATE ProfileDB SET KeyData=@KeyData WHERE ProfileName = @ProfileName ";
             ParamSaveData(sql, param);
         }
         #endregion

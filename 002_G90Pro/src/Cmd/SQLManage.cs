@@ -258,7 +258,7 @@ namespace G90Pro.Cmd
 
                 MemoryStream ms = new MemoryStream();
                 bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-                byte[] bmpBytes = ms.GetBuffer();
+                byte[] bmpBytes = ms.ToArray();
                 result = bmpBytes;
             }
             else
@@ -426,6 +426,7 @@ namespace G90Pro.Cmd
             };
             // Each profile is matched by ProfileName, so a profile whose name has no row is not
             // written. Number is rewritten from EmpID.
+            bool saved = true;
             foreach (var de in MainWindow.DriverEntityList)
             {
                 byte[] buffer = SerializeObjectToData(de.Key_List);
@@ -449,13 +450,14 @@ namespace G90Pro.Cmd
                 parameters[16].Value = 0;
                 parameters[17].Value = de.Apply;
 
-                ParamSaveData(ss, parameters);
+                if (!ParamSaveData(ss, parameters))
+                    saved = false;
                 // Blocks the calling thread for 300 ms per profile, so five profiles take about
                 // 1.5 s.
                 System.Threading.Thread.Sleep(300);
             }
-            // Always returns true. The result of each ParamSaveData call is not checked.
-            return true;
+            // False when any profile's row failed or was not found; the others are still written.
+            return saved;
         }
         /// <summary>
         /// 保存滚动速度
@@ -892,7 +894,7 @@ namespace G90Pro.Cmd
         {
             // Picks the UpdateFW rows at the highest version recorded for the connected device's
             // type. It returns an empty table when there are none.
-            return QueryTable(@"select * from UpdateFW where version in(SELECT max(version) FROM UpdateFW WHERE DEVICEType=@DeviceType)", new SQLiteParameter("@DeviceType", MainWindow.MyHID.DeviceType));
+            return QueryTable(@"select * from UpdateFW where DEVICEType=@DeviceType and version in(SELECT max(version) FROM UpdateFW WHERE DEVICEType=@DeviceType)", new SQLiteParameter("@DeviceType", MainWindow.MyHID.DeviceType));
         }
         public enum LastSaveDataEnum_Save
         {
