@@ -232,6 +232,7 @@ namespace G90Pro
             foreach (LayerItem Layer in Macro.MacroItemData.MacroLayers)
             {
                 index++;
+                int TempCount = OneMacroDataList.Count;
                 int _keyvalue = 0;
                 int _eventtype = 0;
                 int Delay = Layer.Delay;
@@ -413,6 +414,12 @@ namespace G90Pro
                             OneMacroDataList.Add((byte)longdelaytime[3]);
                         }                 
                         break;
+                }
+                // A step that does not fit before the two end bytes is left out, with the rest.
+                if (OneMacroDataList.Count > MarcoBuff.Length - 2)
+                {
+                    OneMacroDataList.RemoveRange(TempCount, OneMacroDataList.Count - TempCount);
+                    break;
                 }
             }
             // Two zero bytes end the event list. For example, a macro that repeats once, presses a

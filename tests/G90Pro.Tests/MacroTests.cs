@@ -61,4 +61,18 @@ public class MacroTests
         }
         finally { File.Delete(db); }
     }
+
+    [Fact]
+    public void KeyboardMacroPastItsBufferKeepsWholeStepsAndEnd()
+    {
+        // 86 key presses of 1000 ms take 6 bytes each: 2 + 516 + 2 end bytes pass the 512.
+        var m = new Macro { RepeateTime = 1, MacroItemData = new MacroDatas(
+            Enumerable.Range(0, 86).Select(_ => Step(2, 0x41, 1000))) };
+        byte[] buff = SendingDataClass.MacroItemToBuff(m);
+        Assert.Equal(512, buff.Length);
+        Assert.Equal(new byte[] { 0, 1 }, buff.Take(2));
+        // 84 steps fit whole; the last ends at 505 and two zero bytes end the list.
+        Assert.Equal(new byte[] { 1, 0, 1, 1, 0xF4 }, buff.Skip(500).Take(6).Where((b, k) => k != 1));
+        Assert.All(buff.Skip(506), b => Assert.Equal(0, b));
+    }
 }

@@ -414,7 +414,7 @@ namespace G90Pro.Cmd
             }
             catch (Exception ex)
             {
-
+                MessageBox_event?.Invoke(MsgType.Error);
             }
         }
         public int CalcData()
@@ -711,7 +711,9 @@ namespace G90Pro.Cmd
             }
             catch (Exception ex)
             {
-
+                // A step that cannot be converted, such as a move offset outside Int16, stops
+                // this macro: the partly built list is not sent.
+                throw;
             }
         }
 
@@ -846,7 +848,10 @@ namespace G90Pro.Cmd
             }
             catch (Exception ex)
             {
-
+                // A macro that fails is left out, and the upload goes on with the next one.
+                PackOffsetIndex = 0;
+                MacroListIndex++;
+                MacroPacks();
             }
         }
         #endregion

@@ -204,8 +204,8 @@ namespace G90Pro.MainTab
         /// <summary>
         /// Copies the selected macro. The copy takes its steps from MacroLayers, which holds the
         /// steps of the macro shown now. Add, copy and delete stay disabled during the copy. They
-        /// are turned back on directly for a source not yet on the mouse, otherwise by
-        /// MacroDataListBend when data next arrives.
+        /// are turned back on directly for a source not yet on the mouse or when no slot is free,
+        /// otherwise by MacroDataListBend when data next arrives.
         /// </summary>
         private void btnCopyMacro_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -239,6 +239,7 @@ namespace G90Pro.MainTab
                     CopyMacro(newmacro); 
                 }
                 else {
+                    CopyEnabled(true);
                     OutBuffClass.ShowMsg(MouseMacroFullStr);
                 }
             }
@@ -835,10 +836,12 @@ namespace G90Pro.MainTab
 
         /// <summary>
         /// Runs on Stop, before Apply and when the size limit is reached. Apply is turned on only
-        /// when steps exist and a macro is selected.
+        /// when steps exist and a macro is selected. The last step's delay is closed here, also
+        /// when the size limit stops the recording.
         /// </summary>
         public void MacroStop() 
         {
+            CompDelay(null);
             comDelay.IsEnabled = true;
             btnStart.StartButton = false;
             btnInsert.StartButton = false;
@@ -963,6 +966,9 @@ namespace G90Pro.MainTab
         /// </summary>
         private void imageButton_PreviewMouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
         {
+            // A step still pending from a recording gets its delay now, so the first inserted step
+            // only starts the delay clock.
+            CompDelay(null);
             //判断插入的位置
             if (MyMacroDataList.SelectedItem == null || MyMacroDataList.Items.Count == 0)
             {
@@ -1361,6 +1367,7 @@ namespace G90Pro.MainTab
                 for (; i < myMouseMacroData.Count;)
                 {
                     int TempDownKye = Convert.ToInt16(myMouseMacroData[i]);
+                    item = null;
                     switch (TempDownKye)
                     {
                         case 0x02://Key键盘
@@ -1571,6 +1578,12 @@ namespace G90Pro.MainTab
                         default:
                             i++;
                             break;
+                    }
+                    // An unknown type or button code gives no step.
+                    if (item == null)
+                    {
+                        Num = MacroLayers.Count;
+                        continue;
                     }
                     // Leading zero delays are not compared. After the first non-zero delay, any
                     // step whose delay differs marks the macro as recorded timing (Hasdelay). If
