@@ -79,8 +79,8 @@ namespace G90Pro.CmdTab
             Byte1 = MyKey;
             ClearIsEnable();
             GetMode(Key);
-            // The Tag text is read as hexadecimal before it is compared with Byte1.
-            IconButton find = ListIcon.Find(var => Convert.ToInt16(var.Tag.ToString(), 16) == Byte1);
+            // The Tag holds the decimal macro ID, the same value as Byte1.
+            IconButton find = ListIcon.Find(var => Convert.ToInt16(var.Tag.ToString()) == Byte1);
             if (find != null)
                 find.IsEnable = false;
         }
@@ -89,6 +89,12 @@ namespace G90Pro.CmdTab
         {
             IconButton bt = sender as IconButton;
             ClearIsEnable();
+            if (bt != null)
+            {
+                // The clicked macro is shown disabled and its ID goes to Byte1.
+                bt.IsEnable = false;
+                Byte1 = Convert.ToInt16(bt.Tag.ToString());
+            }
         }
 
         /// <summary>

@@ -210,10 +210,12 @@ namespace G90Pro.MainTab
 
         private void btnSave_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // Clamp before the thread starts: empty or negative becomes 1, above 100 becomes 100.
-            if(this.txtWheel.Text == "")
+            // Clamp before the thread starts: empty, non-numeric or negative becomes 1, above 100
+            // (also digits too long for an int) becomes 100.
+            int wheel;
+            if (!int.TryParse(this.txtWheel.Text, out wheel))
             {
-                this.txtWheel.Text="1";
+                this.txtWheel.Text = Regex.IsMatch(this.txtWheel.Text, "^[0-9]+$") ? "100" : "1";
             }
             if (Convert.ToInt32(this.txtWheel.Text) > 100)
             {
@@ -232,9 +234,12 @@ namespace G90Pro.MainTab
             e.Handled = re.IsMatch(e.Text);
             // Preview input fires before the typed character is added, so these checks see the old
             // text. Typing "5" after "10" still leaves "105", which the save handler clamps again.
-            if (this.txtWheel.Text == "")
+            // Empty or pasted non-numeric text is left to the save handler, so a digit typed into
+            // an empty box is kept as typed.
+            int wheel;
+            if (!int.TryParse(this.txtWheel.Text, out wheel))
             {
-                this.txtWheel.Text = "1";
+                return;
             }
             if (Convert.ToInt32(this.txtWheel.Text) > 100)
             {

@@ -207,8 +207,8 @@ namespace G90Pro.子界面
             TempKeyValue = MyEditEntity.KeyValue;
             cmdMouseKey.ItemsSource = _CommandMouseKey;
             txtDelay.Text = MyEditEntity.Delay.ToString();
-            // A KeyValue outside 1–3 is taken as a wheel step. Its entry is then found by
-            // MyContent, which must equal WheelUp or WheelDown in the current language.
+            // A KeyValue outside 1–3 is taken as a wheel step. Its entry is chosen by the code: 8
+            // is WheelUp and 9 WheelDown, whatever language the step's text was made in.
             if (MyEditEntity.KeyValue > 0 && MyEditEntity.KeyValue <= 3)
             {
                 comboBox.ItemsSource = action;
@@ -223,7 +223,7 @@ namespace G90Pro.子界面
                 action.Add(Roller);
                 comboBox.ItemsSource = action;
                 comboBox.IsEnabled = false;
-                cmdMouseKey.SelectedValue = MyEditEntity.MyContent;
+                cmdMouseKey.SelectedValue = (MyEditEntity.EventType == 8) ? WheelUp : WheelDown;
             }
         }
         public void PointInit()
@@ -253,6 +253,9 @@ namespace G90Pro.子界面
         }
         private void btnOK_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            // Text pasted or cut with the context menu raises no key up, so the delay is brought
+            // into 1–65535 here too before it is parsed.
+            txtDelay_PreviewKeyUp(null, null);
             switch (cmdType.SelectedIndex)
             {
                 case 0:
@@ -298,8 +301,10 @@ namespace G90Pro.子界面
                     if (txtY.Text.Length == 0) txtY.Text = "0";
                     if (txtDelay.Text.Length == 0) txtDelay.Text = "1";
                     Delay = Convert.ToInt32(txtDelay.Text);
-                    PointX = Convert.ToInt32(txtKey.Text);
-                    PointY = Convert.ToInt32(txtY.Text);
+                    // A coordinate that is not a number, such as "-" or "1-2", keeps the dialog
+                    // open without a result.
+                    if (!int.TryParse(txtKey.Text, out PointX) || !int.TryParse(txtY.Text, out PointY))
+                        return;
                     // Point steps are always saved as 6.
                     EventType = 6;
                     break;
@@ -321,9 +326,13 @@ namespace G90Pro.子界面
         private void txtDelay_PreviewKeyUp(object sender, KeyEventArgs e)
         {
             // Keeps the delay in 1–65535: "70000" becomes "65535", and "0" or empty becomes "1".
+            // A space or pasted text gets past the digit filter, so only the digits are kept;
+            // digits too long for an int become "65535".
+            txtDelay.Text = Regex.Replace(txtDelay.Text, "[^0-9]", "");
             if (txtDelay.Text.Length > 0)
             {
-                if (Convert.ToInt32(txtDelay.Text) > 65535)
+                int delay;
+                if (!int.TryParse(txtDelay.Text, out delay) || delay > 65535)
                     txtDelay.Text = "65535";
                 if (Convert.ToInt32(txtDelay.Text) < 1)
                     txtDelay.Text = "1";
@@ -350,7 +359,7 @@ namespace G90Pro.子界面
         private void txtKey_GotFocus(object sender, RoutedEventArgs e)
         {
             // The keyboard hook is installed only while the key box has focus in keyboard mode. It
-            // is removed on lost focus or on a type change.
+            // is removed on lost focus, on a type change or when the window closes.
             if(cmdType.SelectedIndex == 0)
                 _keyboardHook.InstallHook(this.OnKeyPress);
         }
@@ -400,6 +409,15 @@ namespace G90Pro.子界面
         private void btnCancel_PreviewMouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
         {
             Close();
+        }
+        /// <summary>
+        /// OK and Cancel close the window without moving focus off the key box, so the keyboard
+        /// hook is removed here.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            if (_keyboardHook != null) _keyboardHook.UninstallHook();
+            base.OnClosed(e);
         }
         private void cmdType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {

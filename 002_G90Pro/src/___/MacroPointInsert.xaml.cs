@@ -51,14 +51,18 @@ namespace G90Pro.子界面
         }
 
         /// <summary>
-        /// Clamps the delay to 1..65535 after every key, and an empty box becomes "1". The caret is
-        /// then moved to the end, because assigning Text moves it.
+        /// Clamps the delay to 1..65535 after every key, and an empty box becomes "1". A space or
+        /// pasted text gets past the digit filter, so only the digits are kept, and digits too long
+        /// for an int become "65535". The caret is then moved to the end, because assigning Text
+        /// moves it.
         /// </summary>
         private void txtDelay_PreviewKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
         {
+            txtDelay.Text = Regex.Replace(txtDelay.Text, "[^0-9]", "");
             if (txtDelay.Text.Length > 0)
             {
-                if (Convert.ToInt32(txtDelay.Text) > 65535) txtDelay.Text = "65535";
+                int delay;
+                if (!int.TryParse(txtDelay.Text, out delay) || delay > 65535) txtDelay.Text = "65535";
                 if (Convert.ToInt32(txtDelay.Text) < 1) txtDelay.Text = "1";
             }
             else txtDelay.Text = "1";
@@ -108,8 +112,8 @@ namespace G90Pro.子界面
                 {
                     return;
                 }
-                // If a value fails to parse (for example "1-2"), the catch still closes with
-                // DialogResult true, using X=10, Y=10 and a delay of 10.
+                // If a value fails to parse (for example "1-2"), the catch returns too, so the
+                // dialog stays open without a result.
                 mPointX = Convert.ToInt32(PointX.Text);
                 mPointY = Convert.ToInt32(PointY.Text);
 
@@ -124,7 +128,7 @@ namespace G90Pro.子界面
                 mPointY = 10;
                 mDelay = 10;
                 this.PointText = "坐标 , X:" + mPointX + " , Y:" + mPointY;
-                this.DialogResult = true;
+                return;
             }
             this.Close();
         }

@@ -85,9 +85,9 @@ namespace G90Pro.子界面
             KeyName.Text = strkey + MyXml.liCurrentLan[_nSetting.KeyIndex + 1];
             foreach (TextBlock text in myTabButton.Children)
             {
-                // The category is marked only when its caption text equals the enum member name.
-                // If none matches, no category is disabled.
-                if (text.Text == _nSetting._KeyType.ToString())
+                // The category's Tag is its KeyType value (0 to 5, as the TabItem order). The title
+                // and GameMacro have no Tag and are never marked.
+                if (text.Tag != null && System.Convert.ToInt16(text.Tag) == (int)_nSetting._KeyType)
                 {
                     text.IsEnabled = false;
                     break;
@@ -162,17 +162,17 @@ namespace G90Pro.子界面
                     _nSetting.Byte2 = btnMedia.Byte2; _nSetting.Byte3 = btnMedia.Byte3; _nSetting.Byte4 = btnMedia.Byte4;
                     _nSetting.KeyID = btnMedia.KeyID;
                     break;
-                // The keyboard bytes are copied before the empty test. Byte4 is not part of the
-                // test, so a value in Byte4 alone still counts as empty. In that case the dialog
-                // stays open, nothing is sent, and KeyID is not changed.
+                // The empty test comes before the keyboard bytes are copied. Byte4 is not part of
+                // the test (ConventKey always sets it to 1). When empty, the dialog stays open,
+                // nothing is sent, and the setting is not changed.
                 case 5:
                     btnKeyBoard.ConventKey();
-                    _nSetting.Byte1 = btnKeyBoard.Byte1;
-                    _nSetting.Byte2 = btnKeyBoard.Byte2; _nSetting.Byte3 = btnKeyBoard.Byte3; _nSetting.Byte4 = btnKeyBoard.Byte4;
-                    if (_nSetting.Byte1 == 0 && _nSetting.Byte2 == 0 && _nSetting.Byte3 == 0)
+                    if (btnKeyBoard.Byte1 == 0 && btnKeyBoard.Byte2 == 0 && btnKeyBoard.Byte3 == 0)
                     {
                         return;
                     }
+                    _nSetting.Byte1 = btnKeyBoard.Byte1;
+                    _nSetting.Byte2 = btnKeyBoard.Byte2; _nSetting.Byte3 = btnKeyBoard.Byte3; _nSetting.Byte4 = btnKeyBoard.Byte4;
                     _nSetting.KeyID = btnKeyBoard.KeyID;
                     break;
             }

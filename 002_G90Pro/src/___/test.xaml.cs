@@ -27,10 +27,18 @@ namespace G90Pro.子界面
 
         private void button_Click(object sender, RoutedEventArgs e)
         {
-            // Tag "0" sends the 64 boxes; any other tag sends the typed line.
+            // Tag "0" sends the 64 boxes; any other tag sends the typed line. A box that does not
+            // hold a byte is shown as the typed line's errors are, and nothing is sent.
             if ((sender as Button).Tag.ToString()=="0")
             {
-            txt1();
+                try
+                {
+                    txt1();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                }
             }
             else
             {
@@ -47,8 +55,8 @@ namespace G90Pro.子界面
                 if (ShowPanel.Children[i] is TextBox)
                 {
                     TextBox txt = ShowPanel.Children[i] as TextBox;
-                    // Convert.ToByte throws on empty or non-numeric text or values outside 0–255.
-                    // Nothing here catches it.
+                    // Convert.ToByte throws on empty or non-numeric text or values outside 0–255;
+                    // button_Click catches it before anything is sent.
                     d[1 + i] = Convert .ToByte ( txt.Text);
                 }
             }
