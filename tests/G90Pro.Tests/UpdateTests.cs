@@ -127,4 +127,29 @@ public class UpdateTests : IDisposable
         Assert.True(done.Wait(10000));
         Assert.Equal(new[] { 33, 67, 100 }, progress);
     }
+
+    /// <summary>A mouse whose connection is lost: every write throws, as a closed device handle does.</summary>
+    class UnpluggedMouse : BootloaderMouse, ICyTransportHandler
+    {
+        CyErr ICyTransportHandler.Write(byte[] data, int size) => throw new IOException("device removed");
+    }
+
+    [Fact]
+    public void ControllerReportsTheEndOfAFailedOperation()
+    {
+        string path = Path.Combine(tmp, "fw.cyacd");
+        File.WriteAllLines(path, new[] { "1E9602AA0000", ":000000000401020304F2" });
+        var log = new List<string>();
+        int done = 0;
+        // Missing file: ends at once, with the reason in the log.
+        new CyBootloaderHostController(new BootloaderMouse(), Path.Combine(tmp, "none.cyacd"), null, 0, log.Add, () => done++, p => { })
+            .ExecuteOperation(CyBootloadAction.PROGRAM);
+        Assert.Equal(1, done);
+        Assert.Single(log);
+        // Transport failing on the worker thread: the operation still ends.
+        var ended = new ManualResetEventSlim();
+        new CyBootloaderHostController(new UnpluggedMouse(), path, null, 0, s => { }, () => ended.Set(), p => { })
+            .ExecuteOperation(CyBootloadAction.PROGRAM);
+        Assert.True(ended.Wait(5000));
+    }
 }

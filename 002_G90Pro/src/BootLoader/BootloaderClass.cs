@@ -269,7 +269,10 @@ namespace BootLoader
 
             }
             catch (Exception)
-            { }        
+            {
+                // The update did not run: the window learns it ended short of a full bar.
+                Message(UpdateAction.升级完成, "", "", "");
+            }
         }
 
         /// <summary>

@@ -79,8 +79,8 @@ namespace PSoC1_USB_Bootloader_Host
             statusPacket = hidInputReport;
             if (statusPacket[1] != 0x20 || statusPacket[2] != 0x20)
                 if (statusPacket[1] != 0x21 || statusPacket[2] != 0x21)
-                    if (statusPacket[0] != 0x00 && statusPacket[1] != 0x01)
-                        if (statusPacket[0] != 0x00 && statusPacket[1] != 0x02)
+                    if (statusPacket[0] != 0x00 || statusPacket[1] != 0x01)
+                        if (statusPacket[0] != 0x00 || statusPacket[1] != 0x02)
                             //读返回信息不对
                             return false;
             return readStat;

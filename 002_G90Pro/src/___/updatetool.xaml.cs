@@ -143,9 +143,9 @@ namespace G90Pro.子界面
                         Bootloader.ExecuteOperation(CyDesigner.Common.Tools.CyBootLoaderHost.CyBootloadAction.PROGRAM);
                         break;
                     case BootloaderClass.UpdateAction.升级完成:
-                        // Only a bar at its Maximum counts as success; anything short switches
-                        // MyUpType so the next OK goes through BootloaderUpdate, reusing the file
-                        // already chosen.
+                        // Only a bar at its Maximum counts as success; anything short is shown as
+                        // failed and switches MyUpType so the next OK goes through BootloaderUpdate,
+                        // reusing the file already chosen.
                         if (progressBarCount.Maximum == progressBarCount.Value)
                         {
                             MyUpType = UpdateType.退出;
@@ -159,6 +159,7 @@ namespace G90Pro.子界面
                         {
                             MyUpType = UpdateType.Bootloader升级;
                             Default();
+                            MyShow.Text = ErrorUpdateStr;
                         }
                         break;
                 }
@@ -468,7 +469,7 @@ namespace G90Pro.子界面
         {
             try
             {
-                FileStream file = new FileStream(fileName, System.IO.FileMode.Open);
+                FileStream file = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.Read);
                 System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
                 file.Close();

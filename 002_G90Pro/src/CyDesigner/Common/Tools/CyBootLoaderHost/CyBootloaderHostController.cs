@@ -77,6 +77,9 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
             }
             catch (Exception ex)
             {
+                // The operation cannot start; it ends at once, with the reason in the log.
+                m_logEvent(ex.Message);
+                m_actionComplete();
                 return;
             }
 
@@ -134,6 +137,7 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
 
         private void ThreadExecute(object data)
         {
+            bool finished = false;
             try
             {
                 int result = 0;
@@ -156,12 +160,20 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
                 }
                 if (hostData.ActionFinished != null)
                 {
+                    finished = true;
                     hostData.ActionFinished.Invoke(result);
                 }
             }
             catch (Exception ex)
             {
-
+                // A library or transport failure still ends the operation for the caller; a
+                // completion callback that itself failed is not run again.
+                m_logEvent(ex.Message);
+                Action<int> actionFinished = ((CyBootloaderHostData)data).ActionFinished;
+                if (!finished && actionFinished != null)
+                {
+                    actionFinished.Invoke(-1);
+                }
             }
         }
 

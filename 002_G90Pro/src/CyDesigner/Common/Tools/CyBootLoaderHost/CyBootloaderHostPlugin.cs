@@ -52,7 +52,7 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
 
         public CyClosingResult Closing()
         {
-            return CyClosingResult.CY_DO_NOT_CLOSE;
+            return CyClosingResult.CY_CLOSE;
         }
 
         public void Closed()
