@@ -980,7 +980,7 @@ namespace G90Pro
                 List<string> li = dirServer.LoadNowDriverInfro();
                 // The new driver version is checked only when the last entry is non-empty and the
                 // entry before it is "1".
-                if (li.Count > 0)
+                if (li.Count > 1)
                     if (!string.IsNullOrEmpty(li[li.Count - 1].ToString()))
                         if (li[li.Count - 2].ToString() == "1")
                         {

@@ -24,11 +24,11 @@ namespace Common
             long lpSource = 0;
             nFormat = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, ref lpSource, lastErrorCode, 0, sResMessage, 128, 0);
             // nFormat is the number of chars written, and system messages end in CR LF. For
-            // example, 30 chars removes the two at index 28.
+            // example, 30 chars keeps the first 28, dropping the CR LF and the unused buffer.
             if (nFormat > 2)
             {
                 //erase trailing CrLf:
-                sResMessage = sResMessage.Remove(nFormat - 2, 2);
+                sResMessage = sResMessage.Substring(0, nFormat - 2);
             }
             // Returns CR LF, the function name, CR LF, "Result = ", the message, and a final CR
             // LF.

@@ -145,8 +145,8 @@ namespace G90Pro.子界面
             if (MyMouseDecive._DeciveType == DeciveType.MG623UCF)
             {
                 values[1] = 0x2234;
-                PID = values[1];
             }
+            PID = values[1];
             UsagePage = values[2];
             Usage = values[3];
 
@@ -238,8 +238,8 @@ namespace G90Pro.子界面
 
         private void ISPProgram()
         {
-            // Set first so the watchdog cannot start a second programming thread. Only the OK
-            // handler clears it.
+            // Set first so the watchdog cannot start a second programming thread. It is cleared
+            // again wherever this thread ends, so the watchdog can retry a failed attempt.
             IsUpdateState = true;
             
 
@@ -254,12 +254,14 @@ namespace G90Pro.子界面
                     if (!ispSetup.EraseAllPage(0x01))
                     {
                         this.UpdateFailShow();
+                        IsUpdateState = false;
                         return;
                     }
                 }
                 if (!ispSetup.BlankCheck(0x01))
                 {
                     this.UpdateFailShow();
+                    IsUpdateState = false;
                     return;
                 }
 
@@ -268,12 +270,14 @@ namespace G90Pro.子界面
                     if (!ispSetup.ProgramAllPage(0x01))
                     {
                         this.UpdateFailShow();
+                        IsUpdateState = false;
                         return;
                     }
                 }
                 if (!ispSetup.VerifyAllPage(0x01))
                 {
                     this.UpdateFailShow();
+                    IsUpdateState = false;
                     return;
                 }
             }
@@ -286,7 +290,8 @@ namespace G90Pro.子界面
                     if (!ispSetup.EraseAllPage(0x00))
                     {
                         this.UpdateFailShow();
-                        AutoUpdate();
+                        IsUpdateState = false;
+                        this.Dispatcher.Invoke(new Action(AutoUpdate));
                         return;
                     }
                 }
@@ -296,6 +301,7 @@ namespace G90Pro.子界面
             if (!ispSetup.BlankCheck(0x00)) { if (!ispSetup.BlankCheck(0x00))
                 {
                     this.UpdateFailShow();
+                    IsUpdateState = false;
                     return;
 
                 } }
@@ -307,6 +313,7 @@ namespace G90Pro.子界面
                     if (!ispSetup.ProgramAllPage(0x00))
                     {
                         this.UpdateFailShow();
+                        IsUpdateState = false;
                         return;
                     }
                 }
@@ -315,7 +322,7 @@ namespace G90Pro.子界面
             {
                 // Two failed verifies end the thread with no message, leaving the buttons
                 // disabled.
-                if (!ispSetup.VerifyAllPage(0x00)) { return; }
+                if (!ispSetup.VerifyAllPage(0x00)) { IsUpdateState = false; return; }
             }
         
             // Only 0 counts as success. When isLock is set, ExitProgram is sent as well; other
@@ -348,6 +355,7 @@ namespace G90Pro.子界面
                 case -10:
                     break;
             }
+            IsUpdateState = false;
         }
 
 

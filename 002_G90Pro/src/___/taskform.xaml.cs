@@ -71,9 +71,9 @@ namespace G90Pro.子界面
 
         public void Start()
         {
-            Showtimer.Interval = TimeSpan.FromMilliseconds(273);
+            Showtimer.Interval = TimeSpan.FromMilliseconds(15);
             Showtimer.Tick += new EventHandler(dispatcherTimer_Tick);
-            Hidtimer.Interval = TimeSpan.FromMilliseconds(273);
+            Hidtimer.Interval = TimeSpan.FromMilliseconds(15);
             Hidtimer.Tick += new EventHandler(HiddispatcherTimer_Tick);
             timer2.Interval = TimeSpan.FromMilliseconds(5000);
             timer2.Tick += new EventHandler(dispatcherTimer_Tick2);
@@ -107,18 +107,17 @@ namespace G90Pro.子界面
         private static extern bool DeleteObject(IntPtr hObject); 
 
         /// <summary>
-        /// Moves the window up until it reaches StopTop, then hands over to the 5-second timer that
-        /// decides when to hide.
+        /// Moves the window up one step per tick until it reaches StopTop, then hands over to the
+        /// 5-second timer that decides when to hide.
         /// </summary>
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
-            while (Showtimer.IsEnabled == true)
+            if (Showtimer.IsEnabled == true)
             {
                 if (this.Top > StopTop)
-                { this.Top -= 0.00273; }
+                { this.Top -= 5; }
                 else
                 {
-                    // Stopping clears IsEnabled, which is also what ends the while loop.
                     Showtimer.Stop();
                     timer2.Start();
                     return;
@@ -131,17 +130,21 @@ namespace G90Pro.子界面
         private void HiddispatcherTimer_Tick(object sender, EventArgs e)
         {
 
-            // The target is taken once: one full height below the current top. For example, Top
-            // 890 with Height 150 closes at 1040.
-            double height = this.Top + this.Height;
-            while (Hidtimer.IsEnabled == true)
+            // One step down per tick; a slide-in still running (link clicked early) stops here.
+            // The target is one full height below StopTop. For example, StopTop 890 with Height
+            // 150 closes at 1040.
+            Showtimer.Stop();
+            double height = StopTop + this.Height;
+            if (Hidtimer.IsEnabled == true)
             {
                 if (this.Top < height)
-                { this.Top += 0.00273; }
+                { this.Top += 5; }
                 else
                 {
-                    // Stopping first ends the loop, because the loop tests IsEnabled.
+                    // A hide check started by leaving the sliding popup must not run on the
+                    // closed window.
                     Hidtimer.Stop();
+                    timer2.Stop();
                     this.Close();
                 }
             }
