@@ -52,7 +52,13 @@ namespace G90Pro.Control
             }
             else
             {
-                img.Source = TaskForm.ChangeBitmapToImageSource(new System.Drawing.Bitmap(Properties.Resources.本地));
+                // Each read of the resource makes a new bitmap; both are freed once the picture
+                // is copied.
+                using (System.Drawing.Bitmap icon = Properties.Resources.本地)
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(icon))
+                {
+                    img.Source = TaskForm.ChangeBitmapToImageSource(bmp);
+                }
                 // Raised in both branches, so subscribers also hear when the selection is cleared.
                 OnSelectChanged(EventArgs.Empty);
             }

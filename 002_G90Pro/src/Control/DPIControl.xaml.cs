@@ -96,22 +96,25 @@ namespace G90Pro.Control
         public void dPIButton1_DPIValue_Event(string DPI, string Index)
         {
             int index = Convert.ToInt16(Index);
+            // Setting slider1.Value raises slider1_ValueChanged, which writes the property for
+            // currentLv, so currentLv points at index while the slider moves. Afterwards the
+            // selected level and its slider position come back.
+            int lv = currentLv;
+            double pos = slider1.Value;
+            currentLv = index;
             switch (index)
             {
                 case 0:
-                    // Setting slider1.Value also raises slider1_ValueChanged, which writes the
-                    // property for currentLv rather than for index. The next line then stores the
-                    // position under index.
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton1.LvValue));
                     DPIValue1 = slider1.Value.ToString();
                     break;
                 case 1:
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton2.LvValue));
-                    dPIValue2 = slider1.Value.ToString();
+                    DPIValue2 = slider1.Value.ToString();
                     break;
                 case 2:
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton3.LvValue));
-                    dPIValue3 = slider1.Value.ToString();
+                    DPIValue3 = slider1.Value.ToString();
                     break;
                 case 3:
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton4.LvValue));
@@ -130,7 +133,11 @@ namespace G90Pro.Control
                     DPIValue7 = slider1.Value.ToString();
                     break;
             }
-
+            if (lv != index)
+            {
+                currentLv = lv;
+                slider1.Value = pos;
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

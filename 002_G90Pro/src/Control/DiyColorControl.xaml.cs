@@ -178,7 +178,9 @@ namespace G90Pro.Control
                 UncheckedGetMultiIndex(Convert.ToInt16((sender as CheckBox).Tag));
                 // If the last selected box is unchecked, its bit is cleared and then the box is
                 // re-checked. The Checked handler sets the bit again and raises ColorChanged.
-                if (!b)
+                // While IsMulti checks the boxes of MultiIndex, bits are still left, so nothing is
+                // re-checked.
+                if (!b && MultiIndex == 0)
                 {
                     (sender as CheckBox).IsChecked = true;
                 }

@@ -284,6 +284,9 @@ namespace G90Pro.MainTab
 
         private void KBGrid_MouseUp(object sender, MouseButtonEventArgs e)
         {
+            // A release, or a leave, with no drag running from a press on the grid changes
+            // nothing.
+            if (!mouseDown) return;
             if (e == null)
             {
                 x2 = lastX;
@@ -369,6 +372,8 @@ namespace G90Pro.MainTab
             y1 = e.GetPosition(CanvasKey).Y;
             StarPoint.X = e.GetPosition(CanvasKey).X;
             StarPoint.Y = e.GetPosition(CanvasKey).Y;
+            // Until the pointer moves, the drag covers no key.
+            sd = Rect.Empty;
             mouseDown = true;
             type = DrawType.Rect;
             //根据绘图类型进行对象实体化  
@@ -437,8 +442,7 @@ namespace G90Pro.MainTab
             }
             // Normalizes the drag into sd with its top-left corner, for the hit test in
             // GetSelectKey. Example: start (100,50), move (40,80) gives Mode4 and sd =
-            // (40,50,60,30). If one offset is zero and the other negative, no branch matches and
-            // sd keeps its last value.
+            // (40,50,60,30). A zero offset counts with the positive side.
             if ((MovingPoint.X - StarPoint.X >= 0) && (MovingPoint.Y - StarPoint.Y >= 0))
             {
                 myRectangleMode = RectangleMode.Mode1;
@@ -449,12 +453,12 @@ namespace G90Pro.MainTab
                 myRectangleMode = RectangleMode.Mode2;
                 sd = new Rect(MovingPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
             }
-            else if ((MovingPoint.X - StarPoint.X > 0) && (MovingPoint.Y - StarPoint.Y < 0))
+            else if ((MovingPoint.X - StarPoint.X >= 0) && (MovingPoint.Y - StarPoint.Y < 0))
             {
                 myRectangleMode = RectangleMode.Mode3;
                 sd = new Rect(StarPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
             }
-            else if ((MovingPoint.X - StarPoint.X < 0) && (MovingPoint.Y - StarPoint.Y > 0))
+            else if ((MovingPoint.X - StarPoint.X < 0) && (MovingPoint.Y - StarPoint.Y >= 0))
             {
                 myRectangleMode = RectangleMode.Mode4;
                 sd = new Rect(MovingPoint.X, StarPoint.Y, Showrect.Width, Showrect.Height);

@@ -27,8 +27,9 @@ namespace G90Pro.子界面
         private RadioButton tempRadBtn;
         private string myDPI6_Y;
         /// <summary>
-        /// Text box that last got a key press. Both timers normalise this box when they fire,
-        /// whichever axis it belongs to.
+        /// Text box that last got a key press. The timers normalise this box when they fire; a box
+        /// that loses focus is normalised at once and its timer stopped, so a timer never fires
+        /// on a box of the other axis or of another level.
         /// </summary>
         private TextBox txt;
 
@@ -813,7 +814,11 @@ namespace G90Pro.子界面
         /// </summary>
         private void txtlv1_x_LostFocus(object sender, RoutedEventArgs e)
         {
+            timerDPI1X.Stop();
             string z = (sender as TextBox).Text;
+            // The digit filter lets pasted text, spaces and numbers too long for an int through;
+            // such text is treated like empty text.
+            if (!int.TryParse(z, out _)) z = "";
             if (z.Length > 2)
             {
                 // Example: "3250" splits into "32" and "50", becomes "3200", and sets slider step
@@ -872,14 +877,14 @@ namespace G90Pro.子界面
             }
         }
         /// <summary>
-        /// tempRadBtn is set before IsChecked, so slider writes target this box's level. Setting
-        /// IsChecked does not load the sliders. PreviewMouseDown, which fires before focus, does
-        /// that.
+        /// Loads this box's level (tempRadBtn, split box and sliders) before IsChecked, so slider
+        /// writes target this level also when the box is reached with the keyboard, which raises
+        /// no PreviewMouseDown.
         /// </summary>
         private void txtlv1_x_GotFocus(object sender, RoutedEventArgs e)
         {
             int index = int.Parse((sender as TextBox).Tag.ToString());
-            tempRadBtn = DPiList[index];
+            btnDPI1_Click(DPiList[index], null);
             DPiList[index].IsChecked = true;
         }
 
@@ -893,7 +898,9 @@ namespace G90Pro.子界面
 
         private void txtlv1_y_LostFocus(object sender, RoutedEventArgs e)
         {
+            timerDPI1Y.Stop();
             string z = (sender as TextBox).Text;
+            if (!int.TryParse(z, out _)) z = "";
             if (z.Length > 2)
             {
                 string last_T = z.Substring(z.Length - 2, 2);
@@ -947,6 +954,7 @@ namespace G90Pro.子界面
         private void txtlv1_y_GotFocus(object sender, RoutedEventArgs e)
         {
             int index = int.Parse((sender as TextBox).Tag.ToString());
+            btnDPI1_Click(DPiList[index], null);
             DPiList[index].IsChecked = true;
         }
         #endregion
@@ -974,17 +982,20 @@ namespace G90Pro.子界面
         }
 
         /// <summary>
-        /// Normalises on pointer leave. The event args are passed as null because the handler does
-        /// not read them.
+        /// Normalises on pointer leave, only for a box of the selected level: the sliders write
+        /// into that level. The event args are passed as null because the handler does not read
+        /// them.
         /// </summary>
         private void txtlv1_x_MouseLeave(object sender, MouseEventArgs e)
         {
-            txtlv1_x_LostFocus(sender, null);
+            if (tempRadBtn != null && (sender as TextBox).Tag.ToString() == tempRadBtn.Tag.ToString())
+                txtlv1_x_LostFocus(sender, null);
         }
 
         private void txtlv1_y_MouseLeave(object sender, MouseEventArgs e)
         {
-            txtlv1_y_LostFocus(sender, null);
+            if (tempRadBtn != null && (sender as TextBox).Tag.ToString() == tempRadBtn.Tag.ToString())
+                txtlv1_y_LostFocus(sender, null);
         }
 
         /// <summary>
@@ -995,6 +1006,7 @@ namespace G90Pro.子界面
         {
             timerDPI1X.Stop();
             string z = txt.Text;
+            if (!int.TryParse(z, out _)) z = "";
             if (z.Length > 2)
             {
                 string last_T = z.Substring(z.Length - 2, 2);
@@ -1051,6 +1063,7 @@ namespace G90Pro.子界面
         {
             timerDPI1Y.Stop();
             string z = txt.Text ;
+            if (!int.TryParse(z, out _)) z = "";
             if (z.Length > 2)
             {
                 string last_T = z.Substring(z.Length - 2, 2);

@@ -703,7 +703,13 @@ namespace G90Pro.子界面
 		}
 		private void txtlv1_x_LostFocus(object sender, RoutedEventArgs e)
 		{
+			// The box is normalised here, so its timer must not fire later on whatever box txt
+			// then holds.
+			this.timerDPI1X.Stop();
 			string text = (sender as TextBox).Text;
+			// The digit filter lets pasted text, spaces and numbers too long for an int through;
+			// such text is treated like empty text.
+			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
 				string text2 = text.Substring(text.Length - 2, 2);
@@ -761,12 +767,14 @@ namespace G90Pro.子界面
 			}
 		}
 		/// <summary>
-		/// Focusing a level's X box makes that level the selected and active one.
+		/// Focusing a level's X or Y box makes that level the selected and active one and loads it
+		/// into the sliders, also when the box is reached with the keyboard, which raises no
+		/// PreviewMouseDown.
 		/// </summary>
 		private void txtlv1_x_GotFocus(object sender, RoutedEventArgs e)
 		{
 			int index = int.Parse((sender as TextBox).Tag.ToString());
-			this.tempRadBtn = this.DPiList[index];
+			this.btnDPI1_Click(this.DPiList[index], null);
 			this.DPiList[index].IsChecked = new bool?(true);
 		}
 		private void txtlv1_y_KeyDown(object sender, KeyEventArgs e)
@@ -777,7 +785,9 @@ namespace G90Pro.子界面
 		}
 		private void txtlv1_y_LostFocus(object sender, RoutedEventArgs e)
 		{
+			this.timerDPI1Y.Stop();
 			string text = (sender as TextBox).Text;
+			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
 				string text2 = text.Substring(text.Length - 2, 2);
@@ -834,6 +844,7 @@ namespace G90Pro.子界面
 		private void txtlv1_y_GotFocus(object sender, RoutedEventArgs e)
 		{
 			int index = int.Parse((sender as TextBox).Tag.ToString());
+			this.btnDPI1_Click(this.DPiList[index], null);
 			this.DPiList[index].IsChecked = new bool?(true);
 		}
 		private void dpi_Closing(object sender, CancelEventArgs e)
@@ -842,25 +853,32 @@ namespace G90Pro.子界面
 		public void FontSetting()
 		{
 		}
+		/// <summary>
+		/// Only a box of the selected level is normalised on leave, because the sliders write into
+		/// that level.
+		/// </summary>
 		private void txtlv1_x_MouseLeave(object sender, MouseEventArgs e)
 		{
-			this.txtlv1_x_LostFocus(sender, null);
+			if (this.tempRadBtn != null && (sender as TextBox).Tag.ToString() == this.tempRadBtn.Tag.ToString())
+				this.txtlv1_x_LostFocus(sender, null);
 		}
 		private void txtlv1_y_MouseLeave(object sender, MouseEventArgs e)
 		{
-			this.txtlv1_y_LostFocus(sender, null);
+			if (this.tempRadBtn != null && (sender as TextBox).Tag.ToString() == this.tempRadBtn.Tag.ToString())
+				this.txtlv1_y_LostFocus(sender, null);
 		}
 		public DispatcherTimer timerDPI1X = new DispatcherTimer();
 		public DispatcherTimer timerDPI1Y = new DispatcherTimer();
 		/// <summary>
 		/// Runs 700 ms after the last keystroke in an X box. The timer is stopped first, so one
 		/// burst of typing is handled only once. It acts on txt, which is the box that last
-		/// received a key.
+		/// received a key; LostFocus stops it once focus leaves that box.
 		/// </summary>
 		public void myEventHandler1(object sender, EventArgs e)
 		{
 			this.timerDPI1X.Stop();
 			string text = this.txt.Text;
+			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
 				string text2 = text.Substring(text.Length - 2, 2);
@@ -916,12 +934,14 @@ namespace G90Pro.子界面
 		}
 		/// <summary>
 		/// This is the Y-box version of myEventHandler1. It shares the txt field with the X
-		/// handler, so txt always holds whichever box was typed in last.
+		/// handler, so txt always holds whichever box was typed in last; each LostFocus stops its
+		/// own timer, so neither fires on the other axis's box.
 		/// </summary>
 		public void myEventHandler2(object sender, EventArgs e)
 		{
 			this.timerDPI1Y.Stop();
 			string text = this.txt.Text;
+			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
 				string text2 = text.Substring(text.Length - 2, 2);

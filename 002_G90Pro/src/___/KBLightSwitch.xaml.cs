@@ -135,13 +135,13 @@ namespace G90Pro.子界面
         /// <param name="e"></param>
         private void btnDefault_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // Fields and LightByte slots are set separately with different numbers, e.g.
-            // brightness 1 against byte 0x03. The controls are then reloaded from the fields, so
-            // speed 1 shows as slider 2.
+            // Fields and LightByte slots carry the same defaults, as Save writes them: brightness 3
+            // and speed 0. The controls are then reloaded from the fields, so speed 0 shows as
+            // slider 3.
             MainWindow.MainProfileEntity.Lightentity.ColorMode = 1;
             MainWindow.MainProfileEntity.Lightentity.LEDNumber = 5;
-            MainWindow.MainProfileEntity.Lightentity.LightBright = 1;
-            MainWindow.MainProfileEntity.Lightentity.LightSpeed = 1;
+            MainWindow.MainProfileEntity.Lightentity.LightBright = 3;
+            MainWindow.MainProfileEntity.Lightentity.LightSpeed = 0;
             MainWindow.MainProfileEntity.Lightentity.LightByte[61] = 0x01;
             MainWindow.MainProfileEntity.Lightentity.LightByte[62] = 0x00;
             MainWindow.MainProfileEntity.Lightentity.LightByte[63] = 0x03;
