@@ -7,6 +7,7 @@ namespace G90Pro
     /// <summary>
     /// 定义鼠标灯光控制实体对象
     /// </summary>
+    [System.Serializable]
     public class LightCommon : INotifyPropertyChanged
     {
         /// <summary>

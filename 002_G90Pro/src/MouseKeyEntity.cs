@@ -6,6 +6,7 @@ namespace G90Pro
     /// <summary>
     /// 定义鼠标按键实体
     /// </summary>
+    [System.Serializable]
     public class KeyCommon : INotifyPropertyChanged
     {
         /// <summary>
@@ -88,6 +89,7 @@ namespace G90Pro
     /// <summary>
     /// 鼠标参数实体对象定义
     /// </summary>
+    [System.Serializable]
     public class MouseParameter : INotifyPropertyChanged
     {
         private int dpilv;//dip灵敏等级
