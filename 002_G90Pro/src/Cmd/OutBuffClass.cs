@@ -848,7 +848,9 @@ namespace G90Pro.Cmd
             }
             catch (Exception ex)
             {
-                // A macro that fails is left out, and the upload goes on with the next one.
+                // A macro that fails is reported and left out, and the upload goes on with the next
+                // one. This can run on the device's reader thread, so the message goes through the UI.
+                Application.Current.Dispatcher.BeginInvoke(new Action(() => ShowMsg(MyXml.liCurrentLan[150])));
                 PackOffsetIndex = 0;
                 MacroListIndex++;
                 MacroPacks();

@@ -500,6 +500,10 @@ namespace G90Pro.子界面
 		/// </summary>
 		private void btnDPI1_Click(object sender, RoutedEventArgs e)
 		{
+			// A value still waiting on its 700 ms timer belongs to the level being left (a click or
+			// focus on a box lands here first), so it is applied before the level changes.
+			if (this.timerDPI1X.IsEnabled) this.myEventHandler1(null, null);
+			if (this.timerDPI1Y.IsEnabled) this.myEventHandler2(null, null);
             this.tempRadBtn = (sender as RadioButton);
 			int num = Convert.ToInt16(this.tempRadBtn.Tag);
 			int num2 = MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[num];
@@ -934,8 +938,9 @@ namespace G90Pro.子界面
 		}
 		/// <summary>
 		/// This is the Y-box version of myEventHandler1. It shares the txt field with the X
-		/// handler, so txt always holds whichever box was typed in last; each LostFocus stops its
-		/// own timer, so neither fires on the other axis's box.
+		/// handler, so txt always holds whichever box was typed in last; moving to another box
+		/// runs btnDPI1_Click, which applies a pending value first, so neither fires on the other
+		/// axis's box.
 		/// </summary>
 		public void myEventHandler2(object sender, EventArgs e)
 		{
