@@ -1,5 +1,5 @@
 // Stand-in for the HID lookup of the ISP programming library (namespace EvneLin) that the
-// other-version firmware window ___/IPSUpdateFrom uses, written for this project. Only the members
+// other-version firmware window 子界面/IPSUpdateFrom uses, written for this project. Only the members
 // that window reads. It finds no device.
 using System.Collections;
 

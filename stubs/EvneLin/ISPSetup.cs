@@ -1,5 +1,5 @@
 // Stand-in for the ISP programming library (namespace EvneLin) that the other-version firmware
-// window ___/IPSUpdateFrom drives, written for this project. Only the members that window calls.
+// window 子界面/IPSUpdateFrom drives, written for this project. Only the members that window calls.
 // No programmer is behind it: no bootloader answers, every page step fails, nothing is loaded,
 // and settings read as their defaults.
 namespace EvneLin

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 namespace G90Pro.子界面
 {
     /// <summary>
-    /// Interaction logic for test.xaml
+    /// Interaction logic for TEST.xaml
     /// </summary>
     public partial class TEST : Window
     {
