@@ -189,63 +189,63 @@ namespace G90Pro
                     switch (item.KeyIndex)
                     {
                         case 0:
-                            item.KeyID = (byte)Entity_MouseProfile.LeftBtnDefault;
+                            item.KeyID = Entity_MouseProfile.LeftBtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 1:
-                            item.KeyID = (byte)Entity_MouseProfile.RightBtnDefault;
+                            item.KeyID = Entity_MouseProfile.RightBtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 2:
-                            item.KeyID = (byte)Entity_MouseProfile.MiddleBtnDefault;
+                            item.KeyID = Entity_MouseProfile.MiddleBtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 3:
-                            item.KeyID = (byte)Entity_MouseProfile.WhileFrontDefault;
+                            item.KeyID = Entity_MouseProfile.WhileFrontDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 4:
-                            item.KeyID = (byte)Entity_MouseProfile.WhileBehindDefault;
+                            item.KeyID = Entity_MouseProfile.WhileBehindDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 5:
-                            item.KeyID = (byte)Entity_MouseProfile.K4BtnDefault;
+                            item.KeyID = Entity_MouseProfile.K4BtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 6:
-                            item.KeyID = (byte)Entity_MouseProfile.K5BtnDefault;
+                            item.KeyID = Entity_MouseProfile.K5BtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 7:
-                            item.KeyID = (byte)Entity_MouseProfile.DPIBtnDefault;
+                            item.KeyID = Entity_MouseProfile.DPIBtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 8:
-                            item.KeyID = (byte)Entity_MouseProfile.ProfileBtnDefault;
+                            item.KeyID = Entity_MouseProfile.ProfileBtnDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
@@ -981,8 +981,8 @@ namespace G90Pro
                 // The new driver version is checked only when the last entry is non-empty and the
                 // entry before it is "1".
                 if (li.Count > 1)
-                    if (!string.IsNullOrEmpty(li[li.Count - 1].ToString()))
-                        if (li[li.Count - 2].ToString() == "1")
+                    if (!string.IsNullOrEmpty(li[li.Count - 1]))
+                        if (li[li.Count - 2] == "1")
                         {
                             DriverUpEntity entity = dirServer.CheckNewSoftVersion();
                             if (entity.checkVar)
@@ -1282,63 +1282,63 @@ namespace G90Pro
                 switch (item.KeyIndex)
                 {
                     case 0:
-                        item.KeyID = (byte)Entity_MouseProfile.LeftBtnDefault;
+                        item.KeyID = Entity_MouseProfile.LeftBtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 1:
-                        item.KeyID = (byte)Entity_MouseProfile.RightBtnDefault;
+                        item.KeyID = Entity_MouseProfile.RightBtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 2:
-                        item.KeyID = (byte)Entity_MouseProfile.MiddleBtnDefault;
+                        item.KeyID = Entity_MouseProfile.MiddleBtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 3:
-                        item.KeyID = (byte)Entity_MouseProfile.WhileFrontDefault;
+                        item.KeyID = Entity_MouseProfile.WhileFrontDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 4:
-                        item.KeyID = (byte)Entity_MouseProfile.WhileBehindDefault;
+                        item.KeyID = Entity_MouseProfile.WhileBehindDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 5:
-                        item.KeyID = (byte)Entity_MouseProfile.K4BtnDefault;
+                        item.KeyID = Entity_MouseProfile.K4BtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 6:
-                        item.KeyID = (byte)Entity_MouseProfile.K5BtnDefault;
+                        item.KeyID = Entity_MouseProfile.K5BtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 7:
-                        item.KeyID = (byte)Entity_MouseProfile.DPIBtnDefault;
+                        item.KeyID = Entity_MouseProfile.DPIBtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 8:
-                        item.KeyID = (byte)Entity_MouseProfile.ProfileBtnDefault;
+                        item.KeyID = Entity_MouseProfile.ProfileBtnDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
