@@ -102,15 +102,15 @@ namespace G90Pro
             open.Click += new EventHandler(Open_Click);
             exit = new System.Windows.Forms.MenuItem("关闭");
             exit.Click += new EventHandler(exit_Click);
-            System.Windows.Forms.MenuItem[] childen = new System.Windows.Forms.MenuItem[] { open, exit };
-            NotifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(childen);
+            System.Windows.Forms.MenuItem[] menuItems = new System.Windows.Forms.MenuItem[] { open, exit };
+            NotifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(menuItems);
         }
 
         public System.Drawing.Icon GetIcon()
         {
             // The tray icon is built from a handle created from the 16x16 bitmap resource.
-            System.Drawing.Bitmap saveImg = Properties.Resources._16X16;
-            IntPtr iconHandle = saveImg.GetHicon();
+            System.Drawing.Bitmap iconBitmap = Properties.Resources._16X16;
+            IntPtr iconHandle = iconBitmap.GetHicon();
             return System.Drawing.Icon.FromHandle(iconHandle);
         }
 
@@ -129,15 +129,15 @@ namespace G90Pro
             MyHID.MacroName_event += userMacro.MacroNameBend;
         }
        
-        private void MyHID_MouseProfileSwitch_Event(int num)
+        private void MyHID_MouseProfileSwitch_Event(int profileIndex)
         {
-            // The event comes from the HID layer, so the UI is touched through the dispatcher. num
-            // must be a valid index into FwProfileNames or this throws.
+            // The event comes from the HID layer, so the UI is touched through the dispatcher.
+            // profileIndex must be a valid index into FwProfileNames or this throws.
             this.Dispatcher.Invoke(new Action(() =>
             {
-                CurMouseProfileIndex = num;
-                CurrentProfile = FwProfileNames[num].Name;
-                Profile_LocalList.list.SelectedIndex = num;
+                CurMouseProfileIndex = profileIndex;
+                CurrentProfile = FwProfileNames[profileIndex].Name;
+                Profile_LocalList.list.SelectedIndex = profileIndex;
             }));
         }
 
@@ -457,7 +457,7 @@ namespace G90Pro
                     this.NotFind(true);
                     break;
                 case DeviceState.UpFW:
-                    bool b = false;
+                    bool openUpdateTool = false;
                     this.NotFind(false);
                     if (MyHID.isMouseUpdate)
                     {
@@ -465,15 +465,15 @@ namespace G90Pro
                         // longer visible. ShowDialog blocks this handler until it closes.
                         if (tool == null)
                         {
-                            b = true;
+                            openUpdateTool = true;
                         }
                         else
                         {
-                            if (tool.IsVisible) b = false;
-                            else b = true;
+                            if (tool.IsVisible) openUpdateTool = false;
+                            else openUpdateTool = true;
                         }
 
-                        if (b)
+                        if (openUpdateTool)
                         {
                             tool = new UpdateTool();
                             tool.Owner = this;
@@ -603,12 +603,12 @@ namespace G90Pro
         {
             e.Handled = true;
         }
-        public void NotFind(bool s)
+        public void NotFind(bool deviceFound)
         {
-            ControlIsEnabled(s);
+            ControlIsEnabled(deviceFound);
             this.TxtNofind.Text = NontFind;
 
-            if (s)
+            if (deviceFound)
             {
 
                 this.Background = new ImageBrush(new BitmapImage(new Uri(SwitchMainPage)));
@@ -622,9 +622,9 @@ namespace G90Pro
                 tabMain.SelectedIndex = 5;
             }
         }
-        public void ControlIsEnabled(bool ss)
+        public void ControlIsEnabled(bool visible)
         {
-            if (ss)
+            if (visible)
             {
                 ProfileGrid.Visibility = System.Windows.Visibility.Visible;
                 btnDefault.Visibility = System.Windows.Visibility.Visible;
@@ -977,12 +977,12 @@ namespace G90Pro
 
                 Cmd.UpdateDriverServerer dirServer = new UpdateDriverServerer();
                 dirServer.GetCustomInfro();
-                List<string> li = dirServer.LoadNowDriverInfro();
+                List<string> driverInfo = dirServer.LoadNowDriverInfro();
                 // The new driver version is checked only when the last entry is non-empty and the
                 // entry before it is "1".
-                if (li.Count > 1)
-                    if (!string.IsNullOrEmpty(li[li.Count - 1]))
-                        if (li[li.Count - 2] == "1")
+                if (driverInfo.Count > 1)
+                    if (!string.IsNullOrEmpty(driverInfo[driverInfo.Count - 1]))
+                        if (driverInfo[driverInfo.Count - 2] == "1")
                         {
                             DriverUpEntity entity = dirServer.CheckNewSoftVersion();
                             if (entity.checkVar)
@@ -991,9 +991,9 @@ namespace G90Pro
                                 {
                                     try
                                     {
-                                        DriverUpdate tt = new DriverUpdate(entity);
-                                        tt.Owner = this;
-                                        tt.ShowDialog();
+                                        DriverUpdate driverUpdate = new DriverUpdate(entity);
+                                        driverUpdate.Owner = this;
+                                        driverUpdate.ShowDialog();
                                     }
                                     catch (Exception)
                                     {
@@ -1035,8 +1035,8 @@ namespace G90Pro
                             if (tsEntity != null)
                             {
 
-                                TaskForm tf = new TaskForm(tsEntity);
-                                tf.Show();
+                                TaskForm taskForm = new TaskForm(tsEntity);
+                                taskForm.Show();
                             }
                         }
                         catch (Exception)
@@ -1253,12 +1253,11 @@ namespace G90Pro
 
         private void btnDefault_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            var dd = new ifMsg(MyXml.liCurrentLan[71]);
-            dd.Owner = this;
+            var confirmDialog = new ifMsg(MyXml.liCurrentLan[71]);
+            confirmDialog.Owner = this;
             // Only an explicit yes from the confirm dialog counts. Closing the dialog returns
             // false or null and sends nothing.
-            bool? IsyesOrNo = dd.ShowDialog();
-            if (IsyesOrNo == true)
+            if (confirmDialog.ShowDialog() == true)
             {
                 OutBuffClass.DefaultFuc(4,(byte)CurMouseProfileIndex);
                 // The current profile takes the factory values the mouse now has, is stored and
@@ -1419,9 +1418,9 @@ namespace G90Pro
         private void imageButton_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             string Url = string.Empty;
-            imageButton mybt = sender as imageButton;
+            imageButton linkButton = sender as imageButton;
             // The button's Tag selects the link to open. Tag 3 and unknown tags do nothing.
-            switch (Convert.ToInt16(mybt.Tag))
+            switch (Convert.ToInt16(linkButton.Tag))
             {
                 case 0:
                     Process.Start("http://www.fuhlenstyle.example/");
