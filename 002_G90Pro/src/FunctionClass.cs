@@ -211,7 +211,7 @@ namespace G90Pro
         {
             // A new collection is built on every call, so a caller can edit the one it gets
             // without affecting later calls.
-            ObservableCollection<Color> collection = new ObservableCollection<Color>
+            return new ObservableCollection<Color>
             {
                  Colors.Cyan,
                 Colors.Purple,
@@ -221,7 +221,6 @@ namespace G90Pro
                 Colors.White,
                 Colors.Purple,
             };
-            return collection;
         }
 
         /// <summary>
@@ -231,46 +230,46 @@ namespace G90Pro
         public static byte[] GetDefaultLightByte()
         {
             // Indices 27 to 32 are never written and stay 0. Each call returns a new array.
-            byte[] Byte = new byte[33];
+            byte[] lightByte = new byte[33];
             //灯效
-            Byte[0] = 0;
+            lightByte[0] = 0;
 
             //亮度
-            Byte[1] = 1;
-            Byte[2] = 1;
-            Byte[3] = 1;
+            lightByte[1] = 1;
+            lightByte[2] = 1;
+            lightByte[3] = 1;
             //工作呼吸灯颜色
-            Byte[4] = 0;
-            Byte[5] = 0;
-            Byte[6] = 63;
-            Byte[7] = 63;
+            lightByte[4] = 0;
+            lightByte[5] = 0;
+            lightByte[6] = 63;
+            lightByte[7] = 63;
             //呼吸灯时间
-            Byte[8] = 31;
+            lightByte[8] = 31;
             //常亮颜色
-            Byte[9] = 0;
-            Byte[10] = 63;
-            Byte[11] = 0;
+            lightByte[9] = 0;
+            lightByte[10] = 63;
+            lightByte[11] = 0;
             //常亮颜色
-            Byte[12] = 0;
-            Byte[13] = 63;
-            Byte[14] = 0;
+            lightByte[12] = 0;
+            lightByte[13] = 63;
+            lightByte[14] = 0;
 
             //循环时间
-            Byte[15] = 63;
+            lightByte[15] = 63;
             //循环 
-            Byte[16] = 0;
-            Byte[17] = 63;
-            Byte[18] = 0;
-            Byte[19] = 0;
-            Byte[20] = 63;
-            Byte[21] = 63;
-            Byte[22] = 63;
-            Byte[23] = 31;
+            lightByte[16] = 0;
+            lightByte[17] = 63;
+            lightByte[18] = 0;
+            lightByte[19] = 0;
+            lightByte[20] = 63;
+            lightByte[21] = 63;
+            lightByte[22] = 63;
+            lightByte[23] = 31;
 
-            Byte[24] = 0;
-            Byte[25] = 63;
-            Byte[26] = 5;
-            return Byte;
+            lightByte[24] = 0;
+            lightByte[25] = 63;
+            lightByte[26] = 5;
+            return lightByte;
         }
 
         /// <summary>
@@ -354,15 +353,13 @@ namespace G90Pro
         /// <returns></returns>
         public static int MG635UAChangeDpiData(int barValue)
         {
-            int dpiData = 0;
             // There are 62 entries, so barValue must be 0 to 61; anything else throws
             // IndexOutOfRangeException. Neighbouring values differ by 2 or 3 up to 140, then jump
             // by 4 to 144. Examples: bar 0 gives 4, bar 60 gives 140, bar 61 gives 144.
             int[] dpiAtt = { 4, 6, 9, 11, 13, 15, 18, 20, 22, 24, 27, 29, 31, 33, 36, 38, 40, 43, 45, 47, 49, 52, 54,
             56, 58, 61, 63, 65, 67, 70, 72, 74, 77, 79, 81, 83, 86, 88, 90, 92, 95, 97, 99, 102,
             104, 106, 108, 111, 113, 115, 117, 120, 122, 124, 127, 129, 131, 133, 135, 138, 140, 144 };
-            dpiData = dpiAtt[barValue];
-            return dpiData;
+            return dpiAtt[barValue];
         }
     }
 }
