@@ -32,8 +32,7 @@ namespace G90Pro
             }
             else
             {
-                bool fbutton = false; 
-                CyDesigner.Common.Tools.CyBootLoaderHost.CyBootLoaderHostApp MyBootLoader = new CyDesigner.Common.Tools.CyBootLoaderHost.CyBootLoaderHostApp(new string[] { "0" }, !fbutton);
+                CyDesigner.Common.Tools.CyBootLoaderHost.CyBootLoaderHostApp MyBootLoader = new CyDesigner.Common.Tools.CyBootLoaderHost.CyBootLoaderHostApp(new string[] { "0" }, true);
 
                 mutex.ReleaseMutex();
             }
