@@ -17,11 +17,11 @@ namespace G90Pro
         /// Body text is set after FontSetting, so the caller's message is shown in the configured
         /// font as well.
         /// </summary>
-        public Msg(string txts)
+        public Msg(string message)
         {
             InitializeComponent();
             FontSetting();
-            txt.Text = txts;
+            txt.Text = message;
         }
         public void FontSetting()
             {

@@ -8,11 +8,11 @@ namespace G90Pro
     /// </summary>
     public partial class ifMsg : Window
     {
-        public ifMsg(string txts)
+        public ifMsg(string message)
         {
             InitializeComponent();
             FontSetting();
-            txt.Text = txts;
+            txt.Text = message;
         }
 
         public void FontSetting()
