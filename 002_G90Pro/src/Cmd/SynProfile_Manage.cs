@@ -12,7 +12,7 @@ namespace G90Pro.Cmd
                 if (MyXml.CurrentLan != "Chinese")
                 {
                     //非中文版包含的“配置文件”名称替换换为“profile”
-                    MainWindow.DriverEntityList[i].ProfileName = MainWindow.DriverEntityList[i].ProfileName.ToString().Replace("配置文件", "Profile");
+                    MainWindow.DriverEntityList[i].ProfileName = MainWindow.DriverEntityList[i].ProfileName.Replace("配置文件", "Profile");
                 }
                 MainWindow.FwProfileNames.Add(new EmpProfile() { Name = MainWindow.DriverEntityList[i].ProfileName, EmpID = i, ProfileIcon = null });
             }
