@@ -111,7 +111,7 @@ namespace G90Pro
                 inData[dataIndex] = MainWindow.MainProfileEntity.Key_List[i - 2].UsingByte[3];
                 dataIndex++;
             }
-            bool Sus = MainWindow.MyHID.SendToDevice64(inData);
+            bool sent = MainWindow.MyHID.SendToDevice64(inData);
             Thread.Sleep(20);
             // A fresh array is used, so every byte not set below is zero.
             inData = new byte[33];
@@ -121,7 +121,7 @@ namespace G90Pro
             inData[0 + 27] = 0x01;
             inData[0 + 29] = 0x04;
             inData[0 + 31] = 0x02;
-            Sus = MainWindow.MyHID.SendToDevice64(inData);
+            sent = MainWindow.MyHID.SendToDevice64(inData);
 
         }
 
@@ -132,15 +132,15 @@ namespace G90Pro
         }
 
         //send the buttons that useing macro
-        public static void SendUsingMacro(int _keymacroIndex)
+        public static void SendUsingMacro(int relationIndex)
         {
             // The 512-byte array allocated here is replaced by the one MacroItemToBuff returns.
             byte[] buff = new byte[512];
-            int _keymacroID = MainWindow.MainProfileEntity.MacroRelationByte[_keymacroIndex];
+            int macroId = MainWindow.MainProfileEntity.MacroRelationByte[relationIndex];
             // Every nonzero ID in MacroRelationByte must match a macro in MarcoNames.
             // Otherwise Find returns null, and MacroItemToBuff fails when it reads RepeateTime.
-            Macro MarcoOne = MainTab.MacroMain.MarcoNames.ToList().Find(var => var.MacroID == _keymacroID);
-            buff = MacroItemToBuff(MarcoOne);
+            Macro macro = MainTab.MacroMain.MarcoNames.ToList().Find(m => m.MacroID == macroId);
+            buff = MacroItemToBuff(macro);
             byte[] inData = new byte[9];
             inData[1] = 19;
             // The slot number comes from the static KeyMacroIndex, which SendKeyData sets before
@@ -155,67 +155,67 @@ namespace G90Pro
 
             Thread.Sleep(20);
 
-            byte[] inData1 = new byte[33];
+            byte[] chunk = new byte[33];
             // Byte 0 of each 33-byte report stays zero, and the 32 payload bytes go in bytes 1 to
             // 32. The same array is reused, and every chunk overwrites all 32 payload bytes.
-            Array.Copy(buff, 0, inData1, 1, 32);
-            bool Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 0, chunk, 1, 32);
+            bool sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 32, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 32, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 64, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 64, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
-            Array.Copy(buff, 96, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
-            Thread.Sleep(20);
-
-            Array.Copy(buff, 128, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 96, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 160, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 128, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
-            Array.Copy(buff, 192, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+
+            Array.Copy(buff, 160, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
-            Array.Copy(buff, 224, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 192, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
+            Thread.Sleep(20);
+            Array.Copy(buff, 224, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(30);
 
-            Array.Copy(buff, 256, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 256, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 288, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 288, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
-            Array.Copy(buff, 320, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
-            Thread.Sleep(20);
-
-            Array.Copy(buff, 352, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 320, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 384, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 352, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 416, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 384, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 448, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 416, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
             Thread.Sleep(20);
 
-            Array.Copy(buff, 480, inData1, 1, 32);
-            Sus = MainWindow.MyHID.SendToDevice64(inData1);
+            Array.Copy(buff, 448, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
+            Thread.Sleep(20);
+
+            Array.Copy(buff, 480, chunk, 1, 32);
+            sent = MainWindow.MyHID.SendToDevice64(chunk);
  
         }
 
@@ -232,15 +232,15 @@ namespace G90Pro
             foreach (LayerItem Layer in Macro.MacroItemData.MacroLayers)
             {
                 index++;
-                int TempCount = OneMacroDataList.Count;
+                int layerStart = OneMacroDataList.Count;
                 int _keyvalue = 0;
-                int _eventtype = 0;
+                int firstByte = 0;
                 int Delay = Layer.Delay;
                 // A delay of 0 or 1 is replaced by 10 on the layer object itself, so the new value
                 // stays in the macro after encoding. The short/long choice below still tests the
                 // local Delay taken before this step. For example, a delay of 0 is halved from 10
                 // and written as code 5.
-                if (!(Layer.Delay > 0x1))
+                if (Layer.Delay <= 0x1)
                 {
                     Layer.Delay = 0xA;
                 }
@@ -257,31 +257,31 @@ namespace G90Pro
                         // This layer uses 2 bytes here and 6 in the long form.
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
                         {
-                            _eventtype = 0x1;
+                            firstByte = 0x1;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0x3:
                         _keyvalue = keyASCII.ToIndex((byte)Layer.KeyValue);
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
+                            firstByte = (byte)(Layer.Delay / 2);
                             // Release events set bit 0x80 on the halved delay. For example, a
                             // delay of 100 gives 0x32, and its release gives 0xB2.
-                            _eventtype = (byte)(_eventtype | 0x80);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(firstByte | 0x80);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
@@ -289,95 +289,95 @@ namespace G90Pro
                             // In the long form the first byte is 0x01, or 0x81 for a release, and
                             // the real delay follows the key value in the 4 bytes from
                             // ChangLongDelayTime.
-                            _eventtype = 0x81;                    
+                            firstByte = 0x81;                    
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0x4:
                         _keyvalue = Layer.KeyValue;
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
                         {
-                            _eventtype = 0x1;
+                            firstByte = 0x1;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0x5:
                         _keyvalue = Layer.KeyValue;
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            _eventtype = (byte)(_eventtype | 0x80);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            firstByte = (byte)(firstByte | 0x80);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
                         {
-                            _eventtype = 0x81;
+                            firstByte = 0x81;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0x8:
                         _keyvalue = Layer.KeyValue;
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
                         {
-                            _eventtype = 0x1;
+                            firstByte = 0x1;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0x9:
                         _keyvalue = Layer.KeyValue;
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                         }
                         else
                         {
-                            _eventtype = 0x1;
+                            firstByte = 0x1;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add(_eventtype);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }
                         break;
                     case 0xA:
@@ -386,39 +386,39 @@ namespace G90Pro
                         int Point_Y = Convert.ToInt32(Layer.PointY);
                         if (Delay < 0xFF)
                         {
-                            _eventtype = (byte)(Layer.Delay / 2);
-                            OneMacroDataList.Add(_eventtype);
+                            firstByte = (byte)(Layer.Delay / 2);
+                            OneMacroDataList.Add(firstByte);
                             OneMacroDataList.Add(_keyvalue);
                             // X and Y are each written high byte first, and the (byte) conversion
                             // when the buffer is filled keeps only 16 bits of each. For example, X
                             // = 500 gives 01 F4 and X = -3 gives FF FD. A move layer uses 6 bytes
                             // in the short form and 10 in the long form.
-                            OneMacroDataList.Add((int)Point_X >> 8);
-                            OneMacroDataList.Add((int)Point_X);
-                            OneMacroDataList.Add((int)Point_Y >> 8);
-                            OneMacroDataList.Add((int)Point_Y);
+                            OneMacroDataList.Add(Point_X >> 8);
+                            OneMacroDataList.Add(Point_X);
+                            OneMacroDataList.Add(Point_Y >> 8);
+                            OneMacroDataList.Add(Point_Y);
                         }
                         else
                         {
-                            _eventtype = 0x1;
+                            firstByte = 0x1;
                             byte[] longdelaytime = ChangLongDelayTime(Delay);
-                            OneMacroDataList.Add((byte)_eventtype);
+                            OneMacroDataList.Add((byte)firstByte);
                             OneMacroDataList.Add((byte)_keyvalue);
-                            OneMacroDataList.Add((int)Point_X >> 8);
-                            OneMacroDataList.Add((int)Point_X);
-                            OneMacroDataList.Add((int)Point_Y >> 8);
-                            OneMacroDataList.Add((int)Point_Y);
-                            OneMacroDataList.Add((byte)longdelaytime[0]);
-                            OneMacroDataList.Add((byte)longdelaytime[1]);
-                            OneMacroDataList.Add((byte)longdelaytime[2]);
-                            OneMacroDataList.Add((byte)longdelaytime[3]);
+                            OneMacroDataList.Add(Point_X >> 8);
+                            OneMacroDataList.Add(Point_X);
+                            OneMacroDataList.Add(Point_Y >> 8);
+                            OneMacroDataList.Add(Point_Y);
+                            OneMacroDataList.Add(longdelaytime[0]);
+                            OneMacroDataList.Add(longdelaytime[1]);
+                            OneMacroDataList.Add(longdelaytime[2]);
+                            OneMacroDataList.Add(longdelaytime[3]);
                         }                 
                         break;
                 }
                 // A step that does not fit before the two end bytes is left out, with the rest.
                 if (OneMacroDataList.Count > MarcoBuff.Length - 2)
                 {
-                    OneMacroDataList.RemoveRange(TempCount, OneMacroDataList.Count - TempCount);
+                    OneMacroDataList.RemoveRange(layerStart, OneMacroDataList.Count - layerStart);
                     break;
                 }
             }
@@ -447,8 +447,8 @@ namespace G90Pro
             // The delay is halved and only the low 16 bits are kept. For example, 1000 gives 500 =
             // 0x01F4, so the result is 00 01 01 F4. Anything above 131071 loses its high bits.
             int value = _spantime / 2;
-            DelayTime[2] = (byte)(int)(value >> 8);
-            DelayTime[3] = (byte)(int)(value);
+            DelayTime[2] = (byte)(value >> 8);
+            DelayTime[3] = (byte)value;
             return DelayTime;
         }
 
@@ -471,8 +471,7 @@ namespace G90Pro
         {
             // Integer division maps 0 to 255 onto 0 to 63. For example, 255 gives 63 and 130 gives
             // 32.
-            byte results = ((byte)((_ColorValue) / 4));
-            return results;
+            return (byte)(_ColorValue / 4);
         }
         //set the lighteffect of LED 
         public static void SetLEDmode()
