@@ -272,233 +272,233 @@ namespace G90Pro
         /// </summary>
         public static int ToIndex(byte code)
         {
-            byte add = 0x00;
+            byte mapped = 0x00;
             // This is a linear scan of at most eight entries.
-            if (SpecialKey.Exists(var => var == code))
+            if (SpecialKey.Exists(key => key == code))
             {
-                add = ConvertToSpecialIndex(code);
+                mapped = ConvertToSpecialIndex(code);
             }
             else
             {
-                add = KeyValueToIndex(code);
+                mapped = KeyValueToIndex(code);
             }
-            return (add);
+            return (mapped);
         }
 
         /// <summary>
         /// Maps a Windows virtual key code to the keyboard's USB key code. Any code not covered by
         /// a range or a case returns 0.
         /// </summary>
-        public static byte KeyValueToCode(byte tem)
+        public static byte KeyValueToCode(byte virtualKey)
         {
-            byte add = 0x00;
-            byte res = 0x00;
+            byte mapped = 0x00;
+            byte result = 0x00;
             // Letters are contiguous in both code sets, so a fixed offset covers them: 0x41 (65) -
             // 61 = 0x04 and 0x5A (90) - 61 = 0x1D.
-            if (tem <= 0x5A && tem >= 0x41)
+            if (virtualKey <= 0x5A && virtualKey >= 0x41)
             {
-                return (add = Convert.ToByte(tem - 61));
+                return Convert.ToByte(virtualKey - 61);
             }
             // Digits 1 to 9 are contiguous: 0x31 - 0x13 = 0x1E and 0x39 - 0x13 = 0x26. The 0 key
             // (0x30) is left out of the range because its USB code, 0x27, comes after 9 rather
             // than before 1, so the switch handles it.
-            if (tem <= 0x39 && tem >= 0x31)
+            if (virtualKey <= 0x39 && virtualKey >= 0x31)
             {
-                return (add = Convert.ToByte(tem - 0x13));
+                return Convert.ToByte(virtualKey - 0x13);
             }
             // F1 to F12: 0x70 (112) - 54 = 58 = 0x3A and 0x7B (123) - 54 = 69 = 0x45.
-            if (tem <= 0x7b && tem >= 0x70)
+            if (virtualKey <= 0x7b && virtualKey >= 0x70)
             {
-                return (add = Convert.ToByte(tem - 54));
+                return Convert.ToByte(virtualKey - 54);
             }
             // The ranges above return early. A case added here for a value inside one of those
             // ranges would never be reached.
-            switch (tem)
+            switch (virtualKey)
             {
                 case 0x14:
-                    add = 0x39;
+                    mapped = 0x39;
                     break;
                 case 0x2c:
-                    add = 0x46;
+                    mapped = 0x46;
                     break;
                 case 0x2d:
-                    add = 0x49;
+                    mapped = 0x49;
                     break;
                 case 0x2e:
-                    add = 0x4C;
+                    mapped = 0x4C;
                     break;
                 case 0x28:
-                    add = 0x51;
+                    mapped = 0x51;
                     break;
                 case 0x21://Page up
-                    add = 0x4B;
+                    mapped = 0x4B;
                     break;
                 case 0x23://End
-                    add = 0x4D;
+                    mapped = 0x4D;
                     break;
                 case 0x22: //Page Down
-                    add = 0x4E;
+                    mapped = 0x4E;
                     break;
                 case 0x24:  //Home
-                    add = 0x4A;
+                    mapped = 0x4A;
                     break;
                 case 0x26:
-                    add = 0x52;
+                    mapped = 0x52;
                     break;
                 case 0x27:
-                    add = 0x4F;
+                    mapped = 0x4F;
                     break;
                 case 0x09:  //tab
-                    add = 0x2B;
+                    mapped = 0x2B;
                     break;
                 case 0x1b: // ESC
-                    add = 0x29;
+                    mapped = 0x29;
                     break;
                 case 0x0D:  //enter
-                    add = 0x28;
+                    mapped = 0x28;
                     break;
                 case 0x08:  //backspace
-                    add = 0x2a;
+                    mapped = 0x2a;
                     break;
                 case 0x20:
-                    add = 0x2c;
+                    mapped = 0x2c;
                     break;
                 case 0x30:
-                    add = 0x27;
+                    mapped = 0x27;
                     break;
                 case 0x13:
-                    add = 0x48;
+                    mapped = 0x48;
                     break;
                 case 0x90:
-                    add = 0x53;
+                    mapped = 0x53;
                     break;
                 case 0x91:
-                    add = 0x47;
+                    mapped = 0x47;
                     break;
                 // The Win and modifier results here must agree with ConvertToSpecialIndex. ToIndex
                 // uses that method for these keys, while callers of this method get these values.
                 case 0x5b:
-                    add = 0xE3;
+                    mapped = 0xE3;
                     break;
                 case 0x5c:
-                    add = 0xE7;
+                    mapped = 0xE7;
                     break;
                 case 0x5d:
-                    add = 0x65;
+                    mapped = 0x65;
                     break;
                 case 0x60:
-                    add = 0x62;
+                    mapped = 0x62;
                     break;
                 case 0x61:
-                    add = 0x59;
+                    mapped = 0x59;
                     break;
                 case 0x62:
-                    add = 0x5A;
+                    mapped = 0x5A;
                     break;
                 case 0x63:
-                    add = 0x5B;
+                    mapped = 0x5B;
                     break;
                 case 0x64:
-                    add = 0x5C;
+                    mapped = 0x5C;
                     break;
                 case 0x65:
-                    add = 0x5D;
+                    mapped = 0x5D;
                     break;
                 case 0x66:
-                    add = 0x5E;
+                    mapped = 0x5E;
                     break;
                 case 0x67:
-                    add = 0x5F;
+                    mapped = 0x5F;
                     break;
                 case 0x68:
-                    add = 0x60;
+                    mapped = 0x60;
                     break;
                 case 0x69:
-                    add = 0x61;
+                    mapped = 0x61;
                     break;
                 case 0x6a:
-                    add = 0x55;
+                    mapped = 0x55;
                     break;
                 case 0x6b:
-                    add = 0x57;
+                    mapped = 0x57;
                     break;
                 case 0x6c:
-                    add = 0x58;
+                    mapped = 0x58;
                     break;
                 case 0x6d:
-                    add = 0x56;
+                    mapped = 0x56;
                     break;
                 case 0x6e:
-                    add = 0x63;
+                    mapped = 0x63;
                     break;
                 case 0x6f:
-                    add = 0x54;
+                    mapped = 0x54;
                     break;
                 case 0xa0://Left Shift
-                    add = 0xE1;
+                    mapped = 0xE1;
                     break;
                 case 0xa1://RIgth Shift
-                    add = 0xe5;
+                    mapped = 0xe5;
                     break;
                 case 0xa2://Left Ctrl
-                    add = 0xE0;
+                    mapped = 0xE0;
                     break;
                 case 0xa3://Right Ctrl
-                    add = 0xE4;
+                    mapped = 0xE4;
                     break;
                 case 0xa4://Left ALT
-                    add = 0xE2;
+                    mapped = 0xE2;
                     break;
                 case 0xa5://Right Alt
-                    add = 0xE6;
+                    mapped = 0xE6;
                     break;
                 case 0x25://Left
-                    add = 0x50;
+                    mapped = 0x50;
                     break;
                 case 0xc0:
-                    add = 0x35;
+                    mapped = 0x35;
                     break;
                 case 0xbb:
-                    add = 0x2E;
+                    mapped = 0x2E;
                     break;
                 case 0xbd:
-                    add = 0x2D;
+                    mapped = 0x2D;
                     break;
                 case 0xdb:
-                    add = 0x2F;
+                    mapped = 0x2F;
                     break;
                 case 0xdd:
-                    add = 0x30;
+                    mapped = 0x30;
                     break;
                 case 0xba:
-                    add = 0x33;
+                    mapped = 0x33;
                     break;
                 case 0xde:
-                    add = 0x34;
+                    mapped = 0x34;
                     break;
                 case 0xdc:
-                    add = 0x32;
+                    mapped = 0x32;
                     break;
                 case 0xbc:
-                    add = 0x36;
+                    mapped = 0x36;
                     break;
                 case 0xbe:
-                    add = 0x37;
+                    mapped = 0x37;
                     break;
                 case 0xbf:
-                    add = 0x38;
+                    mapped = 0x38;
                     break;
                 case 0xeb:
-                    add = 0x8b;
+                    mapped = 0x8b;
                     break;
                 case 0xe2:
-                    add = 0x64;
+                    mapped = 0x64;
                     break;
             }
-            // res starts at 0, so this just returns add. A result of 0 means the key code was not
-            // recognised.
-            res |= add;
-            return (res);
+            // result starts at 0, so this just returns mapped. A result of 0 means the key code was
+            // not recognised.
+            result |= mapped;
+            return (result);
         }
 
         /// <summary>
@@ -506,178 +506,178 @@ namespace G90Pro
         /// keys. Those return 0 here, which is why ToIndex routes them through
         /// ConvertToSpecialIndex.
         /// </summary>
-        public static byte KeyValueToIndex(byte tem)
+        public static byte KeyValueToIndex(byte virtualKey)
         {
-            byte add = 0x00;
-            byte res = 0x00;
+            byte mapped = 0x00;
+            byte result = 0x00;
             // The offsets match KeyValueToCode, e.g. 0x41 - 61 = 0x04.
-            if (tem <= 0x5A && tem >= 0x41)
+            if (virtualKey <= 0x5A && virtualKey >= 0x41)
             {
-                return (add = Convert.ToByte(tem - 61));
+                return Convert.ToByte(virtualKey - 61);
             }
-            if (tem <= 0x39 && tem >= 0x31)
+            if (virtualKey <= 0x39 && virtualKey >= 0x31)
             {
-                return (add = Convert.ToByte(tem - 0x13));
+                return Convert.ToByte(virtualKey - 0x13);
             }
-            if (tem <= 0x7b && tem >= 0x70)
+            if (virtualKey <= 0x7b && virtualKey >= 0x70)
             {
-                return (add = Convert.ToByte(tem - 54));
+                return Convert.ToByte(virtualKey - 54);
             }
-            switch (tem)
+            switch (virtualKey)
             {
                 case 0xc0:
-                    add = 0x35;
+                    mapped = 0x35;
                     break;
                 case 0x14:
-                    add = 0x39;
+                    mapped = 0x39;
                     break;
                 case 0x2c:
-                    add = 0x46;
+                    mapped = 0x46;
                     break;
                 case 0x2d:
-                    add = 0x49;
+                    mapped = 0x49;
                     break;
                 case 0x28:
-                    add = 0x51;
+                    mapped = 0x51;
                     break;
                 case 0xde:
-                    add = 0x34;
+                    mapped = 0x34;
                     break;
                 case 0x21:
-                    add = 0x4B;
+                    mapped = 0x4B;
                     break;
                 case 0x23:
-                    add = 0x4D;
+                    mapped = 0x4D;
                     break;
                 case 0x22:
-                    add = 0x4E;
+                    mapped = 0x4E;
                     break;
                 case 0x24:
-                    add = 0x4A;
+                    mapped = 0x4A;
                     break;
                 case 0x26:
-                    add = 0x52;
+                    mapped = 0x52;
                     break;
                 case 0x27:
-                    add = 0x4F;
+                    mapped = 0x4F;
                     break;
                 case 0x09:  //tab
-                    add = 0x2B;
+                    mapped = 0x2B;
                     break;
                 case 0x1b: // ESC
-                    add = 0x29;
+                    mapped = 0x29;
                     break;
                 case 0x0D:  //enter
-                    add = 0x28;
+                    mapped = 0x28;
                     break;
                 case 0x08:  //backspace
-                    add = 0x2a;
+                    mapped = 0x2a;
                     break;
                 case 0x20:
-                    add = 0x2c;
+                    mapped = 0x2c;
                     break;
                 case 0x25://Left
-                    add = 0x50;
+                    mapped = 0x50;
                     break;
                 case 0x30:
-                    add = 0x27;
+                    mapped = 0x27;
                     break;
                 case 0x90:
-                    add = 0x53;
+                    mapped = 0x53;
                     break;
                 case 0x60:
-                    add = 0x62;
+                    mapped = 0x62;
                     break;
                 case 0x61:
-                    add = 0x59;
+                    mapped = 0x59;
                     break;
                 case 0x62:
-                    add = 0x5A;
+                    mapped = 0x5A;
                     break;
                 case 0x63:
-                    add = 0x5B;
+                    mapped = 0x5B;
                     break;
                 case 0x64:
-                    add = 0x5C;
+                    mapped = 0x5C;
                     break;
                 case 0x65:
-                    add = 0x5D;
+                    mapped = 0x5D;
                     break;
                 case 0x66:
-                    add = 0x5E;
+                    mapped = 0x5E;
                     break;
                 case 0x67:
-                    add = 0x5F;
+                    mapped = 0x5F;
                     break;
                 case 0x68:
-                    add = 0x60;
+                    mapped = 0x60;
                     break;
                 case 0x69:
-                    add = 0x61;
+                    mapped = 0x61;
                     break;
                 case 0x6a:
-                    add = 0x55;
+                    mapped = 0x55;
                     break;
                 case 0x6b:
-                    add = 0x57;
+                    mapped = 0x57;
                     break;
                 case 0x6d:
-                    add = 0x56;
+                    mapped = 0x56;
                     break;
                 case 0x6e:
-                    add = 0x63;
+                    mapped = 0x63;
                     break;
                 case 0x6f:
-                    add = 0x54;
+                    mapped = 0x54;
                     break;
                 case 0xba:
-                    add = 0x33;
+                    mapped = 0x33;
                     break;
                 case 0xbb:
-                    add = 0x2E;
+                    mapped = 0x2E;
                     break;
                 case 0xbc:
-                    add = 0x36;
+                    mapped = 0x36;
                     break;
                 case 0xbd:
-                    add = 0x2D;
+                    mapped = 0x2D;
                     break;
                 case 0xbe:
-                    add = 0x37;
+                    mapped = 0x37;
                     break;
                 case 0xdb:
-                    add = 0x2F;
+                    mapped = 0x2F;
                     break;
                 case 0xdd:
-                    add = 0x30;
+                    mapped = 0x30;
                     break;
                 case 0xdc:
-                    add = 0x31;
+                    mapped = 0x31;
                     break;
                 case 0xeb:
-                    add = 0x8b;
+                    mapped = 0x8b;
                     break;
                 case 0x2e:
-                    add = 0x4C;
+                    mapped = 0x4C;
                     break;
                 case 0xbf:
-                    add = 0x38;
+                    mapped = 0x38;
                     break;
                 case 0x91:
-                    add = 0x47;
+                    mapped = 0x47;
                     break;
                 case 0x13:
-                    add = 0x48;
+                    mapped = 0x48;
                     break;
                 case 0x6c:
-                    add = 0x58;
+                    mapped = 0x58;
                     break;
                 case 0x5d:
-                    add = 0x65;
+                    mapped = 0x65;
                     break;
             }
-            res |= add;
-            return (res);
+            result |= mapped;
+            return (result);
         }
 
         /// <summary>
@@ -685,272 +685,272 @@ namespace G90Pro
         /// takes an int, so negative values, values above 255 and unknown codes all fall through to
         /// 0.
         /// </summary>
-        public static int Dekey(int tem)
+        public static int Dekey(int keyCode)
         {
-            byte add = 0x00;
-            int res = 0x00;
+            byte mapped = 0x00;
+            int result = 0x00;
             // Letters: 0x04 + 61 = 65 ('A') and 0x1D + 61 = 90 ('Z'). This undoes the -61 in
             // KeyValueToCode.
-            if (tem <= 0x1d && tem >= 0x04)
+            if (keyCode <= 0x1d && keyCode >= 0x04)
             {
-                return (add = Convert.ToByte(tem + 61));
+                return Convert.ToByte(keyCode + 61);
             }
             // Digits 1 to 9: 0x1E + 19 = 0x31 and 0x26 + 19 = 0x39. The 0 key (0x27) is handled in
             // the switch.
-            if (tem <= 0x26 && tem >= 0x1e)
+            if (keyCode <= 0x26 && keyCode >= 0x1e)
             {
-                return (add = Convert.ToByte(tem + 19));
+                return Convert.ToByte(keyCode + 19);
             }
             // F1 to F12: 0x3A + 54 = 0x70 and 0x45 + 54 = 0x7B.
-            if (tem <= 0x45 && tem >= 0x3a)
+            if (keyCode <= 0x45 && keyCode >= 0x3a)
             {
-                return (add = Convert.ToByte(tem + 54));
+                return Convert.ToByte(keyCode + 54);
             }
-            switch (tem)
+            switch (keyCode)
             {
                 case 0x53:
-                    add = 0x90;
+                    mapped = 0x90;
                     break;
                 case 0x54:
-                    add = 0x6f;
+                    mapped = 0x6f;
                     break;
 
                 case 0x46:
-                    add = 0x2c;
+                    mapped = 0x2c;
                     break;
 
                 case 0x49:
-                    add = 0x2d;
+                    mapped = 0x2d;
                     break;
 
                 case 0x4a:
-                    add = 0x24;
+                    mapped = 0x24;
                     break;
 
                 case 0x4b:
-                    add = 0x21;
+                    mapped = 0x21;
                     break;
 
                 case 0x4c:
-                    add = 0x2e;
+                    mapped = 0x2e;
                     break;
 
                 case 0x4d:
-                    add = 0x23;
+                    mapped = 0x23;
                     break;
 
                 case 0x4e:
-                    add = 0x22;
+                    mapped = 0x22;
                     break;
 
                 case 0x4f:
-                    add = 0x27;
+                    mapped = 0x27;
                     break;
 
                 case 0x50:
-                    add = 0x25;
+                    mapped = 0x25;
                     break;
 
                 case 0x51:
-                    add = 0x28;
+                    mapped = 0x28;
                     break;
 
                 case 0x52:
-                    add = 0x26;
+                    mapped = 0x26;
                     break;
 
                 case 0x55:
-                    add = 0x6a;
+                    mapped = 0x6a;
                     break;
 
                 case 0x56:
-                    add = 0x6d;
+                    mapped = 0x6d;
                     break;
 
                 case 0x57:
-                    add = 0x6b;
+                    mapped = 0x6b;
                     break;
 
                 case 0x59:
-                    add = 0x61;
+                    mapped = 0x61;
                     break;
 
                 case 0x5a:
-                    add = 0x62;
+                    mapped = 0x62;
                     break;
 
                 case 0x5b:
-                    add = 0x63;
+                    mapped = 0x63;
                     break;
 
                 case 0x5c:
-                    add = 0x64;
+                    mapped = 0x64;
                     break;
 
                 case 0x5d:
-                    add = 0x65;
+                    mapped = 0x65;
                     break;
 
                 case 0x5e:
-                    add = 0x66;
+                    mapped = 0x66;
                     break;
 
                 case 0x5f:
-                    add = 0x67;
+                    mapped = 0x67;
                     break;
 
                 case 0x60:
-                    add = 0x68;
+                    mapped = 0x68;
                     break;
 
                 case 0x61:
-                    add = 0x69;
+                    mapped = 0x69;
                     break;
 
                 case 0x62:
-                    add = 0x60;
+                    mapped = 0x60;
                     break;
 
                 case 0x63:
-                    add = 0x6e;
+                    mapped = 0x6e;
                     break;
 
                 case 0x29:
-                    add = 0x1b;
+                    mapped = 0x1b;
                     break;
 
                 case 0x35:
-                    add = 0xc0;
+                    mapped = 0xc0;
                     break;
 
                 case 0x2b:
-                    add = 0x09;
+                    mapped = 0x09;
                     break;
 
                 case 0x39:
-                    add = 0x14;
+                    mapped = 0x14;
                     break;
 
                 case 0x65:
-                    add = 0x5d;
+                    mapped = 0x5d;
                     break;
 
 
                 case 0x2c:
-                    add = 0x20;
+                    mapped = 0x20;
                     break;
 
                 case 0x2a:
-                    add = 0x08;
+                    mapped = 0x08;
                     break;
 
                 case 0x37:
-                    add = 0xbe;
+                    mapped = 0xbe;
                     break;
 
                 case 0x38:
-                    add = 0xbf;
+                    mapped = 0xbf;
                     break;
 
                 case 0x36:
-                    add = 0xbc;
+                    mapped = 0xbc;
                     break;
 
                 case 0x2d:
-                    add = 0xbd;
+                    mapped = 0xbd;
                     break;
 
                 case 0x2e:
-                    add = 0xbb;
+                    mapped = 0xbb;
                     break;
 
                 case 0x27:
-                    add = 0x30;
+                    mapped = 0x30;
                     break;
                 case 0x2f:
-                    add = 0xdb;
+                    mapped = 0xdb;
                     break;
                 case 0xdd:
-                    add = 0x30;
+                    mapped = 0x30;
                     break;
 
                 case 0x28:
-                    add = 0x0d;
+                    mapped = 0x0d;
                     break;
 
                 case 0x58:
-                    add = 0x6c;
+                    mapped = 0x6c;
                     break;
                 case 0x33:
-                    add = 0xba;
+                    mapped = 0xba;
                     break;
 
                 case 0x34:
-                    add = 0xde;
+                    mapped = 0xde;
                     break;
 
                 // Both 0x31 and 0x32 decode to 0xDC. Decoding these two codes and encoding again
                 // gives back only one of them.
                 case 0x31:
-                    add = 0xdc;
+                    mapped = 0xdc;
                     break;
 
                 case 0x32:
-                    add = 0xdc;
+                    mapped = 0xdc;
                     break;
 
                 case 0x47:
-                    add = 0x91;
+                    mapped = 0x91;
                     break;
 
                 case 0x48:
-                    add = 0x13;
+                    mapped = 0x13;
                     break;
 
                 case 0x30:
-                    add = 0xdd;
+                    mapped = 0xdd;
                     break;
 
                 // Win and modifier codes map back to the virtual key codes listed in SpecialKey.
                 // These cases are the reverse of ConvertToSpecialIndex and must change with it.
                 case 0xe3:
-                    add = 0x5B;
+                    mapped = 0x5B;
                     break;
 
                 case 0xe7:
-                    add = 0x5C;
+                    mapped = 0x5C;
                     break;
 
                 case 0xe0:
-                    add = 0xA2;
+                    mapped = 0xA2;
                     break;
 
                 case 0xe4:
-                    add = 0xA3;
+                    mapped = 0xA3;
                     break;
 
                 case 0xe1:
-                    add = 0xA0;
+                    mapped = 0xA0;
                     break;
 
                 case 0xe5:
-                    add = 0xA1;
+                    mapped = 0xA1;
                     break;
 
                 case 0xe2:
-                    add = 0xA4;
+                    mapped = 0xA4;
                     break;
 
                 case 0xe6:
-                    add = 0xA5;
+                    mapped = 0xA5;
                     break;
 
                 case 0x64:
-                    add = 0xe2;
+                    mapped = 0xe2;
                     break;
             }
-            res |= add;
-            return (res);
+            result |= mapped;
+            return (result);
         }
 
         /// <summary>
