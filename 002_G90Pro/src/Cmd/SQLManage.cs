@@ -55,8 +55,7 @@ namespace G90Pro.Cmd
         {
             // Returns the whole table unfiltered. Unlike SelectLastValue, errors here are not
             // caught and reach the caller.
-            DataTable dt = QueryTable("select * from  LocalMouseProfile"); 
-            return dt;
+            return QueryTable("select * from  LocalMouseProfile"); 
         }
 
         /// <summary>
@@ -102,9 +101,9 @@ namespace G90Pro.Cmd
             // DeSerializeDataToString, which uses the same encoding. Characters the code page
             // lacks do not survive the round trip.
             string json = JsonConvert.SerializeObject(o);
-            byte[] byte1 = Encoding.Default.GetBytes(json); //字符串  --  Byte[]
+            byte[] jsonBytes = Encoding.Default.GetBytes(json); //字符串  --  Byte[]
             //压缩后
-            var result = Compress(byte1);
+            var result = Compress(jsonBytes);
             return result;
         }
 
@@ -156,12 +155,12 @@ namespace G90Pro.Cmd
                 byte[] buffer = new byte[0x1000];//定义缓冲区，保存数据流中的数据
                 while (true)//遍历所有缓冲区
                 {
-                    int reader = zip.Read(buffer, 0, buffer.Length);//数据流中的数据读取到缓冲区 (返回值为读取长度)
-                    if (reader <= 0)//等于 0 就读取结束 结束while(true)的遍历
+                    int bytesRead = zip.Read(buffer, 0, buffer.Length);//数据流中的数据读取到缓冲区 (返回值为读取长度)
+                    if (bytesRead <= 0)//等于 0 就读取结束 结束while(true)的遍历
                     {
                         break;
                     }
-                    msreader.Write(buffer, 0, reader);//message.write(buf,int offset, int Length) offset偏移地址 Length读取长度
+                    msreader.Write(buffer, 0, bytesRead);//message.write(buf,int offset, int Length) offset偏移地址 Length读取长度
                 }
                 zip.Close();
                 ms.Close();//关闭内存区
@@ -224,8 +223,8 @@ namespace G90Pro.Cmd
         {
             // This is the inverse of SerializeObjectToData: decompress, then decode with
             // Encoding.Default.
-            var data1 = Decompress(Sour);
-            string Decompress_json = Encoding.Default.GetString(data1);
+            var decompressed = Decompress(Sour);
+            string Decompress_json = Encoding.Default.GetString(decompressed);
             return Decompress_json;
         }
 
@@ -241,8 +240,7 @@ namespace G90Pro.Cmd
             StringReader sr = new StringReader(json);
             // Because of the `as` cast, a result that is not a T becomes null instead of throwing.
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(T));
-            T t = o as T;
-            return t;
+            return o as T;
         }
 
         public static object ConvertData(bool Point, byte[] Input)
@@ -263,12 +261,11 @@ namespace G90Pro.Cmd
             }
             else
             {
-                byte[] bmpBytes = Input;
-                MemoryStream ms1 = new MemoryStream(bmpBytes);
+                MemoryStream ms1 = new MemoryStream(Input);
                 // ms1 is left open. GDI+ needs the source stream for as long as the bitmap made
                 // from it is in use.
-                Bitmap ToBitmap = (Bitmap)System.Drawing.Image.FromStream(ms1);
-                result = TaskForm.ChangeBitmapToImageSource(ToBitmap);
+                Bitmap image = (Bitmap)System.Drawing.Image.FromStream(ms1);
+                result = TaskForm.ChangeBitmapToImageSource(image);
             }
             return result;
         }
@@ -282,7 +279,7 @@ namespace G90Pro.Cmd
         {
             // The row is matched by Number, which is set to Mode, and its ProfileName is
             // overwritten. SaveAllMode and InsertProfile match by ProfileName instead.
-            string ss = "Update Profile set ProfileName = @ProfileName,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply  where Number = @Number";
+            string sql = "Update Profile set ProfileName = @ProfileName,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply  where Number = @Number";
             SQLiteParameter[] parameters =
             {
                 new SQLiteParameter("@Number",DbType.Int16),
@@ -333,7 +330,7 @@ namespace G90Pro.Cmd
             parameters[16].Value = 0;
             parameters[17].Value = de.Apply;
 
-            return ParamSaveData(ss, parameters);
+            return ParamSaveData(sql, parameters);
         }
 
         /// <summary>
@@ -401,7 +398,7 @@ namespace G90Pro.Cmd
                 MainWindow.DriverEntityList[i].ProfileName = MainWindow.FwProfileNames[i].Name;
                 MainWindow.DriverEntityList[i].Number = MainWindow.FwProfileNames[i].EmpID;
             }
-            string ss = "Update Profile set Number = @Number,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply " +
+            string sql = "Update Profile set Number = @Number,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply " +
                 "where ProfileName = @ProfileName";
             SQLiteParameter[] parameters =
             {
@@ -450,7 +447,7 @@ namespace G90Pro.Cmd
                 parameters[16].Value = 0;
                 parameters[17].Value = de.Apply;
 
-                if (!ParamSaveData(ss, parameters))
+                if (!ParamSaveData(sql, parameters))
                     saved = false;
                 // Blocks the calling thread for 300 ms per profile, so five profiles take about
                 // 1.5 s.
@@ -477,8 +474,8 @@ namespace G90Pro.Cmd
             // is saved and no error is reported.
             parameters[2].Value = MainWindow.CurrentProfile;
 
-            string ss = "UPDATE Profile SET WheelLines=@WheelLines,WheelPage=@WheelPage WHERE ProfileName = @ProfileName ";
-            ParamSaveData(ss, parameters);
+            string sql = "UPDATE Profile SET WheelLines=@WheelLines,WheelPage=@WheelPage WHERE ProfileName = @ProfileName ";
+            ParamSaveData(sql, parameters);
         }
 
         /// <summary>
@@ -496,8 +493,8 @@ namespace G90Pro.Cmd
             parameters[1].Value = MainWindow.MyDirEntity.MouseSpeedaccuracy;
             parameters[2].Value = MainWindow.CurrentProfile;
 
-            string ss = "UPDATE Profile SET  MouseSpeed=@MouseSpeed,MouseSpeedaccuracy=@MouseSpeedaccuracy  WHERE ProfileName = @ProfileName ";
-            ParamSaveData(ss, parameters);
+            string sql = "UPDATE Profile SET  MouseSpeed=@MouseSpeed,MouseSpeedaccuracy=@MouseSpeedaccuracy  WHERE ProfileName = @ProfileName ";
+            ParamSaveData(sql, parameters);
         }
 
         /// <summary>
@@ -512,8 +509,8 @@ namespace G90Pro.Cmd
             };
             parameters[0].Value = MainWindow.MyDirEntity.DoubleClick;
             parameters[1].Value = MainWindow.CurrentProfile;
-            string ss = "UPDATE Profile SET  DoubleClkSpeed=@DoubleClkSpeed  WHERE ProfileName = @ProfileName ";
-            ParamSaveData(ss, parameters);
+            string sql = "UPDATE Profile SET  DoubleClkSpeed=@DoubleClkSpeed  WHERE ProfileName = @ProfileName ";
+            ParamSaveData(sql, parameters);
         }
         /// <summary>
         /// 最后灯光区域保存
@@ -529,8 +526,8 @@ namespace G90Pro.Cmd
             parameters[0].Value = Region;
             parameters[1].Value = MainWindow.CurrentProfile;
             // Writes to the LastSave table, not Profile.
-            string ss = "UPDATE LastSave SET LightRegion=@LightRegion  WHERE ProfileName = @ProfileName ";
-            ParamSaveData(ss, parameters);
+            string sql = "UPDATE LastSave SET LightRegion=@LightRegion  WHERE ProfileName = @ProfileName ";
+            ParamSaveData(sql, parameters);
         }
 
         /// <summary>
@@ -594,25 +591,25 @@ namespace G90Pro.Cmd
         public static List<Macro> SelectAllMacro(string ProfileName)
         {
             // Each MacroData cell holds compressed JSON of a MacroDatas object.
-            List<Macro> Macros = new List<Macro>();
+            List<Macro> macros = new List<Macro>();
             string sql = "select * from MacroInfo where ProfileName=@ProfileName";
             DataTable dt = QueryTable(sql, new SQLiteParameter("@ProfileName", ProfileName));
             foreach (DataRow dr in dt.Rows)
             {
                 // A NULL MacroData makes this cast throw, which fails the whole call.
-                byte[] Sour = (byte[])dr["MacroData"];
-                string temp = DeSerializeDataToString(Sour);
-                Macro m = new Macro();
-                MacroDatas md = DeserializeJsonToObject<MacroDatas>(temp);
-                m.Number = Convert.ToInt16(dr["Number"]);
-                m.MacroID = Convert.ToInt16(dr["MacroID"]);
-                m.MacroName = dr["MacroName"].ToString();
-                m.IsNewMacro = Convert.ToBoolean(dr["IsNewMacro"]);
-                m.DelayType = Convert.ToBoolean(dr["DelayType"]);
-                m.MacroItemData = md;
-                Macros.Add(m);
+                byte[] macroBytes = (byte[])dr["MacroData"];
+                string json = DeSerializeDataToString(macroBytes);
+                Macro macro = new Macro();
+                MacroDatas macroData = DeserializeJsonToObject<MacroDatas>(json);
+                macro.Number = Convert.ToInt16(dr["Number"]);
+                macro.MacroID = Convert.ToInt16(dr["MacroID"]);
+                macro.MacroName = dr["MacroName"].ToString();
+                macro.IsNewMacro = Convert.ToBoolean(dr["IsNewMacro"]);
+                macro.DelayType = Convert.ToBoolean(dr["DelayType"]);
+                macro.MacroItemData = macroData;
+                macros.Add(macro);
             }
-            return Macros;
+            return macros;
         }
 
         /// <summary>
@@ -643,10 +640,9 @@ namespace G90Pro.Cmd
         {
             // The whole file is read into memory. The Device field written by OutProfile is not
             // checked here.
-            byte[] Sour = File.ReadAllBytes(Path);
-            var resutlt = DeSerializeDataToString(Sour);
-            DriverEntity m = DeserializeJsonToObject<DriverEntity>(resutlt);
-            return m;
+            byte[] fileBytes = File.ReadAllBytes(Path);
+            var json = DeSerializeDataToString(fileBytes);
+            return DeserializeJsonToObject<DriverEntity>(json);
         }
 
         /// <summary>
@@ -700,9 +696,9 @@ namespace G90Pro.Cmd
             parameters[16].Value = 0;
             parameters[17].Value = de.Apply;
 
-            string ss = "Update Profile set Number = @Number,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply " +
+            string sql = "Update Profile set Number = @Number,Mouse = @Mouse,KeyList = @KeyList,DPILevel = @DPILevel,DPIXData = @DPIXData,DPIYData = @DPIYData,Reportrate = @Reportrate,Height = @Height,HeightSwitch = @HeightSwitch,Light_Type_Data_1 = @Light_Type_Data_1,Light_Type_Data_2 = @Light_Type_Data_2,Remarks_1 = @Remarks_1,Remarks_2 = @Remarks_2,Remarks_3 = @Remarks_3,Remarks_4 = @Remarks_4,Remarks_5 = @Remarks_5,Apply = @Apply " +
             "where ProfileName = @ProfileName";
-            return ParamSaveData(ss, parameters);
+            return ParamSaveData(sql, parameters);
         }
 
         public enum SaveMacroType
@@ -742,9 +738,9 @@ namespace G90Pro.Cmd
                     case SaveMacroType.MacroNameData:
                         break;
                     case SaveMacroType.MacroItemData:
-                        MacroDatas md1 = new MacroDatas();
-                        md1.MacroLayers = MacroLayers;
-                        byte[] buffer1 = SerializeObjectToData(md1);
+                        MacroDatas insertData = new MacroDatas();
+                        insertData.MacroLayers = MacroLayers;
+                        byte[] insertBuffer = SerializeObjectToData(insertData);
                         parameters = new SQLiteParameter[7]{//应该先保存宏名称获取到对应的ID
                     new SQLiteParameter("@ProfileName",DbType.String),
                     new SQLiteParameter("@Number",DbType.Int32),
@@ -760,7 +756,7 @@ namespace G90Pro.Cmd
                         parameters[3].Value = NewMacro.MacroName;
                         parameters[4].Value = NewMacro.DelayType;
                         parameters[5].Value = NewMacro.IsNewMacro;
-                        parameters[6].Value = buffer1;
+                        parameters[6].Value = insertBuffer;
                         // The insert is positional. The value order must match the MacroInfo
                         // column order: ProfileName, Number, MacroID, MacroName, DelayType,
                         // IsNewMacro, MacroData.
@@ -777,9 +773,9 @@ namespace G90Pro.Cmd
 
                         break;
                     case SaveMacroType.UpMacroItemData:
-                        MacroDatas md = new MacroDatas();
-                        md.MacroLayers = MacroLayers;
-                        byte[] buffer = SerializeObjectToData(md);
+                        MacroDatas updateData = new MacroDatas();
+                        updateData.MacroLayers = MacroLayers;
+                        byte[] updateBuffer = SerializeObjectToData(updateData);
                         parameters = new SQLiteParameter[4]{//应该先保存宏名称获取到对应的ID
                     new SQLiteParameter("@MacroID",DbType.Int32),
                     new SQLiteParameter("@MacroName",DbType.String),
@@ -791,7 +787,7 @@ namespace G90Pro.Cmd
                         sql = "Update MacroInfo set MacroData=@MacroData where MacroName=@MacroName and MacroID=@MacroID and ProfileName=@ProfileName";
                         parameters[0].Value = NewMacro.MacroID;
                         parameters[1].Value = NewMacro.MacroName;
-                        parameters[2].Value = buffer;
+                        parameters[2].Value = updateBuffer;
                         parameters[3].Value = ProfileName;
                         break;
                 }
@@ -832,24 +828,24 @@ namespace G90Pro.Cmd
                 new SQLiteParameter("Mode",DbType.Int16),
                 new SQLiteParameter("Number",DbType.Int16)
             };
-            System.Windows.Media.Color Colores1, Colores2, Colorss, Colours1, Colours2;
+            System.Windows.Media.Color mode2Color1, mode2Color2, mode3Color, mode5Color1, mode5Color2;
             switch (LightMode[0])
             {
                 case 2:
                     // A WPF Color's ToString gives "#AARRGGBB". For example, alpha 255 with bytes
                     // 16, 32 and 48 gives "#FF102030".
-                    Colores1 = System.Windows.Media.Color.FromArgb(255, LightMode[6], LightMode[7], LightMode[8]);
-                    Colores2 = System.Windows.Media.Color.FromArgb(255, LightMode[9], LightMode[10], LightMode[11]);
-                    parameters[0].Value = Colores1.ToString();
-                    parameters[1].Value = Colores2.ToString();
+                    mode2Color1 = System.Windows.Media.Color.FromArgb(255, LightMode[6], LightMode[7], LightMode[8]);
+                    mode2Color2 = System.Windows.Media.Color.FromArgb(255, LightMode[9], LightMode[10], LightMode[11]);
+                    parameters[0].Value = mode2Color1.ToString();
+                    parameters[1].Value = mode2Color2.ToString();
                     parameters[2].Value = LightMode[3];
                     parameters[3].Value = LightMode[2];
                     parameters[4].Value = Brightness;
                     parameters[5].Value = LightMode[0];
                     break;
                 case 3:
-                    Colorss = System.Windows.Media.Color.FromArgb(255, LightMode[3], LightMode[4], LightMode[5]);
-                    parameters[0].Value = Colorss.ToString();
+                    mode3Color = System.Windows.Media.Color.FromArgb(255, LightMode[3], LightMode[4], LightMode[5]);
+                    parameters[0].Value = mode3Color.ToString();
                     parameters[1].Value = "";
                     // Mode 3 uses bytes 3 to 5 for its colour, so its speed is stored as 0.
                     parameters[2].Value = 0;
@@ -867,10 +863,10 @@ namespace G90Pro.Cmd
                     parameters[5].Value = LightMode[0];
                     break;
                 case 5:
-                    Colours1 = System.Windows.Media.Color.FromArgb(255, LightMode[4], LightMode[5], LightMode[6]);
-                    Colours2 = System.Windows.Media.Color.FromArgb(255, LightMode[7], LightMode[8], LightMode[9]);
-                    parameters[0].Value = Colours1.ToString();
-                    parameters[1].Value = Colours2.ToString();
+                    mode5Color1 = System.Windows.Media.Color.FromArgb(255, LightMode[4], LightMode[5], LightMode[6]);
+                    mode5Color2 = System.Windows.Media.Color.FromArgb(255, LightMode[7], LightMode[8], LightMode[9]);
+                    parameters[0].Value = mode5Color1.ToString();
+                    parameters[1].Value = mode5Color2.ToString();
                     parameters[2].Value = LightMode[3];
                     parameters[3].Value = LightMode[2];
                     parameters[4].Value = Brightness;
