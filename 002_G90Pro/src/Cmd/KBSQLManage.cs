@@ -53,12 +53,12 @@ namespace G90Pro.Cmd
             new SQLiteParameter("@ProfileID", DbType.Int32)
         };
             //按键处理----保存一份并用于切换
-            byte[] Key = SerializeObjectToData(KeyCommonList);
+            byte[] keyBytes = SerializeObjectToData(KeyCommonList);
             // Newtonsoft writes a byte array as a base64 JSON string, for example bytes 1,2,3
             // become "AQID". LoadUsingProfileEntity reads this back as byte[].
-            byte[] macro = SerializeObjectToData(MacroRelationbyte);
-            param[0].Value = Key;
-            param[1].Value = macro;
+            byte[] relationBytes = SerializeObjectToData(MacroRelationbyte);
+            param[0].Value = keyBytes;
+            param[1].Value = relationBytes;
             param[2].Value = UsingProfileName;
             param[3].Value = UsingProfileID;
             // Only ProfileID selects the row; the profile name is bound but not used in the
@@ -68,7 +68,7 @@ namespace G90Pro.Cmd
         }
         #endregion
         #region 保存DPI和回报率
-        public static void SaveDPIAndRP(MouseParameter _MouseParameter, string UsingProfileName, int UsingProfileID)
+        public static void SaveDPIAndRP(MouseParameter mouseParameter, string UsingProfileName, int UsingProfileID)
         {
             SQLiteConnectionStringBuilder sb = new SQLiteConnectionStringBuilder();
             sb.DataSource = KBSqlPath;
@@ -77,8 +77,8 @@ namespace G90Pro.Cmd
             new SQLiteParameter("@ProfileName", DbType.String),
             new SQLiteParameter("@ProfileID", DbType.Int32)
         };
-            byte[] Mouse = SerializeObjectToData(_MouseParameter);
-            param[0].Value = Mouse;
+            byte[] mouseBytes = SerializeObjectToData(mouseParameter);
+            param[0].Value = mouseBytes;
             param[1].Value = UsingProfileName;
             param[2].Value = UsingProfileID;
 
@@ -94,17 +94,17 @@ namespace G90Pro.Cmd
         {
 
             // Stays null when no row has this ID. Only the first matching row is read.
-            MouseParameter _MouseParameter = null;
+            MouseParameter mouseParameter = null;
             string sql = "select MouseParameter from ProfileDB where ProfileID='" + UsingProfileID + "'";
             DataTable dt = QueryTable(sql);
             //将数据集读取到实体列表里
             if (dt.Rows.Count > 0)
             {
-                byte[] _rtByte = (byte[])dt.Rows[0][0];
-                string serializeData = DeSerializeDataToString(_rtByte);
-                _MouseParameter = DeserializeJsonToObject<MouseParameter>(serializeData);
+                byte[] mouseBytes = (byte[])dt.Rows[0][0];
+                string serializeData = DeSerializeDataToString(mouseBytes);
+                mouseParameter = DeserializeJsonToObject<MouseParameter>(serializeData);
             }
-            return _MouseParameter;
+            return mouseParameter;
         }
         #endregion
 
@@ -115,8 +115,8 @@ namespace G90Pro.Cmd
             DataTable dt = QueryTable(sql, new SQLiteParameter("@ProfileName", ProfileName));
             foreach (DataRow item in dt.Rows)
             {
-                byte[] _rtByte = (byte[])item["KeyData"];
-                string serializeData = DeSerializeDataToString(_rtByte);
+                byte[] keyBytes = (byte[])item["KeyData"];
+                string serializeData = DeSerializeDataToString(keyBytes);
                 // When several rows match, the last one wins. When none match, the empty
                 // collection is returned.
                 Key_List = DeserializeJsonToObject<ObservableCollection<KeyCommon>>(serializeData);
@@ -154,13 +154,13 @@ namespace G90Pro.Cmd
                         break;
                     case MacroManageType.UpMacroItemData:
 
-                        byte[] _MacroData;
+                        byte[] updateBytes;
                         #region 宏序列化
-                        MacroDatas _MacroDataItem = new MacroDatas();
+                        MacroDatas updateData = new MacroDatas();
                         // Only MacroLayers is copied into the stored record; other members of
                         // MacroItemData are not saved.
-                        _MacroDataItem.MacroLayers = NewMacro.MacroItemData.MacroLayers;
-                        _MacroData = SerializeObjectToData(_MacroDataItem);
+                        updateData.MacroLayers = NewMacro.MacroItemData.MacroLayers;
+                        updateBytes = SerializeObjectToData(updateData);
                         #endregion
 
                         param = new SQLiteParameter[] {
@@ -174,7 +174,7 @@ namespace G90Pro.Cmd
                         param[0].Value = ProfileID;
                         param[1].Value = NewMacro.MacroID;
                         param[2].Value = NewMacro.MacroName;
-                        param[3].Value = _MacroData;
+                        param[3].Value = updateBytes;
                         param[4].Value = NewMacro.RepeateTime;
 
                         // The row is matched on MacroName as well as the IDs, so the stored name
@@ -260,16 +260,16 @@ namespace G90Pro.Cmd
                     continue;
 
                 #region 清洗数据
-                byte[] _rtByte = (byte[])item["MacroData"];
-                string serializeData = DeSerializeDataToString(_rtByte);
+                byte[] macroBytes = (byte[])item["MacroData"];
+                string serializeData = DeSerializeDataToString(macroBytes);
                 Macro macro = new Macro();
-                var MacroDataItem = DeserializeJsonToObject<MacroDatas>(serializeData);
+                var macroData = DeserializeJsonToObject<MacroDatas>(serializeData);
                 // Convert.ToInt16 throws OverflowException for IDs or repeat counts outside
                 // -32768..32767.
                 macro.MacroID = Convert.ToInt16(item["MacroID"]);
                 macro.RepeateTime = Convert.ToInt16(item["RepeateTime"]);
                 macro.MacroName = item["MacroName"].ToString();
-                macro.MacroItemData = MacroDataItem;
+                macro.MacroItemData = macroData;
                 allMacroList.Add(macro);
                 #endregion
             }
@@ -302,8 +302,7 @@ namespace G90Pro.Cmd
                     break;
             }
 
-            DataTable dt = QueryTable(sql);
-            return dt;
+            return QueryTable(sql);
         }
         /// <summary>
         /// 更改方案名称
@@ -407,26 +406,26 @@ namespace G90Pro.Cmd
         {
 
             #region 宏节点
-            List<Macro> macro = new List<Macro>();
+            List<Macro> macros = new List<Macro>();
             string sql = "select * from MacroDB where MacroName=@MacroName and ProfileID in (select ProfileID from ProfileDB where ProfileName=@ProfileName)";
             DataTable dt = QueryTable(sql, new SQLiteParameter("@MacroName", Name), new SQLiteParameter("@ProfileName", ProfileName));
             foreach (DataRow item in dt.Rows)
             {
                 #region 清洗数据
-                byte[] _rtByte = (byte[])item["MacroData"];
-                string serializeData = DeSerializeDataToString(_rtByte);
+                byte[] macroBytes = (byte[])item["MacroData"];
+                string serializeData = DeSerializeDataToString(macroBytes);
                 Macro macroItem = new Macro();
-                var MacroDataItem = DeserializeJsonToObject<MacroDatas>(serializeData);
+                var macroData = DeserializeJsonToObject<MacroDatas>(serializeData);
                 macroItem.MacroID = Convert.ToInt16(item["MacroID"]);
                 // Every row already has the requested MacroName because of the filter, so reading
                 // it from the first row gives the same value.
                 macroItem.MacroName = dt.Rows[0]["MacroName"].ToString();
                 macroItem.RepeateTime = Convert.ToInt16(item["RepeateTime"]);
-                macroItem.MacroItemData = MacroDataItem;
-                macro.Add(macroItem);
+                macroItem.MacroItemData = macroData;
+                macros.Add(macroItem);
                 #endregion
             }
-            return macro;
+            return macros;
             #endregion
 
         }
@@ -437,28 +436,28 @@ namespace G90Pro.Cmd
             #region 宏节点
             // When no row matches, this returns a new empty Macro, not null. When several rows
             // match, the last one's ID, repeat count and data are kept.
-            Macro MyMacro = new Macro();
+            Macro macro = new Macro();
             string sql = "select * from MacroDB where MacroID=@MacroID and ProfileID='" + ProfileID + "'";
             DataTable dt = QueryTable(sql, new SQLiteParameter("@MacroID", ID));
             foreach (DataRow item in dt.Rows)
             {
 
                 #region 清洗数据
-                byte[] _rtByte = (byte[])item["MacroData"];
-                string serializeData = DeSerializeDataToString(_rtByte);
-                var MacroDataItem = DeserializeJsonToObject<MacroDatas>(serializeData);
-                MyMacro.MacroID = Convert.ToInt16(item["MacroID"]);
+                byte[] macroBytes = (byte[])item["MacroData"];
+                string serializeData = DeSerializeDataToString(macroBytes);
+                var macroData = DeserializeJsonToObject<MacroDatas>(serializeData);
+                macro.MacroID = Convert.ToInt16(item["MacroID"]);
                 // Every row in dt matched the same query, but the name always comes from the first
                 // row.
-                MyMacro.MacroName = dt.Rows[0]["MacroName"].ToString();
-                MyMacro.RepeateTime = Convert.ToInt16(item["RepeateTime"]);
-                MyMacro.MacroItemData = MacroDataItem;
+                macro.MacroName = dt.Rows[0]["MacroName"].ToString();
+                macro.RepeateTime = Convert.ToInt16(item["RepeateTime"]);
+                macro.MacroItemData = macroData;
 
 
 
                 #endregion
             }
-            return MyMacro;
+            return macro;
             #endregion
 
         }
@@ -467,24 +466,24 @@ namespace G90Pro.Cmd
         {
 
             #region 宏节点
-            ObservableCollection<Macro> macro = new ObservableCollection<Macro>();
+            ObservableCollection<Macro> macros = new ObservableCollection<Macro>();
             string sql = "select * from MacroDB where ProfileID='"+ ProfileID + "'";
             DataTable dt = QueryTable(sql);
             foreach (DataRow item in dt.Rows)
             {
                 #region 清洗数据
-                byte[] _rtByte = (byte[])item["MacroData"];
-                string serializeData = DeSerializeDataToString(_rtByte);
+                byte[] macroBytes = (byte[])item["MacroData"];
+                string serializeData = DeSerializeDataToString(macroBytes);
                 Macro macroItem = new Macro();
-                var MacroDataItem = DeserializeJsonToObject<MacroDatas>(serializeData);
+                var macroData = DeserializeJsonToObject<MacroDatas>(serializeData);
                 macroItem.MacroID = Convert.ToInt16(item["MacroID"]);
                 macroItem.MacroName = item["MacroName"].ToString();
                 macroItem.RepeateTime = Convert.ToInt16(item["RepeateTime"]);
-                macroItem.MacroItemData = MacroDataItem;
-                macro.Add(macroItem);
+                macroItem.MacroItemData = macroData;
+                macros.Add(macroItem);
                 #endregion
             }
-            return macro;
+            return macros;
             #endregion
 
         }
@@ -503,21 +502,21 @@ namespace G90Pro.Cmd
             // Rows[0] throws when no profile has this ID. The four parts are assigned one after
             // another, so a failure partway leaves the earlier parts of MainProfileEntity already
             // replaced.
-            byte[] _rtByte = (byte[])dt.Rows[0]["KeyData"];
-            string serializeData = DeSerializeDataToString(_rtByte);
-            MainWindow.MainProfileEntity.Key_List = DeserializeJsonToObject<ObservableCollection<KeyCommon>>(serializeData);
+            byte[] keyBytes = (byte[])dt.Rows[0]["KeyData"];
+            string keyJson = DeSerializeDataToString(keyBytes);
+            MainWindow.MainProfileEntity.Key_List = DeserializeJsonToObject<ObservableCollection<KeyCommon>>(keyJson);
 
-            byte[] _MacroData = (byte[])dt.Rows[0]["MacroRelationByte"];
-            string MacroData = DeSerializeDataToString(_MacroData);
-            MainWindow.MainProfileEntity.MacroRelationByte = DeserializeJsonToObject<byte[]>(MacroData);
+            byte[] relationBytes = (byte[])dt.Rows[0]["MacroRelationByte"];
+            string relationJson = DeSerializeDataToString(relationBytes);
+            MainWindow.MainProfileEntity.MacroRelationByte = DeserializeJsonToObject<byte[]>(relationJson);
 
-            byte[] _LightRtByte = (byte[])dt.Rows[0]["LightData"];
-            string _LightserializeData = DeSerializeDataToString(_LightRtByte);
-            MainWindow.MainProfileEntity.Lightentity = DeserializeJsonToObject<LightCommon>(_LightserializeData);
+            byte[] lightBytes = (byte[])dt.Rows[0]["LightData"];
+            string lightJson = DeSerializeDataToString(lightBytes);
+            MainWindow.MainProfileEntity.Lightentity = DeserializeJsonToObject<LightCommon>(lightJson);
 
-            byte[] _MouseRtByte = (byte[])dt.Rows[0]["MouseParameter"];
-            string _MouseserializeData = DeSerializeDataToString(_MouseRtByte);
-            MainWindow.MainProfileEntity.MouseParameterEntity = DeserializeJsonToObject<MouseParameter>(_MouseserializeData);
+            byte[] mouseBytes = (byte[])dt.Rows[0]["MouseParameter"];
+            string mouseJson = DeSerializeDataToString(mouseBytes);
+            MainWindow.MainProfileEntity.MouseParameterEntity = DeserializeJsonToObject<MouseParameter>(mouseJson);
 
             #endregion
 
@@ -635,13 +634,13 @@ namespace G90Pro.Cmd
             sb.DataSource = KBSqlPath;
             //序列化
 
-            byte[] Light = SerializeObjectToData(NewLightData);
+            byte[] lightBytes = SerializeObjectToData(NewLightData);
             SQLiteParameter[] param = new SQLiteParameter[] {
             new SQLiteParameter("@ProfileID", DbType.Int32),
             new SQLiteParameter("@LightData", DbType.Binary)
         };
             param[0].Value = ProfileID;
-            param[1].Value = Light;
+            param[1].Value = lightBytes;
             string sql = "Update ProfileDB set LightData=@LightData where ProfileID=@ProfileID";
             // 1 when the profile row was updated, 0 when no row had this ID or the write failed.
             Result = ParamSaveData(sql, param) ? 1 : 0;
@@ -653,8 +652,8 @@ namespace G90Pro.Cmd
         /// <summary>
         /// 保存按键数据
         /// </summary>
-        /// <param name="MyDirEntity"></param>
-        public static void KeyDataSave(ObservableCollection<KeyCommon> MyDirEntity, string ProfileName)
+        /// <param name="keyList"></param>
+        public static void KeyDataSave(ObservableCollection<KeyCommon> keyList, string ProfileName)
         {
             SQLiteConnectionStringBuilder sb = new SQLiteConnectionStringBuilder();
             sb.DataSource = KBSqlPath;
@@ -663,8 +662,8 @@ namespace G90Pro.Cmd
                 new SQLiteParameter("@ProfileName")
         };
             //按键处理----保存一份并用于切换
-            byte[] Light = SerializeObjectToData(MyDirEntity);
-            param[0].Value = Light;
+            byte[] keyBytes = SerializeObjectToData(keyList);
+            param[0].Value = keyBytes;
             param[1].Value = ProfileName;
             // Rows are matched by name, so every row with this ProfileName is updated.
             string sql = "UPDATE ProfileDB SET KeyData=@KeyData WHERE ProfileName = @ProfileName ";
@@ -725,9 +724,8 @@ namespace G90Pro.Cmd
             var jsonSerializer = new Newtonsoft.Json.JsonSerializer();
             var stringReader = new System.IO.StringReader(json);
             var jsonTextReader = new Newtonsoft.Json.JsonTextReader(stringReader);
-            object MyObject = jsonSerializer.Deserialize(jsonTextReader, typeof(T));
-            var obj = MyObject as T;
-            return obj;
+            object deserialized = jsonSerializer.Deserialize(jsonTextReader, typeof(T));
+            return deserialized as T;
 
         }
 
@@ -737,9 +735,8 @@ namespace G90Pro.Cmd
         /// </summary>
         public static string DeSerializeDataToString(byte[] Sour)
         {
-            byte[] newSour = Decompress(Sour);
-            string serializeData = Encoding.Default.GetString(newSour);
-            return serializeData;
+            byte[] decompressed = Decompress(Sour);
+            return Encoding.Default.GetString(decompressed);
 
         }
         /// <summary>
@@ -750,13 +747,12 @@ namespace G90Pro.Cmd
         public static byte[] SerializeObjectToData(object o)
         {
 
-            string newSerialize = Newtonsoft.Json.JsonConvert.SerializeObject(o);
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(o);
             // Encoding.Default is the system ANSI code page on .NET Framework.
             // DeSerializeDataToString must decode with the same encoding, or non-ASCII text such
             // as profile or macro names will not round-trip.
-            byte[] sourSerialize = Encoding.Default.GetBytes(newSerialize);
-            byte[] EndSoureData = Compress(sourSerialize);
-            return EndSoureData;
+            byte[] jsonBytes = Encoding.Default.GetBytes(json);
+            return Compress(jsonBytes);
 
         }
         public static bool ParamSaveData(string sql, SQLiteParameter[] parameters)
@@ -831,12 +827,12 @@ namespace G90Pro.Cmd
                 var buffer = new byte[0x1000];
                 while (true)
                 {
-                    var reader = zip.Read(buffer, 0, buffer.Length);
-                    if (reader <= 0)
+                    var bytesRead = zip.Read(buffer, 0, buffer.Length);
+                    if (bytesRead <= 0)
                     {
                         break;
                     }
-                    msreader.Write(buffer, 0, reader);
+                    msreader.Write(buffer, 0, bytesRead);
                 }
                 zip.Close();
                 ms.Close();
