@@ -569,8 +569,7 @@ namespace G90Pro
 
             inData[1] = 148;
             MainWindow.MyHID.SendToDevice64(inData);
-            // The reply read that followed (its result unused) has no counterpart here: this
-            // version's device layer takes replies on its reader thread.
+            // No reply is read here: the device layer takes replies on its reader thread.
         }
 
     }
