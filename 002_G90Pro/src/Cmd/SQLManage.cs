@@ -243,14 +243,15 @@ namespace G90Pro.Cmd
             return o as T;
         }
 
-        public static object ConvertData(bool Point, byte[] Input)
+        public static object ConvertData(bool useBuiltInImage, byte[] Input)
         {
             object result = null;
 
-            // When Point is true, Input is ignored and the built-in resource image is returned as
-            // BMP bytes. When it is false, Input is decoded into an image source. The two branches
-            // return different types, so callers must cast according to the flag they passed.
-            if (Point)
+            // When useBuiltInImage is true, Input is ignored and the built-in resource image is
+            // returned as BMP bytes. When it is false, Input is decoded into an image source. The
+            // two branches return different types, so callers must cast according to the flag
+            // they passed.
+            if (useBuiltInImage)
             {
                 Bitmap bitmap = new Bitmap(Properties.Resources.本地);
 
