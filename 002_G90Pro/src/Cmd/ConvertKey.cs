@@ -28,9 +28,9 @@ namespace G90Pro.Cmd
         /// <summary>
         /// The device's key code back to a Windows virtual-key code.
         /// </summary>
-        public static int Dekey(int tem)
+        public static int Dekey(int code)
         {
-            return keyASCII.Dekey(tem);
+            return keyASCII.Dekey(code);
         }
 
         /// <summary>
