@@ -72,7 +72,7 @@ namespace G90Pro.Cmd
         /// </summary>
         public static byte getNormalData(string name)
         {
-            KeyItem item = KeyList.Find(var => var.Name == name);
+            KeyItem item = KeyList.Find(entry => entry.Name == name);
             if (item == null) return 0;
             return keyASCII.KeyValueToIndex(item.VK);
         }
@@ -83,7 +83,7 @@ namespace G90Pro.Cmd
         /// </summary>
         public static string getKeyName(int key)
         {
-            KeyItem item = KeyList.Find(var => var.Key == key);
+            KeyItem item = KeyList.Find(entry => entry.Key == key);
             if (item == null) return string.Empty;
             return item.Name;
         }
