@@ -31,7 +31,7 @@ namespace G90Pro.Cmd
             // SpecialID always returns four bytes, so this always runs and rewrites Byte1 to
             // Byte4. 0xD9 and 0xF0 to 0xF2 keep only Byte1, and 0xFD keeps all four. Keyboard-type
             // keys keep Byte1 and Byte2, and every other code clears all four.
-            byte[] spe = SpecialID(keyID);if (spe.Length > 0){Byte1 = spe[0];Byte2 = spe[1];Byte3 = spe[2];Byte4 = spe[3];}}}//键位编号
+            byte[] keyBytes = SpecialID(keyID);if (keyBytes.Length > 0){Byte1 = keyBytes[0];Byte2 = keyBytes[1];Byte3 = keyBytes[2];Byte4 = keyBytes[3];}}}//键位编号
         /// <summary>
         /// A stored key list is read with KeyID before Byte1 to Byte4, so the KeyID setter worked
         /// the type out from zero bytes. Once the stored bytes are in, it is worked out from them.
@@ -337,26 +337,26 @@ namespace G90Pro.Cmd
             // set.
             Special1 = 0; Special2 = 0; Special3 = 0;
             string str = string.Empty;
-            System.Collections.Generic.List<byte> sdText = new System.Collections.Generic.List<byte>() { 0x01, 0x02, 0x04, 0x08, 0x10, 0x20, 0x40, 0x80 };
+            System.Collections.Generic.List<byte> modifierBits = new System.Collections.Generic.List<byte>() { 0x01, 0x02, 0x04, 0x08, 0x10, 0x20, 0x40, 0x80 };
             for (int i = 0; i < 3; i++)
             {
-                byte data = 0;
-                for (int j = 0; j < sdText.Count; j++)
+                byte bit = 0;
+                for (int j = 0; j < modifierBits.Count; j++)
                 {
-                    if ((Byte1 & sdText[j]) == sdText[j])
+                    if ((Byte1 & modifierBits[j]) == modifierBits[j])
                     {
-                        data = sdText[j]; break;
+                        bit = modifierBits[j]; break;
                     }
                 }
-                if (data > 0)
+                if (bit > 0)
                 {
                     // Removing the found bit lets the next pass find the next higher one.
-                    sdText.Remove(data);
+                    modifierBits.Remove(bit);
                     switch (i)
                     {
-                        case 0: Special1 = data; break;
-                        case 1: Special2 = data; break;
-                        case 2: Special3 = data; break;
+                        case 0: Special1 = bit; break;
+                        case 1: Special2 = bit; break;
+                        case 2: Special3 = bit; break;
                         default: break;
 
                     }
@@ -364,8 +364,8 @@ namespace G90Pro.Cmd
             }
             // Byte2 is decoded to a Windows virtual key and then to a WPF Key, whose numeric value
             // is kept in Noraml.
-            int value = ConvertKey.Dekey(Byte2);
-            Key key = KeyInterop.KeyFromVirtualKey(value);
+            int virtualKey = ConvertKey.Dekey(Byte2);
+            Key key = KeyInterop.KeyFromVirtualKey(virtualKey);
             Noraml = (byte)key;
 
             string strKey = MouseDefinedManage.getKeyName((byte)key);
