@@ -22,19 +22,19 @@ namespace G90Pro.Cmd
     public class MyXml
     {
         //初始文件目录加载
-        public string DataProfileFileDir = Application.StartupPath.ToString() + "\\DataFile\\Profile\\";
+        public string DataProfileFileDir = Application.StartupPath + "\\DataFile\\Profile\\";
         //用户文件目录加载
         public string UserProfileFileDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\Profile\\";
 
         //数据库文件目录
-        public string DataBaseFileDir = Application.StartupPath.ToString() + "\\DataFile\\XMLFile\\DataBase.xml";
+        public string DataBaseFileDir = Application.StartupPath + "\\DataFile\\XMLFile\\DataBase.xml";
         public string UserDataBaseFileDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\XMLFile\\DataBase.xml";
         //升级文件目录
-        public string UpdateFolderDir = Application.StartupPath.ToString() + "\\DataFile\\UpdateFile";
+        public string UpdateFolderDir = Application.StartupPath + "\\DataFile\\UpdateFile";
         
         public string UserUpdateFolderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\UpdateFile";//代码升级文件路径
         //软件帮助文档目录
-        public string HelpFileFolderDir = Application.StartupPath.ToString() + "\\DataFile\\HelpFile";
+        public string HelpFileFolderDir = Application.StartupPath + "\\DataFile\\HelpFile";
         public string UserHelpFileFolderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\HelpFile";
         //统一化单位大小
         public static double MainPageTitleSize = 20;
@@ -72,7 +72,7 @@ namespace G90Pro.Cmd
             滚轮翻页功能 = 128
         }
         public static string m_sXmlFolderDir;//用户配置文件存储目录
-        public static string LanFolderDir = Application.StartupPath.ToString() + "\\DataFile\\LanguageFile";//初始配置文档存储目录
+        public static string LanFolderDir = Application.StartupPath + "\\DataFile\\LanguageFile";//初始配置文档存储目录
         public static string UserLanFolderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NewG93SDriver\\LanguageFile";//用户重置配置文档存储目录
         /// <summary>
         /// Null until InitFileDir takes its version branch. GetLanguageList reads its Length.
@@ -218,11 +218,11 @@ namespace G90Pro.Cmd
             liCurrentLan.Clear();
             string stFont = string.Empty;//字体
             double dFontSize = 0;//字体大小
-            string stLanFolderDir = string.Empty;//语言上路径
-            string stLanFilePath = string.Empty;//语言文档路径
+            string stLanFullPath = string.Empty;//语言上路径
+            string stLanFileName = string.Empty;//语言文档路径
 
             CurrentLan = GetRegistryLan();
-            stLanFilePath = CurrentLan + ".xml";
+            stLanFileName = CurrentLan + ".xml";
 
             // An unknown language name matches no case. The layout statics then keep their
             // previous values, while FontSize becomes 0 and FontFamily empty below. The file name
@@ -284,14 +284,14 @@ namespace G90Pro.Cmd
 
             //加载语言列表
             if (m_sLanFolderDir.Length > 0)
-                stLanFolderDir = m_sLanFolderDir + "\\" + stLanFilePath;
+                stLanFullPath = m_sLanFolderDir + "\\" + stLanFileName;
             else
-                stLanFolderDir = LanFolderDir + "\\" + stLanFilePath;
+                stLanFullPath = LanFolderDir + "\\" + stLanFileName;
 
             XmlDocument xmlDoc = new XmlDocument();
             // With no resolver, DTDs and external entities are not fetched while loading.
             xmlDoc.XmlResolver = null;
-            xmlDoc.Load(stLanFolderDir);
+            xmlDoc.Load(stLanFullPath);
 
             // The root element must be named after the language, e.g. <English> in English.xml. If
             // it is missing, root is null and the loop below throws.
@@ -389,7 +389,7 @@ namespace G90Pro.Cmd
                 xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "utf-8", ""));//生成头部
                 XmlNode root = xmlDoc.CreateNode("element", "MacroData", "");//生成根节点
 
-                XmlElement Macro = xmlDoc.CreateElement("Macro");//宏项节点
+                XmlElement XMLMacro = xmlDoc.CreateElement("Macro");//宏项节点
                 XmlElement XMLData = xmlDoc.CreateElement("Data");
 
                 XmlElement XMLNumber = xmlDoc.CreateElement("Number");//宏项 节点项赋值 Number
@@ -403,16 +403,16 @@ namespace G90Pro.Cmd
                 XMLMacroID.InnerText = m.MacroID.ToString();
                 // Flags are written as "0" or "1". InputMacro treats any text other than "0" as
                 // true.
-                XMLDelayType.InnerText = m.DelayType == false ? "0" : "1";
-                XMLIsNewMacro.InnerText = m.IsNewMacro == false ? "0" : "1"; ;
+                XMLDelayType.InnerText = m.DelayType ? "1" : "0";
+                XMLIsNewMacro.InnerText = m.IsNewMacro ? "1" : "0"; ;
 
-                Macro.AppendChild(XMLNumber);
-                Macro.AppendChild(XMLMacroName);
-                Macro.AppendChild(XMLMacroID);
-                Macro.AppendChild(XMLDelayType);
-                Macro.AppendChild(XMLIsNewMacro);
+                XMLMacro.AppendChild(XMLNumber);
+                XMLMacro.AppendChild(XMLMacroName);
+                XMLMacro.AppendChild(XMLMacroID);
+                XMLMacro.AppendChild(XMLDelayType);
+                XMLMacro.AppendChild(XMLIsNewMacro);
                 //脱机宏程序
-                XmlElement LayerItem;
+                XmlElement XMLLayerItem;
                 XmlElement LayerItemID;
                 XmlElement LayerItemKeyValue;
                 XmlElement LayerItemContent;
@@ -425,7 +425,7 @@ namespace G90Pro.Cmd
                 // returns false.
                 foreach (LayerItem li in (ListBoxitem.Items))
                 {
-                    LayerItem = xmlDoc.CreateElement("LayerItem");//创建
+                    XMLLayerItem = xmlDoc.CreateElement("LayerItem");//创建
                     LayerItemID = xmlDoc.CreateElement("ID");
                     LayerItemKeyValue = xmlDoc.CreateElement("KeyValue");
                     LayerItemContent = xmlDoc.CreateElement("Content");
@@ -442,21 +442,21 @@ namespace G90Pro.Cmd
                     LayerItemPointX.InnerText = li.PointX.ToString();
                     LayerItemPointY.InnerText = li.PointY.ToString();
 
-                    LayerItem.AppendChild(LayerItemID);
+                    XMLLayerItem.AppendChild(LayerItemID);
                     // Children are appended in a different order than they were created.
                     // InputMacro looks them up by name, so their order in the file does not matter
                     // to it.
-                    LayerItem.AppendChild(LayerItemContent);
-                    LayerItem.AppendChild(LayerItemDelay);
-                    LayerItem.AppendChild(LayerItemEventType);
-                    LayerItem.AppendChild(LayerItemKeyValue);
-                    LayerItem.AppendChild(LayerItemPointX);
-                    LayerItem.AppendChild(LayerItemPointY);
+                    XMLLayerItem.AppendChild(LayerItemContent);
+                    XMLLayerItem.AppendChild(LayerItemDelay);
+                    XMLLayerItem.AppendChild(LayerItemEventType);
+                    XMLLayerItem.AppendChild(LayerItemKeyValue);
+                    XMLLayerItem.AppendChild(LayerItemPointX);
+                    XMLLayerItem.AppendChild(LayerItemPointY);
 
-                    XMLData.AppendChild(LayerItem);
+                    XMLData.AppendChild(XMLLayerItem);
                     
                 }
-                root.AppendChild(Macro);
+                root.AppendChild(XMLMacro);
                 root.AppendChild(XMLData);
                 xmlDoc.AppendChild(root);
                 xmlDoc.Save(OupPath);
@@ -497,8 +497,8 @@ namespace G90Pro.Cmd
                 {
                    Number = Convert.ToInt16( root.SelectSingleNode("Number").InnerText),
                    MacroName = root.SelectSingleNode("MacroName").InnerText,
-                   DelayType = root.SelectSingleNode("DelayType").InnerText == "0" ? false : true,
-                   IsNewMacro = root.SelectSingleNode("IsNewMacro").InnerText == "0" ? false : true
+                   DelayType = root.SelectSingleNode("DelayType").InnerText != "0",
+                   IsNewMacro = root.SelectSingleNode("IsNewMacro").InnerText != "0"
                 };
                 List<LayerItem> steps = new List<LayerItem>();
                 foreach (XmlNode nodeChild in root2)
@@ -542,27 +542,27 @@ namespace G90Pro.Cmd
             // Returns the lowest ID in 1..100 not used by any macro in MacroMain.MarcoNames, e.g.
             // used {1, 2, 4} gives 3. When all 100 are taken the loop finds none and 0 is
             // returned.
-            int iNum = 0;
-            bool bFind = true;
+            int freeID = 0;
+            bool isFree = true;
             for (int i = 1; i <= 100; i++)
             {
-                bFind = true;
+                isFree = true;
                 foreach (Macro item in MacroMain.MarcoNames)
                 {
                     if (i == item.MacroID)
                     {
-                        bFind = false;
+                        isFree = false;
                         break;
                     }
                 }
 
-                if (bFind == true)
+                if (isFree)
                 {
-                    iNum = i;
+                    freeID = i;
                     break;
                 }
             }
-            return iNum;
+            return freeID;
         }
 
         /// <summary>
@@ -593,7 +593,7 @@ namespace G90Pro.Cmd
             }
             catch (Exception ex)
             {
-                string aa = ex.Message;
+                string message = ex.Message;
                 return null;
             }
             finally
@@ -616,7 +616,7 @@ namespace G90Pro.Cmd
         static public KeySetting.KeyType SelectKeyType(byte KeyID,byte byte1,byte byte2,byte byte3,byte byte4)
         {
              // This starting value is what an unmatched 0xfd code and 0xBC return.
-             KeySetting.KeyType KeyType1 = KeySetting.KeyType.鼠标功能;
+             KeySetting.KeyType keyType = KeySetting.KeyType.鼠标功能;
             // Inside 0xfd the first matching pair wins. byte2 and byte3 are compared with codes
             // from MouseDefinedManage.getNormalData, so the result depends on that mapping.
             switch (KeyID)
@@ -628,113 +628,113 @@ namespace G90Pro.Cmd
                         // always 飞天键 whatever byte1 and byte2 hold.
                         if(byte4>0)
                         {
-                             KeyType1 = KeySetting.KeyType.飞天键;
+                             keyType = KeySetting.KeyType.飞天键;
                             return KeySetting.KeyType.飞天键;
                         }
                         //复制
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("C"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //剪切
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("X"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //粘贴
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("V"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //撤销
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("Z"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //恢复
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("Y"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //保存
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("S"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //打印
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("P"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //新建
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("N"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //查找
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("F"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         else if (byte1 == 0X01 && byte2 == MouseDefinedManage.getNormalData("A"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         //删除
                         else if (byte1 == 0X00 && byte2 == MouseDefinedManage.getNormalData("Delete"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标单键;
+                            keyType = KeySetting.KeyType.鼠标单键;
                             return KeySetting.KeyType.鼠标单键;
                         }
                         else if (byte1 == 0x04 && byte2 == MouseDefinedManage.getNormalData("Tab"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                       
                         else if (byte1 == 0x04 && byte2 == MouseDefinedManage.getNormalData("F4"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x08 && byte2 == MouseDefinedManage.getNormalData("R"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x08 && byte2 == MouseDefinedManage.getNormalData("D"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x08 && byte2 == MouseDefinedManage.getNormalData("L"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x09 && byte2 == MouseDefinedManage.getNormalData("D"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
                         }
                         else if (byte1 == 0x09 && byte2 == MouseDefinedManage.getNormalData("F4"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
@@ -742,38 +742,38 @@ namespace G90Pro.Cmd
                         {
                             // byte1 0x01 with Tab or "0" gives 鼠标组合键, while byte1 0x01 with the
                             // letters above gives 鼠标单键.
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x04 && byte2 == MouseDefinedManage.getNormalData("Space") && byte3 == MouseDefinedManage.getNormalData("X"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x04 && byte2 == MouseDefinedManage.getNormalData("Space") && byte3 == MouseDefinedManage.getNormalData("N"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x03 && byte2 == MouseDefinedManage.getNormalData("Tab"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else if (byte1 == 0x01 && byte2 == MouseDefinedManage.getNormalData("Tab"))
                         {
-                            KeyType1 = KeySetting.KeyType.鼠标组合键;
+                            keyType = KeySetting.KeyType.鼠标组合键;
                             return KeySetting.KeyType.鼠标组合键;
 
                         }
                         else
                         {
                             // An 0xfd code matching none of the pairs leaves the switch with
-                            // KeyType1 still 鼠标功能 from its starting value.
+                            // keyType still 鼠标功能 from its starting value.
                             break;
                         }
 
@@ -781,245 +781,245 @@ namespace G90Pro.Cmd
 
               // 鼠标功能
                 case 0xCA:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //快捷键
                 case 0xCE:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 //宏定义
                 case 0xCF:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0x93:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x94:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x95:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x96:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x90:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x91:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x92:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xA2:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xA1:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xA3:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xA4:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xA0:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0x0:
-                    KeyType1 = KeySetting.KeyType.键盘命令;
+                    keyType = KeySetting.KeyType.键盘命令;
                     break;
                 //鼠标左键
                 case 0xB0:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //鼠标中键
                 case 0xB1:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //鼠标右键
                 case 0xB2:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 // 返回
                 case 0xB3:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //向前
                 case 0xB4:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //左双击
                 case 0xB5:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //右双击
                 case 0xB6:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //向上膝进
                 case 0xB7:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 //向下膝进
                 case 0xB8:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xB9:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xBA:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xBB:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xBD:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xBE:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xBF:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xC0:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xC1:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xC2:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xC3:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 case 0xC4:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xC5:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xC6:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xC7:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xC9:
-                    KeyType1 = KeySetting.KeyType.媒体命令;
+                    keyType = KeySetting.KeyType.媒体命令;
                     break;
                 //恢复默认值
                 case 0xCD:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD0:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD1:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD2:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD3:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD4:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xd5:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xd6:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD7:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD8:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xD9:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 case 0xDA:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xDB:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xDC:
-                    KeyType1 = KeySetting.KeyType.鼠标功能;
+                    keyType = KeySetting.KeyType.鼠标功能;
                     break;
                 case 0xf0:
                 case 0xf1:
                 case 0xf2:
-                    KeyType1 = KeySetting.KeyType.一键宏命令;
+                    keyType = KeySetting.KeyType.一键宏命令;
                     break;
                 //激活托盘
                 case 0xE0:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //锁定当前层
                 case 0xE1:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //type指示灯
                 case 0xE2:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //Fn功能切换
                 case 0xE3:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //方向键切换
                 case 0xE4:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //win按键锁定
                 case 0xE5:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //亮度
                 case 0xE6:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //pageup down
                 case 0xE7:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //连发指示灯
                 case 0xE8:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 //锁鼠指示灯
                 case 0xE9:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 //屏幕切换
                 case 0xEA:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 //鼠标按键锁
                 case 0xEB:
-                    KeyType1 = KeySetting.KeyType.热键功能;
+                    keyType = KeySetting.KeyType.热键功能;
                     break;
                 //绘图指示灯
                 case 0xEC:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 //平滑键指示灯
                 case 0xEd:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xEE:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 case 0xEF:
-                    KeyType1 = KeySetting.KeyType.附件功能;
+                    keyType = KeySetting.KeyType.附件功能;
                     break;
                 // 0xBC also keeps the starting 鼠标功能 rather than the default 键盘命令.
                 case 0xBC:
@@ -1027,10 +1027,10 @@ namespace G90Pro.Cmd
                 default:
                     // Every code not listed is a 键盘命令. The explicit 0x0 case above gives the same
                     // result.
-                    KeyType1 = KeySetting.KeyType.键盘命令;
+                    keyType = KeySetting.KeyType.键盘命令;
                     break;
             }
-            return KeyType1;
+            return keyType;
 
 
         }
