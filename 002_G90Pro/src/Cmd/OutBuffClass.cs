@@ -134,14 +134,14 @@ namespace G90Pro.Cmd
         /// Sums bytes 1–63 with byte wraparound, leaving out byte 0 and the checksum slot at 64;
         /// for example, 200 + 100 gives 44. It must run after every other field is set.
         /// </summary>
-        public static byte checksum(byte[] mSum)
+        public static byte checksum(byte[] packet)
         {
-            byte Sum = 0;
+            byte sum = 0;
             for (int i = 1; i < 64; i++)
             {
-                Sum += mSum[i];
+                sum += packet[i];
             }
-            return Sum;
+            return sum;
         }
 
         #region 产品私有命令操作
@@ -222,20 +222,20 @@ namespace G90Pro.Cmd
                         case 2:
                         case 3:
                             {
-                                int tmpkeyvalue = ConvertKey.ToIndex((byte)item.KeyValue);
+                                int keyCode = ConvertKey.ToIndex((byte)item.KeyValue);
                                 // The list holds a mix of boxed ints, shorts and bytes. When
                                 // copied into a packet, each is reduced to its low byte through
                                 // Convert.ToInt32.
                                 ListBoxItemPackList.Add(item.EventType);
-                                ListBoxItemPackList.Add(tmpkeyvalue);
+                                ListBoxItemPackList.Add(keyCode);
 
                                 // The delay goes high byte first and keeps only its low 16 bits.
                                 // 1500 becomes 0x05, 0xDC, and 70000 wraps to 4464.
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 5;
                             }
                             break;
@@ -245,35 +245,35 @@ namespace G90Pro.Cmd
                                 ListBoxItemPackList.Add(item.EventType);
                                 ListBoxItemPackList.Add(item.KeyValue);
 
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 5;
                             }
                             break;
                         case 6:
                             {
-                                var tmpMousePointX = Convert.ToInt16(item.PointX);
-                                var tmpMousePointY = Convert.ToInt16(item.PointY);
+                                var pointX = Convert.ToInt16(item.PointX);
+                                var pointY = Convert.ToInt16(item.PointY);
                                 // Offsets are converted to Int16, which throws outside
                                 // −32768..32767, and go low byte first, unlike the delay. −3 is
                                 // sent as 0xFD, 0xFF.
                                 ListBoxItemPackList.Add(6);
 
                                 //鼠标位移量X，低字节在前，高字节在后
-                                ListBoxItemPackList.Add(tmpMousePointX);
-                                ListBoxItemPackList.Add(tmpMousePointX >> 8);
+                                ListBoxItemPackList.Add(pointX);
+                                ListBoxItemPackList.Add(pointX >> 8);
                                 //鼠标位移量y，低字节在前，高字节在后
-                                ListBoxItemPackList.Add(tmpMousePointY);
-                                ListBoxItemPackList.Add(tmpMousePointY >> 8);
+                                ListBoxItemPackList.Add(pointY);
+                                ListBoxItemPackList.Add(pointY >> 8);
 
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 8;
                             }
                             break;
@@ -281,11 +281,11 @@ namespace G90Pro.Cmd
                         case 9:
                             {
                                 ListBoxItemPackList.Add(item.EventType);
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 4;
                             }
                             break;
@@ -323,27 +323,27 @@ namespace G90Pro.Cmd
         {
             try
             {
-                int ltmpIndex = 9;
+                int writeIndex = 9;
 
                 //成功返回时继续推送数据
                 CalcMacroData();
-                byte[] tmpdata = new byte[65];
-                tmpdata[1] = 0xfd;
-                tmpdata[2] = (byte)MacroID;
-                tmpdata[3] = 0x02;
-                tmpdata[4] = (byte)PackIndex;
-                tmpdata[5] = (byte)TotalPackIndex;
+                byte[] packet = new byte[65];
+                packet[1] = 0xfd;
+                packet[2] = (byte)MacroID;
+                packet[3] = 0x02;
+                packet[4] = (byte)PackIndex;
+                packet[5] = (byte)TotalPackIndex;
                 // TotalLength goes low byte first; 134 gives 0x86 then 0x00.
-                tmpdata[6] = (byte)TotalLength;
-                tmpdata[7] = (byte)(TotalLength >> 8);
+                packet[6] = (byte)TotalLength;
+                packet[7] = (byte)(TotalLength >> 8);
 
                 //头包
                 if (PackIndex == 1)
                 {
-                    var tmpchsNameBuff = ConvertKey.Changecode(MacroName);
-                    for (int i = 0; i < tmpchsNameBuff.Length; i++)
+                    var nameBytes = ConvertKey.Changecode(MacroName);
+                    for (int i = 0; i < nameBytes.Length; i++)
                     {
-                        ListBoxItemPackList.Insert(i, tmpchsNameBuff[i]);
+                        ListBoxItemPackList.Insert(i, nameBytes[i]);
                     }
 
                     // The header assumes the encoded name fills list positions 0–29. Two zero
@@ -357,52 +357,52 @@ namespace G90Pro.Cmd
 
                     // These bytes equal list items 30–33, which the copy loop writes to the same
                     // positions again (9 + 30 = 39), so both writes must agree.
-                    tmpdata[39] = 0;
-                    tmpdata[40] = 0;
-                    tmpdata[41] = (byte)PackOffset;
-                    tmpdata[42] = (byte)(PackOffset >> 8);
+                    packet[39] = 0;
+                    packet[40] = 0;
+                    packet[41] = (byte)PackOffset;
+                    packet[42] = (byte)(PackOffset >> 8);
 
-                    ltmpIndex = 9;
+                    writeIndex = 9;
                     // The data area runs from byte 9 to byte 64, at most 56 bytes. A full chunk
                     // therefore also fills byte 64, so macro packets carry no checksum.
                     if (ListBoxItemPackList.Count > 56)
-                        tmpdata[8] = 56;
+                        packet[8] = 56;
                     else
-                        tmpdata[8] = (byte)ListBoxItemPackList.Count;
+                        packet[8] = (byte)ListBoxItemPackList.Count;
                 }
                 else//子包
                 {
                     if (((ListBoxItemPackList.Count - PackOffsetIndex) > 56))
-                        tmpdata[8] = 56;
+                        packet[8] = 56;
                     else
-                        tmpdata[8] = (byte)(ListBoxItemPackList.Count - PackOffsetIndex);
+                        packet[8] = (byte)(ListBoxItemPackList.Count - PackOffsetIndex);
                 }
 
                 // A zero count means every item has been sent. This extra call sends nothing,
                 // rewinds PackOffsetIndex for the next upload and reports the result, so a
                 // transfer of N packets takes N + 1 calls.
-                if (tmpdata[8] != 0)
+                if (packet[8] != 0)
                 {
                     if (PackIndex < TotalPackIndex)
                     {
-                        for (int i = 0; i < tmpdata[8]; i++)
+                        for (int i = 0; i < packet[8]; i++)
                         {
-                            tmpdata[ltmpIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
-                            ltmpIndex++;
+                            packet[writeIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
+                            writeIndex++;
                             PackOffsetIndex++;
                         }
                     }
                     else
                     {
-                        for (int i = 0; i < tmpdata[8]; i++)
+                        for (int i = 0; i < packet[8]; i++)
                         {
-                            tmpdata[ltmpIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
-                            ltmpIndex++;
+                            packet[writeIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
+                            writeIndex++;
                             PackOffsetIndex++;
                         }
                     }
 
-                    MainWindow.MyHID.SendToDevice64(tmpdata);
+                    MainWindow.MyHID.SendToDevice64(packet);
                 }
                 else
                 {
@@ -421,10 +421,8 @@ namespace G90Pro.Cmd
         {
             // Ceiling of (PackOffset + 34) / 56. For 100 bytes of events, 134 / 56 = 2 remainder
             // 22, so 3 packets. For 22 bytes, 56 / 56 = 1 exactly, so 1 packet.
-            int tmp = (PackOffset + 34) / 56;
-            int tmp2 = ((PackOffset + 34) % 56) != 0 ? (tmp + 1) : tmp;
-
-            return tmp2;
+            int fullPacks = (PackOffset + 34) / 56;
+            return ((PackOffset + 34) % 56) != 0 ? (fullPacks + 1) : fullPacks;
         }
         public static void SettingRP()
         {
@@ -453,8 +451,8 @@ namespace G90Pro.Cmd
         public static void SettingDPI(int lv)
         {
 
-            byte tempLV = 0;
-            byte tempXY = 0;
+            byte dpiX = 0;
+            byte dpiY = 0;
             byte[] mBuffer;
             for (int i = 0; i <= 4; i++)
             {
@@ -496,8 +494,8 @@ namespace G90Pro.Cmd
                 // carries lv with both values 0.
                 if (i == lv)
                 {
-                    tempLV = (byte)mBuffer[5];
-                    tempXY = (byte)mBuffer[6];
+                    dpiX = mBuffer[5];
+                    dpiY = mBuffer[6];
                 }
                 else
                     MainWindow.MyHID.SendToDevice64(mBuffer);
@@ -511,8 +509,8 @@ namespace G90Pro.Cmd
             info[2] = (byte)(0x01);//子命令命令
             info[3] = 0;//配置文件索引
             info[4] = (byte)lv;
-            info[5] = tempLV;
-            info[6] = tempXY;
+            info[5] = dpiX;
+            info[6] = dpiY;
             MainWindow.MyHID.SendToDevice64(info);
             Debug.WriteLine("接收:" + MainWindow.MyDirEntity.DPI1_X + "  " + MainWindow.MyDirEntity.DPI2_X + "  " + MainWindow.MyDirEntity.DPI3_X + "   " + MainWindow.MyDirEntity.DPI4_X + "  " + MainWindow.MyDirEntity.DPI5_X);
             System.Threading.Thread.Sleep(100);
@@ -539,7 +537,7 @@ namespace G90Pro.Cmd
             mBuffer[1] = 0x04;//来自主机的命令
             mBuffer[2] = (byte)(0x01);//子命令命令
             mBuffer[3] = (byte)0x02;
-            mBuffer[4] = (byte)lv;
+            mBuffer[4] = lv;
             MainWindow.MyHID.SendToDevice64(mBuffer);
             System.Threading.Thread.Sleep(100);
         }
@@ -554,27 +552,27 @@ namespace G90Pro.Cmd
             // ends at byte 63 ahead of the checksum. With 59 bytes the last one is overwritten by
             // the checksum; with 60 or more the loop runs past the buffer.
             mBuffer[5] = (byte)(MainWindow.MyDirEntity.Light_Type_Data_1.Length + MainWindow.MyDirEntity.Light_Type_Data_2.Length);//指示灯通道数量
-            int num = 6;
-            for (int i = 0; i < MainWindow.MyDirEntity.Light_Type_Data_1.Length; i++, num++)
+            int byteIndex = 6;
+            for (int i = 0; i < MainWindow.MyDirEntity.Light_Type_Data_1.Length; i++, byteIndex++)
             {
-                mBuffer[num] = MainWindow.MyDirEntity.Light_Type_Data_1[i];
+                mBuffer[byteIndex] = MainWindow.MyDirEntity.Light_Type_Data_1[i];
             }
-            for (int j = 0; j < MainWindow.MyDirEntity.Light_Type_Data_2.Length; j++, num++)
+            for (int j = 0; j < MainWindow.MyDirEntity.Light_Type_Data_2.Length; j++, byteIndex++)
             {
-                mBuffer[num] = MainWindow.MyDirEntity.Light_Type_Data_2[j];
+                mBuffer[byteIndex] = MainWindow.MyDirEntity.Light_Type_Data_2[j];
             }
             mBuffer[64] = checksum(mBuffer);
 
 
             MainWindow.MyHID.SendToDevice64(mBuffer);
-            string checksum1 = string.Empty;
+            string dump = string.Empty;
 
             // Dumps all 65 bytes in decimal to the debug output.
             for (int k = 0; k < mBuffer.Length; k++)
             {
-                checksum1 = checksum1 + mBuffer[k].ToString() + " ";
+                dump = dump + mBuffer[k].ToString() + " ";
             }
-            Debug.WriteLine(checksum1);
+            Debug.WriteLine(dump);
             System.Threading.Thread.Sleep(100);
         }
 
@@ -591,7 +589,7 @@ namespace G90Pro.Cmd
         public static void WheelSetting(bool CheckPag, int TempWheelSpeed)
         {
             // When CheckPag is true, the caller's speed is replaced by -1.
-            if (CheckPag == true) TempWheelSpeed = -1;
+            if (CheckPag) TempWheelSpeed = -1;
             FileIO.SystemParametersInfo(105, TempWheelSpeed, ref TempWheelSpeed, SPIF_TELLALL);
             FileIO.SystemParametersInfo(105, TempWheelSpeed, 0, SPIF_TELLALL);
         }
@@ -610,7 +608,7 @@ namespace G90Pro.Cmd
         }
         public static void DoubleClickSetting(int CL)
         {
-            FileIO.SystemParametersInfo(0x0020, CL, 0, 3);
+            FileIO.SystemParametersInfo(0x0020, CL, 0, SPIF_TELLALL);
         }
         public static void GetMacroLeight()
         {
@@ -643,15 +641,15 @@ namespace G90Pro.Cmd
                         case 2:
                         case 3:
                             {
-                                int tmpkeyvalue = ConvertKey.ToIndex((byte)item.KeyValue);
+                                int keyCode = ConvertKey.ToIndex((byte)item.KeyValue);
                                 ListBoxItemPackList.Add(item.EventType);
-                                ListBoxItemPackList.Add(tmpkeyvalue);
+                                ListBoxItemPackList.Add(keyCode);
 
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 5;
                             }
                             break;
@@ -661,32 +659,32 @@ namespace G90Pro.Cmd
                                 ListBoxItemPackList.Add(item.EventType);
                                 ListBoxItemPackList.Add(item.KeyValue);
 
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 5;
                             }
                             break;
                         case 6:
                             {
-                                var tmpMousePointX = Convert.ToInt16(item.PointX);
-                                var tmpMousePointY = Convert.ToInt16(item.PointY);
+                                var pointX = Convert.ToInt16(item.PointX);
+                                var pointY = Convert.ToInt16(item.PointY);
                                 ListBoxItemPackList.Add(6);
 
                                 //鼠标位移量X，低字节在前，高字节在后
-                                ListBoxItemPackList.Add(tmpMousePointX);
-                                ListBoxItemPackList.Add(tmpMousePointX >> 8);
+                                ListBoxItemPackList.Add(pointX);
+                                ListBoxItemPackList.Add(pointX >> 8);
                                 //鼠标位移量y，低字节在前，高字节在后
-                                ListBoxItemPackList.Add(tmpMousePointY);
-                                ListBoxItemPackList.Add(tmpMousePointY >> 8);
+                                ListBoxItemPackList.Add(pointY);
+                                ListBoxItemPackList.Add(pointY >> 8);
 
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 8;
                             }
                             break;
@@ -694,11 +692,11 @@ namespace G90Pro.Cmd
                         case 9:
                             {
                                 ListBoxItemPackList.Add(item.EventType);
-                                var dataBit01 = (byte)(item.Delay >> 8);
-                                var dataBit02 = (byte)item.Delay;
+                                var delayHigh = (byte)(item.Delay >> 8);
+                                var delayLow = (byte)item.Delay;
                                 ListBoxItemPackList.Add(1);
-                                ListBoxItemPackList.Add(dataBit01);
-                                ListBoxItemPackList.Add(dataBit02);
+                                ListBoxItemPackList.Add(delayHigh);
+                                ListBoxItemPackList.Add(delayLow);
                                 PackOffset += 4;
                             }
                             break;
@@ -738,12 +736,12 @@ namespace G90Pro.Cmd
                 // from DownPacksMacro, so macros upload one after another in list order.
                 if (MacroListIndex < Macrolist.Count)
                 {
-                    Macro tmpMacro = Macrolist[MacroListIndex];
-                    MacroID = tmpMacro.MacroID;
-                    MacroName = tmpMacro.MacroName;
-                    Number = tmpMacro.Number;
+                    Macro macro = Macrolist[MacroListIndex];
+                    MacroID = macro.MacroID;
+                    MacroName = macro.MacroName;
+                    Number = macro.Number;
                     MacroCmdType = 1;
-                    ListItemConvert(tmpMacro.MacroItemData.MacroLayers);
+                    ListItemConvert(macro.MacroItemData.MacroLayers);
                     // Only the first packet is sent from here; later packets are sent from the
                     // event handler wired in ApplyMacro.
                     DownPacksMacro(1);
@@ -770,25 +768,25 @@ namespace G90Pro.Cmd
         {
             try
             {
-                int ltmpIndex = 9;
+                int writeIndex = 9;
 
                 //成功返回时继续推送数据
                 CalcMacroData();
-                byte[] tmpdata = new byte[65];
-                tmpdata[1] = 0xfd;
-                tmpdata[2] = (byte)MacroID;
-                tmpdata[3] = 0x02;
-                tmpdata[4] = (byte)PackIndex;
-                tmpdata[5] = (byte)TotalPackIndex;
-                tmpdata[6] = (byte)TotalLength;
-                tmpdata[7] = (byte)(TotalLength >> 8);
+                byte[] packet = new byte[65];
+                packet[1] = 0xfd;
+                packet[2] = (byte)MacroID;
+                packet[3] = 0x02;
+                packet[4] = (byte)PackIndex;
+                packet[5] = (byte)TotalPackIndex;
+                packet[6] = (byte)TotalLength;
+                packet[7] = (byte)(TotalLength >> 8);
                 //头包
                 if (PackIndex == 1)
                 {
-                    var tmpchsNameBuff = ConvertKey.Changecode(MacroName);
-                    for (int i = 0; i < tmpchsNameBuff.Length; i++)
+                    var nameBytes = ConvertKey.Changecode(MacroName);
+                    for (int i = 0; i < nameBytes.Length; i++)
                     {
-                        ListBoxItemPackList.Insert(i, tmpchsNameBuff[i]);
+                        ListBoxItemPackList.Insert(i, nameBytes[i]);
                     }
 
                     ListBoxItemPackList.Insert(30, 0);
@@ -796,46 +794,46 @@ namespace G90Pro.Cmd
                     ListBoxItemPackList.Insert(32, PackOffset);
                     ListBoxItemPackList.Insert(33, PackOffset >> 8);
 
-                    tmpdata[39] = 0;
-                    tmpdata[40] = 0;
-                    tmpdata[41] = (byte)PackOffset;
-                    tmpdata[42] = (byte)(PackOffset >> 8);
+                    packet[39] = 0;
+                    packet[40] = 0;
+                    packet[41] = (byte)PackOffset;
+                    packet[42] = (byte)(PackOffset >> 8);
 
-                    ltmpIndex = 9;
+                    writeIndex = 9;
                     if (ListBoxItemPackList.Count > 56)
-                        tmpdata[8] = 56;
+                        packet[8] = 56;
                     else
-                        tmpdata[8] = (byte)ListBoxItemPackList.Count;
+                        packet[8] = (byte)ListBoxItemPackList.Count;
                 }
                 else//子包
                 {
                     if (((ListBoxItemPackList.Count - PackOffsetIndex) > 56))
-                        tmpdata[8] = 56;
+                        packet[8] = 56;
                     else
-                        tmpdata[8] = (byte)(ListBoxItemPackList.Count - PackOffsetIndex);
+                        packet[8] = (byte)(ListBoxItemPackList.Count - PackOffsetIndex);
                 }
 
-                if (tmpdata[8] != 0)
+                if (packet[8] != 0)
                 {
                     if (PackIndex < TotalPackIndex)
                     {
-                        for (int i = 0; i < tmpdata[8]; i++)
+                        for (int i = 0; i < packet[8]; i++)
                         {
-                            tmpdata[ltmpIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
-                            ltmpIndex++;
+                            packet[writeIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
+                            writeIndex++;
                             PackOffsetIndex++;
                         }
                     }
                     else
                     {
-                        for (int i = 0; i < tmpdata[8]; i++)
+                        for (int i = 0; i < packet[8]; i++)
                         {
-                            tmpdata[ltmpIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
-                            ltmpIndex++;
+                            packet[writeIndex] = (byte)Convert.ToInt32(ListBoxItemPackList[PackOffsetIndex]);
+                            writeIndex++;
                             PackOffsetIndex++;
                         }
                     }
-                    MainWindow.MyHID.SendToDevice64(tmpdata);
+                    MainWindow.MyHID.SendToDevice64(packet);
                 }
                 else
                 {
