@@ -61,12 +61,12 @@ namespace G90Pro.Cmd
                 httpWebRequest.Timeout = 30 * 1000;
                 httpWebRequest.Method = "post";
                 httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-                byte[] requestBut = encoding.GetBytes(strPostdata);
+                byte[] requestBytes = encoding.GetBytes(strPostdata);
                 // ContentLength must be set before GetRequestStream opens the body.
-                httpWebRequest.ContentLength = requestBut.Length;
-                Stream resqesStream = httpWebRequest.GetRequestStream();
-                resqesStream.Write(requestBut, 0, requestBut.Length);
-                resqesStream.Close();
+                httpWebRequest.ContentLength = requestBytes.Length;
+                Stream requestStream = httpWebRequest.GetRequestStream();
+                requestStream.Write(requestBytes, 0, requestBytes.Length);
+                requestStream.Close();
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using (StreamReader sr = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
                 {
@@ -188,30 +188,30 @@ namespace G90Pro.Cmd
                     item.Attributes["TaskID"].Value = taskEntity.TaskID.ToString();
                 }
 
-                // One NewsHistory entry is appended per new message; the MessageID variable is
+                // One NewsHistory entry is appended per new message; the field variable is
                 // reused to build each field element in turn.
                 XmlElement NewsHistory = doc.CreateElement("NewsHistory");
-                XmlElement MessageID = doc.CreateElement("MessageID");
-                MessageID.InnerText = taskEntity.TaskID.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("MessageType");
-                MessageID.InnerText = taskEntity.TaskType.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("MessageTitle");
-                MessageID.InnerText = taskEntity.TackTitle.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("ReceviceTime");
+                XmlElement field = doc.CreateElement("MessageID");
+                field.InnerText = taskEntity.TaskID.ToString();
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("MessageType");
+                field.InnerText = taskEntity.TaskType;
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("MessageTitle");
+                field.InnerText = taskEntity.TackTitle;
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("ReceviceTime");
                 // Records the local receipt time in the current culture's format, not the server's
                 // creatTime.
-                MessageID.InnerText = DateTime.Now.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("MessageContent");
-                MessageID.InnerText = taskEntity.Contents.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("MessageUrl");
-                MessageID.InnerText = taskEntity.linkUrl.ToString();
-                NewsHistory.AppendChild(MessageID);
-                MessageID = doc.CreateElement("MessageBase64Img");
+                field.InnerText = DateTime.Now.ToString();
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("MessageContent");
+                field.InnerText = taskEntity.Contents;
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("MessageUrl");
+                field.InnerText = taskEntity.linkUrl;
+                NewsHistory.AppendChild(field);
+                field = doc.CreateElement("MessageBase64Img");
                 if (taskEntity.img != null)
                 {
                     if (!Directory.Exists(imgFoler))
@@ -221,9 +221,9 @@ namespace G90Pro.Cmd
                     // than base64 text.
                     string imgName = imgFoler + DateTime.Now.Ticks + ".png";
                     taskEntity.img.Save(imgName);
-                    MessageID.InnerText = imgName;
+                    field.InnerText = imgName;
                 }
-                NewsHistory.AppendChild(MessageID);
+                NewsHistory.AppendChild(field);
                 string xpath = "//NewsHistoryList";
                 node = doc.SelectSingleNode(xpath);
                 // 5.将本地的taskNews.xml更新
