@@ -203,7 +203,7 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
       }
 
       // Zero actions or more than one action fails, replacing any earlier parse error.
-      if (!(actionCount == 1))
+      if (actionCount != 1)
       {
         err = new CyErr("Expected exactly one action (-program, -erase, -verify)");
       }
@@ -233,7 +233,7 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
     {
       var error = CyErr.Ok;
       ICyTransportChannel channel = null;
-      CyAutoDbgProtocol? protocol = new CyAutoDbgProtocol?();
+      CyAutoDbgProtocol? protocol = null;
 
       // Listing ports does not end the run, so an action, file, port and protocol are still
       // required.
@@ -384,7 +384,7 @@ namespace CyDesigner.Common.Tools.CyBootLoaderHost
 
       if (isParsedUlong)
       {
-        arr = new byte[6];
+        arr = new byte[CyBootloaderHostController.SECURITY_KEY_LENGTH];
         for (int j = 5; j >= 0; --j)
         {
           arr[j] = unchecked((byte)v);
