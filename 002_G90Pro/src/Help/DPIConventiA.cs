@@ -13,27 +13,27 @@ namespace G90Pro.Help
         /// <summary>
         /// DPI转换器
         /// </summary>
-        public object Convert(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+        public object Convert(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
         {
-            string kk = string.Empty;
+            string dpiText = string.Empty;
 
             // A null value yields null, while text that does not parse as an integer yields an
             // empty string.
             if (value == null)
                 return null;
 
-            int keys = 0;
-            if (int.TryParse(value.ToString(), out keys))
+            int step = 0;
+            if (int.TryParse(value.ToString(), out step))
             {
-                kk = DPIControl.DPIArray[keys].ToString();
+                dpiText = DPIControl.DPIArray[step].ToString();
             }
 
 
-            return kk;
+            return dpiText;
 
         }
 
-        public object ConvertBack(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+        public object ConvertBack(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
         {
             // UnsetValue makes WPF leave the bound source unchanged.
             return DependencyProperty.UnsetValue;

@@ -14,7 +14,7 @@ namespace G90Pro.Help
     /// </summary>
     public class DPIConventi : System.Windows.Data.IValueConverter
     {
-        public object Convert(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+        public object Convert(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
         {
             string result = string.Empty;
             if (value == null)
@@ -24,7 +24,7 @@ namespace G90Pro.Help
             return result;
         }
 
-        public object ConvertBack(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+        public object ConvertBack(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
         {
             return DependencyProperty.UnsetValue;
         }
@@ -36,7 +36,7 @@ namespace G90Pro.Help
     /// </summary>
     public class IconConventi : System.Windows.Data.IValueConverter
     { 
-       public object Convert(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+       public object Convert(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
         {
             if (value == null) return null;
             System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])value);
@@ -45,10 +45,10 @@ namespace G90Pro.Help
             bi.BeginInit();
             bi.StreamSource = ms;
             bi.EndInit();
-            return bi as ImageSource;
+            return bi;
         }
 
-       public object ConvertBack(object value, Type targettype, object obj, System.Globalization.CultureInfo culture)
+       public object ConvertBack(object value, Type targettype, object parameter, System.Globalization.CultureInfo culture)
        {
            return DependencyProperty.UnsetValue;
        }
