@@ -10,33 +10,33 @@ namespace G90Pro.Help
         /// immediately rather than on focus loss. Source-to-control updates need the source to
         /// raise PropertyChanged.
         /// </summary>
-        public static void BindMouseLightData(object SourceObjec, string VarName, FrameworkElement BeBindCtrl, DependencyProperty PropertyType)
+        public static void BindMouseLightData(object sourceObject, string path, FrameworkElement target, DependencyProperty targetProperty)
         {
             Binding binding = new Binding
             {
-                Source = SourceObjec,
-                Path = new PropertyPath(VarName),
+                Source = sourceObject,
+                Path = new PropertyPath(path),
                 Mode = BindingMode.TwoWay,
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
             };
-            BindingOperations.SetBinding(BeBindCtrl, PropertyType, binding);
+            BindingOperations.SetBinding(target, targetProperty, binding);
         }
 
         /// <summary>
         /// One-way binding only flows from source to target, so UpdateSourceTrigger has no effect
         /// here. Any DependencyObject is accepted, not only FrameworkElement.
         /// </summary>
-        public static void BindMouseLightData_2(object SourceObjec, string VarName, DependencyObject BeBindCtrl, DependencyProperty PropertyType)
+        public static void BindMouseLightData_2(object sourceObject, string path, DependencyObject target, DependencyProperty targetProperty)
         {
             Binding binding = new Binding
                              {
-                                 Source = SourceObjec,
-                                 Path = new PropertyPath(VarName),
+                                 Source = sourceObject,
+                                 Path = new PropertyPath(path),
                                  Mode = BindingMode.OneWay,
                                  UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                              };
 
-            BindingOperations.SetBinding(BeBindCtrl, PropertyType, binding);
+            BindingOperations.SetBinding(target, targetProperty, binding);
         }
 
 
