@@ -6,7 +6,7 @@ namespace Common
     {
         public const short FORMAT_MESSAGE_FROM_SYSTEM = 0x1000;
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern int FormatMessage(int dwFlags, ref long lpSource, int dwMessageId, int dwLanguageZId, string lpBuffer, int nSize, int Arguments);
+        public static extern int FormatMessage(int dwFlags, ref long lpSource, int dwMessageId, int dwLanguageId, string lpBuffer, int nSize, int Arguments);
 
         /// <summary>
         /// Reads GetLastWin32Error, so call this right after the failing SetLastError API, before
