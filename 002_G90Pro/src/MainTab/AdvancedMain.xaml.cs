@@ -116,9 +116,9 @@ namespace G90Pro.MainTab
         private void BigIconButton_PreviewMouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
         {
             // Passes the entity current at click time, not a copy taken at construction.
-            MouseJduSetting pointerwnd = new MouseJduSetting(MyDriverEntity);
-            pointerwnd.Owner = Application.Current.MainWindow;
-            pointerwnd.ShowDialog();
+            MouseJduSetting jduwnd = new MouseJduSetting(MyDriverEntity);
+            jduwnd.Owner = Application.Current.MainWindow;
+            jduwnd.ShowDialog();
         }
         /// <summary>
         /// Throws if liCurrentLan has fewer than 133 entries. Indexes 120 to 132 must match the
@@ -128,7 +128,7 @@ namespace G90Pro.MainTab
         {
             DPI.Text = MyXml.liCurrentLan[120];
             btnRP.Text = MyXml.liCurrentLan[126];
-            Wheel.Text = MyXml.liCurrentLan[127];
+            Wheel.Text = MyXml.liCurrentLan[(int)MyXml.LanSet.滚轮灵敏度];
             Point.Text = MyXml.liCurrentLan[130];
             DoubleClick.Text = MyXml.liCurrentLan[132];
         }
