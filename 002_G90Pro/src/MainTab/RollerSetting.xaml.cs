@@ -51,9 +51,9 @@ namespace G90Pro.MainTab
             else
             {
                 // With no saved row, the speed comes from the system value and WheelPage stays 0.
-                int PulScrollChars = 0;
-                Common.FileIO.SystemParametersInfo(104, 0, ref PulScrollChars, 0);
-                WheelSpeed = PulScrollChars;
+                int scrollLines = 0;
+                Common.FileIO.SystemParametersInfo(104, 0, ref scrollLines, 0);
+                WheelSpeed = scrollLines;
             }
             MainWindow.MyDirEntity.WheelSpeed = WheelSpeed;
 
@@ -61,7 +61,7 @@ namespace G90Pro.MainTab
             // Each call adds another Tick subscription, so this is called only once, from the
             // constructor.
             timer.Interval = TimeSpan.FromMilliseconds(1000);
-            timer.Tick += new EventHandler(myEventHandler);
+            timer.Tick += new EventHandler(timer_Tick);
         }
         /// <summary>
         /// 设置slider控件的控件
@@ -135,10 +135,9 @@ namespace G90Pro.MainTab
 
         private void txtWheel_KeyUp(object sender, KeyEventArgs e)
         {
-            Key key = e.Key;
-            if (key != Key.Return)
+            if (e.Key != Key.Return)
             {
-                // Restarting on every key makes myEventHandler fire only after typing has paused
+                // Restarting on every key makes timer_Tick fire only after typing has paused
                 // for one second. Return does the same focus bounce at once.
                 timer.Stop();
                 timer.Start();
@@ -154,7 +153,7 @@ namespace G90Pro.MainTab
             e.Handled = re.IsMatch(e.Text);
         }
 
-        public void myEventHandler(Object sender, EventArgs e)
+        public void timer_Tick(Object sender, EventArgs e)
         {
             slider1.Focus();
             txtWheel.Focus();
