@@ -62,7 +62,7 @@ namespace G90Pro.MainTab
         private double y1;
         private double x2;
         private double y2;
-        private Rect sd;
+        private Rect selectionRect;
         private double lastX;
         private double lastY;
         //默认绘图类型为矩形  
@@ -80,7 +80,7 @@ namespace G90Pro.MainTab
         public List<LightCheckBoxEX> AllLightKeyList = new List<LightCheckBoxEX>();
         public List<LightCheckBoxEX> CheckKeyList = new List<LightCheckBoxEX>();
         public List<int> ColorNumberList = new List<int>();
-        Point StarPoint = new Point();
+        Point StartPoint = new Point();
         Point MovingPoint = new Point();
         //绘图类  
         private enum DrawType
@@ -208,8 +208,8 @@ namespace G90Pro.MainTab
             // fills indexes 0 and 1, and 118 entries result.
             for (int i = 1; i < 60; i++)
             {
-                ColorNumberList.Add((int)(MainWindow.MainProfileEntity.Lightentity.LightByte[i] & 0x0F));
-                ColorNumberList.Add((int)(MainWindow.MainProfileEntity.Lightentity.LightByte[i] >> 4));
+                ColorNumberList.Add(MainWindow.MainProfileEntity.Lightentity.LightByte[i] & 0x0F);
+                ColorNumberList.Add(MainWindow.MainProfileEntity.Lightentity.LightByte[i] >> 4);
             }
             for (int i = 0; i < ColorNumberList.Count; i++)
             {
@@ -232,22 +232,22 @@ namespace G90Pro.MainTab
             {
                 // Any number other than 7 indexes CheckBokColorList directly, so the nibble must
                 // be a valid index into it.
-                showColor = MainWindow.MainProfileEntity.Lightentity.CheckBokColorList[(int)ColorNumber];
+                showColor = MainWindow.MainProfileEntity.Lightentity.CheckBokColorList[ColorNumber];
             }
 
             // A list index with no matching key is skipped silently.
-            LightCheckBoxEX myle = AllLightKeyList.Find(var => var.LgihtIndex == lightkeyIndex);
-            if (myle != null)
+            LightCheckBoxEX lightKey = AllLightKeyList.Find(key => key.LgihtIndex == lightkeyIndex);
+            if (lightKey != null)
             {
                 if (ColorNumber == 7)
                 {
-                    myle.Background = new SolidColorBrush(Colors.Transparent);
+                    lightKey.Background = new SolidColorBrush(Colors.Transparent);
                 }
                 else
                 {
-                    myle.Background = new SolidColorBrush(Color.FromArgb(180, showColor.R, showColor.G, showColor.B));
+                    lightKey.Background = new SolidColorBrush(Color.FromArgb(180, showColor.R, showColor.G, showColor.B));
                 }
-                myle.ColorNumber = ColorNumber;
+                lightKey.ColorNumber = ColorNumber;
             }
         }
         /// <summary>
@@ -261,19 +261,19 @@ namespace G90Pro.MainTab
             for (int i = 0; i < 116; i++)
             {
                 byte ColorByte = 0x77;
-                LightCheckBoxEX myCheckBoxLeafBack = AllLightKeyList.Find(var => var.LgihtIndex == i);
-                LightCheckBoxEX myCheckBoxRightback = AllLightKeyList.Find(var => var.LgihtIndex == i + 1);
-                if (myCheckBoxLeafBack != null && myCheckBoxRightback != null)
+                LightCheckBoxEX lowKey = AllLightKeyList.Find(key => key.LgihtIndex == i);
+                LightCheckBoxEX highKey = AllLightKeyList.Find(key => key.LgihtIndex == i + 1);
+                if (lowKey != null && highKey != null)
                 {
-                    ColorByte = (byte)(myCheckBoxLeafBack.ColorNumber | (myCheckBoxRightback.ColorNumber << 4));
+                    ColorByte = (byte)(lowKey.ColorNumber | (highKey.ColorNumber << 4));
                 }
-                else if (myCheckBoxLeafBack == null && myCheckBoxRightback != null)
+                else if (lowKey == null && highKey != null)
                 {
-                    ColorByte = (byte)(7 | (myCheckBoxRightback.ColorNumber << 4));
+                    ColorByte = (byte)(7 | (highKey.ColorNumber << 4));
                 }
-                else if (myCheckBoxLeafBack != null && myCheckBoxRightback == null)
+                else if (lowKey != null && highKey == null)
                 {
-                    ColorByte = (byte)(0x70 | (myCheckBoxLeafBack.ColorNumber));
+                    ColorByte = (byte)(0x70 | (lowKey.ColorNumber));
                 }
                 // The extra increment makes the loop advance by two. After it, i is odd, so (i) /
                 // 2 + 1 maps i = 1 to byte 1 and i = 115 to byte 58. Byte 0 is never touched.
@@ -370,10 +370,10 @@ namespace G90Pro.MainTab
             //鼠标在画布的落点
             x1 = e.GetPosition(CanvasKey).X;
             y1 = e.GetPosition(CanvasKey).Y;
-            StarPoint.X = e.GetPosition(CanvasKey).X;
-            StarPoint.Y = e.GetPosition(CanvasKey).Y;
+            StartPoint.X = e.GetPosition(CanvasKey).X;
+            StartPoint.Y = e.GetPosition(CanvasKey).Y;
             // Until the pointer moves, the drag covers no key.
-            sd = Rect.Empty;
+            selectionRect = Rect.Empty;
             mouseDown = true;
             type = DrawType.Rect;
             //根据绘图类型进行对象实体化  
@@ -440,28 +440,28 @@ namespace G90Pro.MainTab
                     }
                     break;
             }
-            // Normalizes the drag into sd with its top-left corner, for the hit test in
-            // GetSelectKey. Example: start (100,50), move (40,80) gives Mode4 and sd =
+            // Normalizes the drag into selectionRect with its top-left corner, for the hit test in
+            // GetSelectKey. Example: start (100,50), move (40,80) gives Mode4 and selectionRect =
             // (40,50,60,30). A zero offset counts with the positive side.
-            if ((MovingPoint.X - StarPoint.X >= 0) && (MovingPoint.Y - StarPoint.Y >= 0))
+            if ((MovingPoint.X - StartPoint.X >= 0) && (MovingPoint.Y - StartPoint.Y >= 0))
             {
                 myRectangleMode = RectangleMode.Mode1;
-                sd = new Rect(StarPoint.X, StarPoint.Y, Showrect.Width, Showrect.Height);
+                selectionRect = new Rect(StartPoint.X, StartPoint.Y, Showrect.Width, Showrect.Height);
             }
-            else if ((MovingPoint.X - StarPoint.X < 0) && (MovingPoint.Y - StarPoint.Y < 0))
+            else if ((MovingPoint.X - StartPoint.X < 0) && (MovingPoint.Y - StartPoint.Y < 0))
             {
                 myRectangleMode = RectangleMode.Mode2;
-                sd = new Rect(MovingPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
+                selectionRect = new Rect(MovingPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
             }
-            else if ((MovingPoint.X - StarPoint.X >= 0) && (MovingPoint.Y - StarPoint.Y < 0))
+            else if ((MovingPoint.X - StartPoint.X >= 0) && (MovingPoint.Y - StartPoint.Y < 0))
             {
                 myRectangleMode = RectangleMode.Mode3;
-                sd = new Rect(StarPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
+                selectionRect = new Rect(StartPoint.X, MovingPoint.Y, Showrect.Width, Showrect.Height);
             }
-            else if ((MovingPoint.X - StarPoint.X < 0) && (MovingPoint.Y - StarPoint.Y >= 0))
+            else if ((MovingPoint.X - StartPoint.X < 0) && (MovingPoint.Y - StartPoint.Y >= 0))
             {
                 myRectangleMode = RectangleMode.Mode4;
-                sd = new Rect(MovingPoint.X, StarPoint.Y, Showrect.Width, Showrect.Height);
+                selectionRect = new Rect(MovingPoint.X, StartPoint.Y, Showrect.Width, Showrect.Height);
             } 
         }
         public void GetSelectKey()
@@ -474,9 +474,9 @@ namespace G90Pro.MainTab
                     CheckBox myCB = (CheckBox)child;
                     // The key's hit box is its descendant bounds size, placed at its own origin
                     // translated into canvas coordinates.
-                    Rect rrr = VisualTreeHelper.GetDescendantBounds(myCB);
-                    Point p = myCB.TranslatePoint(new Point(0, 0), CanvasKey);
-                    if (sd.IntersectsWith(new Rect(p.X, p.Y, rrr.Width, rrr.Height)))
+                    Rect keyBounds = VisualTreeHelper.GetDescendantBounds(myCB);
+                    Point keyOrigin = myCB.TranslatePoint(new Point(0, 0), CanvasKey);
+                    if (selectionRect.IntersectsWith(new Rect(keyOrigin.X, keyOrigin.Y, keyBounds.Width, keyBounds.Height)))
                     {
                         myCB.IsChecked = true;
                     }
