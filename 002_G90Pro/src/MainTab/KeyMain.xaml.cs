@@ -108,22 +108,22 @@ namespace G90Pro.MainTab
             // one. For example, if only btnLeft holds 176, clicking it gives 1 - 1 = 0 and the
             // dialog is refused. With two such keys it gives 1 and is allowed. Clicking a key
             // without 176 is allowed only while some other key has it.
-            int i = 0;
+            int leftKeyCount = 0;
             foreach (var item in MainWindow.MyDirEntity.Key_List)
             {
-                if (item.KeyID == 176)
+                if (item.KeyID == Entity_MouseProfile.LeftBtnDefault)
                 {
-                    i = i + 1;
+                    leftKeyCount = leftKeyCount + 1;
                 }
             }
             // Find returns null when no entry's KeyIndex equals the Tag, and then .KeyID throws.
-            if (MainWindow.MyDirEntity.Key_List.ToList().Find(var => var.KeyIndex == Convert.ToInt16(btn.Tag)).KeyID == 176)
+            if (MainWindow.MyDirEntity.Key_List.ToList().Find(key => key.KeyIndex == Convert.ToInt16(btn.Tag)).KeyID == Entity_MouseProfile.LeftBtnDefault)
             {
-                i = i - 1;
+                leftKeyCount = leftKeyCount - 1;
             }
-            if (i >= 1)
+            if (leftKeyCount >= 1)
             {
-                G90Pro.子界面.ShowCmd win_ShowCmd = new G90Pro.子界面.ShowCmd(MainWindow.MyDirEntity.Key_List.ToList().Find(var => var.KeyIndex == Convert.ToInt16(btn.Tag)));
+                G90Pro.子界面.ShowCmd win_ShowCmd = new G90Pro.子界面.ShowCmd(MainWindow.MyDirEntity.Key_List.ToList().Find(key => key.KeyIndex == Convert.ToInt16(btn.Tag)));
                 // Bind runs before ShowDialog, which blocks until the dialog closes.
                 win_ShowCmd.Bind();
                 // Owner keeps the dialog above the main window and minimized with it.
@@ -223,7 +223,7 @@ namespace G90Pro.MainTab
 
         private void btn_no1_MouseEnter(object sender, MouseEventArgs e)
         {
-            string String = (sender as imageButton).Name;
+            string buttonName = (sender as imageButton).Name;
         }
 
 
