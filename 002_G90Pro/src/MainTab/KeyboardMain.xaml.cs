@@ -94,8 +94,8 @@ namespace G90Pro.MainTab
         public string GetFunctionName(int _index)
         {
             string name = string.Empty;
-            byte[] byte2 = MainWindow.MainProfileEntity.Key_List[_index].UsingByte;
-            switch (byte2[1])
+            byte[] usingByte = MainWindow.MainProfileEntity.Key_List[_index].UsingByte;
+            switch (usingByte[1])
             {
                 // For these group codes the name comes from SelectKey, not from _index, so
                 // SelectKey must be set before this is called.
@@ -110,7 +110,7 @@ namespace G90Pro.MainTab
                     break;
                 case 7:
                     MainWindow.MainProfileEntity.Key_List[_index]._commonType = KeyCommon.CommonType.鼠标功能;
-                    switch (byte2[0])
+                    switch (usingByte[0])
                     {
                         case 1:
                             name = FunctionClass.FunctionNameList[0];
@@ -142,7 +142,7 @@ namespace G90Pro.MainTab
                     }
                     break;
                 case 5:
-                    switch (byte2[0])
+                    switch (usingByte[0])
                     {
                         case 1:
                             name = FunctionClass.FunctionNameList[20];
@@ -219,7 +219,7 @@ namespace G90Pro.MainTab
                     }
                     break;
                 case 6:
-                    switch (byte2[0])
+                    switch (usingByte[0])
                     {
                         case 1:
                             name = FunctionClass.FunctionNameList[8];
@@ -291,10 +291,10 @@ namespace G90Pro.MainTab
                     int UsedMacroID = MainWindow.MainProfileEntity.MacroRelationByte[SelectKey.MacroIndex];
                     try
                     {
-                        Macro value = MacroMain.MarcoNames.ToList().Find(var => var.MacroID == UsedMacroID);
+                        Macro value = MacroMain.MarcoNames.ToList().Find(macro => macro.MacroID == UsedMacroID);
                         // Find returns null when no macro has this ID, so reading MacroName
                         // throws. The catch turns that into the generic label below.
-                        name = MacroMain.MarcoNames.ToList().Find(var => var.MacroID == UsedMacroID).MacroName;
+                        name = MacroMain.MarcoNames.ToList().Find(macro => macro.MacroID == UsedMacroID).MacroName;
                     }
                     catch (Exception)
                     {
@@ -342,16 +342,16 @@ namespace G90Pro.MainTab
             {
                 // This returns null if no collected button has this MacroIndex, and the next line
                 // then throws. GetAllbutton must have filled AllButtonList beforehand.
-                MyRadioButton changedRadioButton = AllButtonList.Find(var => var.MacroIndex == (int)_deleteKeyIndexList[i]);
+                MyRadioButton changedRadioButton = AllButtonList.Find(button => button.MacroIndex == (int)_deleteKeyIndexList[i]);
                 int keyboardIndex = changedRadioButton.KeyboardIndex; //键位值
-                byte[] _byte = new byte[4];
+                byte[] defaultCode = new byte[4];
                 // The (byte) cast means keyboard indices above 255 wrap around when looking up the
                 // default code.
-                _byte = keyASCII.OriginalKeyCodeList[(byte)keyboardIndex];
+                defaultCode = keyASCII.OriginalKeyCodeList[(byte)keyboardIndex];
 
                 // Clearing IsSetting also clears the bound IsUsing state on the button.
                 MainWindow.MainProfileEntity.Key_List[keyboardIndex].IsSetting = false;
-                MainWindow.MainProfileEntity.Key_List[keyboardIndex].UsingByte = _byte;
+                MainWindow.MainProfileEntity.Key_List[keyboardIndex].UsingByte = defaultCode;
                 MainWindow.MainProfileEntity.Key_List[keyboardIndex]._commonType = KeyCommon.CommonType.默认功能;
             }
 
@@ -385,13 +385,13 @@ namespace G90Pro.MainTab
             if (SelectKey != null)
             {
                 int keyboardIndex = SelectKey.KeyboardIndex; //键位值
-                byte[] _byte = new byte[2];
-                _byte = keyASCII.OriginalKeyCodeList[(byte)keyboardIndex];
+                byte[] defaultCode = new byte[2];
+                defaultCode = keyASCII.OriginalKeyCodeList[(byte)keyboardIndex];
 
                 // The same three fields are reset as in DeleteMacroSendDefultToKB, so the profile
                 // entry looks like a key that was never reassigned.
                 MainWindow.MainProfileEntity.Key_List[keyboardIndex].IsSetting = false;
-                MainWindow.MainProfileEntity.Key_List[keyboardIndex].UsingByte = _byte;
+                MainWindow.MainProfileEntity.Key_List[keyboardIndex].UsingByte = defaultCode;
                 MainWindow.MainProfileEntity.Key_List[keyboardIndex]._commonType = KeyCommon.CommonType.默认功能;
                 SendingDataClass.SendKeyData();
 
