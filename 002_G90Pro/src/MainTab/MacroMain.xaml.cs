@@ -27,7 +27,7 @@ namespace G90Pro.MainTab
         public int ComDelayTime = 0;
         public LayerItem TempLayerItem=null;
         DateTime CurrentDelay;
-        public Macro TempMacroName;
+        public Macro RenamedMacro;
         public imageButton TempImgbuttonEdit;
         public TextBox TempTxtEdit;
         public int InsertMacroIndex;
@@ -68,8 +68,7 @@ namespace G90Pro.MainTab
         {
             // These strings become step texts and default names. Existing steps keep the text they
             // were made with. uc_Loaded calls this before any name is built from MacroStr.
-            string font = MyXml.CurrentLan;
-            switch (font)
+            switch (MyXml.CurrentLan)
             {
                 case "Chinese":
                     WheelUp = "上滚";
@@ -102,9 +101,7 @@ namespace G90Pro.MainTab
                 // relies on the "ms" suffix.
                 for (int i = 1; i < 100; i++)
                 {
-                    int j = i * 10;
-                    string listr = j + "ms";
-                    liDelay.Add(listr);
+                    liDelay.Add(i * 10 + "ms");
                 }
             comDelay.ItemsSource = liDelay;
             comDelay.SelectedItem = "10ms";
@@ -140,21 +137,21 @@ namespace G90Pro.MainTab
         public void ButtonEnabled() 
         {
             // All step and macro actions follow whether any macro exists. Add is not touched.
-            bool TempIsenabled = false;
+            bool hasMacros = false;
             if (MyMacroNameList.Items.Count > 0)
-            {TempIsenabled = true;}
+            {hasMacros = true;}
             else
-            { TempIsenabled=false;}
-            btnApplyMacro.IsEnabled = TempIsenabled;
-            btnCopyMacro.IsEnabled = TempIsenabled;
-            btnMacroDel.IsEnabled = TempIsenabled;
-            btnOut.IsEnabled = TempIsenabled;
-            btnStart.IsEnabled = TempIsenabled;
-            btnInsert.IsEnabled = TempIsenabled;
-            btnStop.IsEnabled = TempIsenabled;
-            btnItemUp.IsEnabled = TempIsenabled;
-            btnitemDown.IsEnabled = TempIsenabled;
-            btnDel.IsEnabled = TempIsenabled;
+            { hasMacros=false;}
+            btnApplyMacro.IsEnabled = hasMacros;
+            btnCopyMacro.IsEnabled = hasMacros;
+            btnMacroDel.IsEnabled = hasMacros;
+            btnOut.IsEnabled = hasMacros;
+            btnStart.IsEnabled = hasMacros;
+            btnInsert.IsEnabled = hasMacros;
+            btnStop.IsEnabled = hasMacros;
+            btnItemUp.IsEnabled = hasMacros;
+            btnitemDown.IsEnabled = hasMacros;
+            btnDel.IsEnabled = hasMacros;
         }
 
         /// <summary>
@@ -180,19 +177,19 @@ namespace G90Pro.MainTab
         {
             // The name suffix is picked before the ID. A zero ID means no free slot, and then
             // nothing is added.
-            int MacroNameAddreturn = AddMacroName();
-            int MacroIDreturn = AddMacroID();
-            Macro marconame = new Macro()
+            int nameNumber = AddMacroName();
+            int macroID = AddMacroID();
+            Macro newMacro = new Macro()
             {
-                MacroName = MacroStr + MacroNameAddreturn,
+                MacroName = MacroStr + nameNumber,
                 Number = CopyNumber(1),
-                MacroID = MacroIDreturn,
+                MacroID = macroID,
                 MacroType = 0,
                 IsNewMacro = true
             };
-            if (marconame.MacroID > 0)
+            if (newMacro.MacroID > 0)
             {
-                AddMacro(marconame);
+                AddMacro(newMacro);
                 ButtonEnabled();
             }
             else
@@ -251,36 +248,36 @@ namespace G90Pro.MainTab
         /// <returns>返回不相同宏名称的新宏</returns>
         public string CopyMacroName(string MacroName)
         {
-            bool Is_Name = false;
-            string TempCopymark = string.Empty;
-            string TempCopyname = string.Empty;
+            bool isNameFree = false;
+            string copyPrefix = string.Empty;
+            string copyName = string.Empty;
 
             //判断copy宏名称原名称是否包含相应文字
             if(MacroName.Contains("_Copy"))
             {
-                int num = MacroName.IndexOf("_Copy");
-                TempCopymark = MacroName.Substring(0, num) + "_Copy_";
+                int copyIndex = MacroName.IndexOf("_Copy");
+                copyPrefix = MacroName.Substring(0, copyIndex) + "_Copy_";
             }
             else
             {
-                TempCopymark = MacroName+"_Copy_";
+                copyPrefix = MacroName+"_Copy_";
             }
             //判断是否宏名称被占用
             for (int i = 1; i <= 100; i++)
             {
-                Is_Name = true;
-                TempCopyname = TempCopymark + i;
+                isNameFree = true;
+                copyName = copyPrefix + i;
                 foreach (Macro item in MarcoNames)
                 {
-                    if (TempCopyname == item.MacroName)
-                    { Is_Name = false; }
+                    if (copyName == item.MacroName)
+                    { isNameFree = false; }
                 }
-                if (Is_Name)
+                if (isNameFree)
                 {
                     break;
                 }
             }
-            return TempCopyname;
+            return copyName;
         }
         /// <summary>
         /// 复制宏时序号处理
@@ -289,18 +286,18 @@ namespace G90Pro.MainTab
         /// <returns>返回数字小的不重复的序号</returns>
         public int CopyNumber(int Number)
         {
-            bool Is_Number = false;
+            bool isNumberFree = false;
             int TempCopyNumber = 0;
             for (int i = 1; i <= 100; i++)
             {
-                Is_Number = true;
+                isNumberFree = true;
                 TempCopyNumber = i;
                 foreach (var item in MarcoNames)
                 {
                     if (TempCopyNumber == item.Number)
-                    { Is_Number = false; }
+                    { isNumberFree = false; }
                 }
-                if (Is_Number)
+                if (isNumberFree)
                 {
                     break;
                 }
@@ -351,11 +348,11 @@ namespace G90Pro.MainTab
         /// <summary>
         /// 获取MacroID
         /// </summary>
-        /// <returns>有MacroID返回details，没有MacroID返回0</returns>
+        /// <returns>有MacroID返回macroID，没有MacroID返回0</returns>
         public int AddMacroID()
         {
-            int details = 0;
-            bool Isdo = false;
+            int macroID = 0;
+            bool found = false;
             //判断哪位宏ID空闲，返回这个MacroID
             for (int i = 0; i < MainWindow.MyHID.myMacroID.Count; i++)
             {
@@ -364,8 +361,8 @@ namespace G90Pro.MainTab
                 switch (Convert.ToInt16(MainWindow.MyHID.myMacroID[i].ToString()))
                 {
                     case 0://空闲状态
-                        Isdo = true;
-                        details = i+1;
+                        found = true;
+                        macroID = i+1;
                         MainWindow.MyHID.myMacroID[i] = 2;
                         break;
                     case 1://播放状态
@@ -373,9 +370,9 @@ namespace G90Pro.MainTab
                     case 2://选中占用状态
                         break;
                 }
-                if (Isdo){break;}//跳出for循环
+                if (found){break;}//跳出for循环
             }
-            return details;
+            return macroID;
         }
 
         /// <summary>
@@ -384,23 +381,23 @@ namespace G90Pro.MainTab
         /// <returns>返回没有的数量</returns>
         public int AddMacroName()
         {
-            int details = 0;
-            bool Isdo = true;
-            string TempMarconame = MacroStr;
-            string TempMacroname = string.Empty;
+            int nameNumber = 0;
+            bool isNameFree = true;
+            string namePrefix = MacroStr;
+            string candidateName = string.Empty;
             for (int i = 1; i <= 100; i++)
             {
-                Isdo = true;
-                TempMacroname = TempMarconame + i;
-                details = i;
+                isNameFree = true;
+                candidateName = namePrefix + i;
+                nameNumber = i;
                 foreach (var item in MarcoNames)
                 {
-                    if (TempMacroname == item.MacroName)
-                    { Isdo = false; }
+                    if (candidateName == item.MacroName)
+                    { isNameFree = false; }
                 }
-                if (Isdo) { break; }
+                if (isNameFree) { break; }
             }
-            return details;
+            return nameNumber;
         }
 
         /// <summary>
@@ -410,7 +407,7 @@ namespace G90Pro.MainTab
         {
             if (MyMacroNameList.Items.Count == 0 || MyMacroNameList.SelectedItem == null)
                 return;
-            int tempSelect = MyMacroNameList.SelectedIndex;
+            int selectedIndex = MyMacroNameList.SelectedIndex;
             Macro delMacro = (Macro)MyMacroNameList.SelectedItem;
             // Order of steps: drop the macro from the list, reset key bindings that ran it, delete
             // it from the database, then delete it on the mouse.
@@ -421,13 +418,13 @@ namespace G90Pro.MainTab
             myOutBuff.DeleteMacro(delMacro.MacroID);
             // Deleting the first item selects the new first item. Otherwise the item before the
             // deleted one is selected, e.g. deleting index 3 of 5 selects index 2.
-            if (tempSelect == 0 && MyMacroNameList.Items.Count > 0)
+            if (selectedIndex == 0 && MyMacroNameList.Items.Count > 0)
             {
                 MyMacroNameList.SelectedIndex = 0;
             }
-            else if (tempSelect <= (MyMacroNameList.Items.Count))
+            else if (selectedIndex <= (MyMacroNameList.Items.Count))
             {
-                MyMacroNameList.SelectedIndex = tempSelect - 1;
+                MyMacroNameList.SelectedIndex = selectedIndex - 1;
             }
             
             // With no macros left, the step list is emptied here, because no selection change will
@@ -588,7 +585,7 @@ namespace G90Pro.MainTab
                 LayerItem item;
                 if (Is_InsertMacro)
                 {
-                    LayerItem item2 = new LayerItem()
+                    item = new LayerItem()
                     {
                         KeyValue = (byte)DownKey,
                         Content = DownKey.ToString(),
@@ -597,7 +594,6 @@ namespace G90Pro.MainTab
                         Num = ++Num,
                         Delay = 0
                     };
-                    item = item2;
                     // An inserted step goes before the selected one. InsertMacroIndex then moves
                     // past it so that further steps keep their order, and orderBy renumbers every
                     // step.
@@ -611,7 +607,7 @@ namespace G90Pro.MainTab
                 }
                 else
                 {
-                    LayerItem item2 = new LayerItem()
+                    item = new LayerItem()
                     {
                         KeyValue = (byte)DownKey,
                         Content = DownKey.ToString(),
@@ -620,7 +616,6 @@ namespace G90Pro.MainTab
                         Num = ++Num,
                         Delay = 0
                     };
-                    item = item2;
                     MacroLayers.Add(item);
                     CompDelay(item);
                     MyMacroDataList.SelectedIndex = MacroLayers.Count - 1;
@@ -657,7 +652,7 @@ namespace G90Pro.MainTab
                 LayerItem item;
                 if (Is_InsertMacro)
                 {
-                    LayerItem item2 = new LayerItem()
+                    item = new LayerItem()
                     {
                         KeyValue = (byte)UpKey,
                         Content =UpKey.ToString(),
@@ -666,7 +661,6 @@ namespace G90Pro.MainTab
                         Num = ++Num,
                         Delay = 0
                     };
-                    item = item2;
                     MacroLayers.Insert(InsertMacroIndex, item);
                     CompDelay(item);
                     MyMacroDataList.SelectedIndex = InsertMacroIndex;
@@ -675,7 +669,7 @@ namespace G90Pro.MainTab
                 }
                 else
                 {
-                    LayerItem item2 = new LayerItem()
+                    item = new LayerItem()
                     {
                         KeyValue = (byte)UpKey,
                         Content = UpKey.ToString(),
@@ -684,7 +678,6 @@ namespace G90Pro.MainTab
                         Num = ++Num,
                         Delay = 0
                     };
-                    item = item2;
                     MacroLayers.Add(item);
                     CompDelay(item);
                     MyMacroDataList.SelectedIndex = MacroLayers.Count - 1;
@@ -708,8 +701,8 @@ namespace G90Pro.MainTab
                     case MouseButton.Right:
                         if (btnStart.StartButton || btnInsert.StartButton)
                         {
-                            int TempDown = 0;
-                            int TempUp = 0;
+                            int buttonCode = 0;
+                            int eventType = 0;
                             string content = string.Empty;
                             switch (e.ChangedButton)
                             {
@@ -717,34 +710,33 @@ namespace G90Pro.MainTab
                                     content = BtnLeft;
                                     // Button codes are left 1, right 2 and middle 3, as read back
                                     // in ConvertMacroData.
-                                    TempDown = 1;
+                                    buttonCode = 1;
                                     break;
                                 case MouseButton.Middle:
                                     content = BtnMid;
-                                    TempDown = 3;
+                                    buttonCode = 3;
                                     break;
                                 case MouseButton.Right:
                                     content = BtnRight;
-                                    TempDown = 2;
+                                    buttonCode = 2;
                                     break;
                             }
                             if (action.Contains("按下:"))
-                                TempUp = 4;
+                                eventType = 4;
                             else
-                                TempUp = 5;
+                                eventType = 5;
                             LayerItem item;
                             if (Is_InsertMacro)
                             {
-                                LayerItem item2 = new LayerItem()
+                                item = new LayerItem()
                                 {
-                                    KeyValue = (Byte)TempDown,
+                                    KeyValue = (Byte)buttonCode,
                                     Content = e.ChangedButton.ToString(),
                                     MyContent = content,
-                                    EventType = TempUp,
+                                    EventType = eventType,
                                     Num = ++Num,
                                     Delay = 10,
                                 };
-                                item = item2;
                                 CompDelay(item);
                                 MacroLayers.Insert(InsertMacroIndex, item);
                                 MyMacroDataList.SelectedIndex = InsertMacroIndex;
@@ -753,16 +745,15 @@ namespace G90Pro.MainTab
                             }
                             else
                             {
-                                LayerItem item2 = new LayerItem()
+                                item = new LayerItem()
                                 {
-                                    KeyValue = (Byte)TempDown,
+                                    KeyValue = (Byte)buttonCode,
                                     Content = e.ChangedButton.ToString(),
                                     MyContent = content,
-                                    EventType = TempUp,
+                                    EventType = eventType,
                                     Num = ++Num,
                                     Delay = 10,
                                 };
-                                item = item2;
                                 CompDelay(item);
                                 MacroLayers.Add(item);
                                 MyMacroDataList.SelectedIndex = MacroLayers.Count - 1;
@@ -1080,13 +1071,13 @@ namespace G90Pro.MainTab
                     }
                     // Over the limit, the edited step stays in the list but is not sent to the
                     // mouse.
-                    bool Is_MacroSize = false;
+                    bool withinLimit = false;
                     if (progressBarCount.Value < MacroLeightMax)
-                        Is_MacroSize = true;
+                        withinLimit = true;
                     else
-                        Is_MacroSize = false;
+                        withinLimit = false;
 
-                    if (!Is_MacroSize)
+                    if (!withinLimit)
                     {
                         OutBuffClass.ShowMsg(MouseMacroFullStr);
                         return;
@@ -1178,42 +1169,42 @@ namespace G90Pro.MainTab
                         OutBuffClass.ShowMsg(MyXml.liCurrentLan[110]);
                         break;
                     case OutBuffClass.MsgType.NoMsg:
-                        Macro mm = null;
-                        // After a rename confirmed with Enter, the renamed macro is TempMacroName,
+                        Macro changedMacro = null;
+                        // After a rename confirmed with Enter, the renamed macro is RenamedMacro,
                         // not the selection. The flag is cleared once it has been used.
                         if (!EnterUpdateName)
                         {
-                            mm = MyMacroNameList.SelectedItem as Macro;
+                            changedMacro = MyMacroNameList.SelectedItem as Macro;
                         }
                         else
                         {
-                            mm = TempMacroName;
+                            changedMacro = RenamedMacro;
                             EnterUpdateName = false;
                         }
                         // Only the first key setting with this macro ID in Byte1 gets the new
                         // name.
                         foreach (KeySetting item in MainWindow.MyDirEntity.Key_List)
                         {
-                            if (item.Byte1 == mm.MacroID)
+                            if (item.Byte1 == changedMacro.MacroID)
                             {
-                                item.KeyName = mm.MacroName;
+                                item.KeyName = changedMacro.MacroName;
                                 break;
                             }
                         }
-                        SQLManage.SaveMacroData(mm,null,SQLManage.SaveMacroType.UpMacroNameData, MainWindow.CurrentProfile);//宏刷新完成之后，修改数据
+                        SQLManage.SaveMacroData(changedMacro,null,SQLManage.SaveMacroType.UpMacroNameData, MainWindow.CurrentProfile);//宏刷新完成之后，修改数据
                         break;
                     case OutBuffClass.MsgType.CopyMsg:
                         List<Macro> LiMarco = MarcoNames.ToList();
                         // The copy is found by the ID last given to myOutBuff, which ApplyMacro
                         // set to the copy's ID.
-                        Macro CopyMacro = LiMarco.Find(var => var.MacroID == myOutBuff.MacroID);
-                        CopyMacro.IsNewMacro = false;
-                        SQLManage.SaveMacroData(CopyMacro, CopyMacro.MacroItemData.MacroLayers,SQLManage.SaveMacroType.MacroItemData, MainWindow.CurrentProfile);
+                        Macro copiedMacro = LiMarco.Find(macro => macro.MacroID == myOutBuff.MacroID);
+                        copiedMacro.IsNewMacro = false;
+                        SQLManage.SaveMacroData(copiedMacro, copiedMacro.MacroItemData.MacroLayers,SQLManage.SaveMacroType.MacroItemData, MainWindow.CurrentProfile);
                         MacroNameFindItem(myOutBuff.MacroID);
                         break;
                     case OutBuffClass.MsgType.InputNoMsg:
-                        Macro InputMsg = MyMacroNameList.SelectedItem as Macro;
-                        InputMsg.IsNewMacro = false;
+                        Macro importedMacro = MyMacroNameList.SelectedItem as Macro;
+                        importedMacro.IsNewMacro = false;
                         break;
                 }        
             })); 
@@ -1262,12 +1253,12 @@ namespace G90Pro.MainTab
                 // macro shows an empty list.
                 if (!m.IsNewMacro)
                 {
-                    Thread class2 = new Thread(new ThreadStart(delegate
+                    Thread readThread = new Thread(new ThreadStart(delegate
                     {
                         OutBuffClass.GetMacroData(m.MacroID);//根据MacroID获取相关宏名称数据
                         
                     }));
-                    class2.Start();
+                    readThread.Start();
                 }
 
             }
@@ -1356,19 +1347,19 @@ namespace G90Pro.MainTab
             if (myMouseMacroData.Count > 0)
             {                
                 bool Hasdelay = false;
-                int CompDelay = 0;
+                int stepDelay = 0;
                 Num = 0;
-                int KeyType = 0;
+                int keyCode = 0;
                 int HighDelay = 0;
                 int LowDelay = 0;
-                int Delay = 0;
+                int sharedDelay = 0;
                 int i = 0;
                 LayerItem item = null;
                 for (; i < myMouseMacroData.Count;)
                 {
-                    int TempDownKye = Convert.ToInt16(myMouseMacroData[i]);
+                    int recordType = Convert.ToInt16(myMouseMacroData[i]);
                     item = null;
-                    switch (TempDownKye)
+                    switch (recordType)
                     {
                         case 0x02://Key键盘
                             Num += 1;
@@ -1376,9 +1367,9 @@ namespace G90Pro.MainTab
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 4]);
                             // The delay is stored high byte first, e.g. 0x01 and 0x2C give 256 +
                             // 44 = 300 ms.
-                            CompDelay = (HighDelay << 8) + LowDelay;
-                            KeyType = Convert.ToInt16(myMouseMacroData[i + 1]);
-                            Keys keydown = (Keys)ConvertKey.Dekey(KeyType);
+                            stepDelay = (HighDelay << 8) + LowDelay;
+                            keyCode = Convert.ToInt16(myMouseMacroData[i + 1]);
+                            Keys keydown = (Keys)ConvertKey.Dekey(keyCode);
                             item = new LayerItem()
                             {
                                 KeyValue = (byte)keydown,
@@ -1386,7 +1377,7 @@ namespace G90Pro.MainTab
                                 MyContent = KeyConventKeyStr(keydown),
                                 EventType = 2,
                                 Num = Num,
-                                Delay = CompDelay
+                                Delay = stepDelay
                             };
                             i = i + 5;
                             break;
@@ -1394,9 +1385,9 @@ namespace G90Pro.MainTab
                             Num += 1;
                             HighDelay = Convert.ToInt16(myMouseMacroData[i + 3]);
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 4]);
-                            CompDelay = (HighDelay << 8) + LowDelay;
-                            KeyType = Convert.ToInt16(myMouseMacroData[i + 1]);
-                            Keys keyup = (Keys)ConvertKey.Dekey(KeyType);
+                            stepDelay = (HighDelay << 8) + LowDelay;
+                            keyCode = Convert.ToInt16(myMouseMacroData[i + 1]);
+                            Keys keyup = (Keys)ConvertKey.Dekey(keyCode);
                             item = new LayerItem()
                             {
                                 KeyValue = (byte)keyup,
@@ -1404,7 +1395,7 @@ namespace G90Pro.MainTab
                                 MyContent = KeyConventKeyStr(keyup),
                                 EventType = 3,
                                 Num = Num,
-                                Delay = CompDelay
+                                Delay = stepDelay
                             };
                             i = i + 5;
                             break;
@@ -1412,41 +1403,41 @@ namespace G90Pro.MainTab
                             Num += 1;
                             HighDelay = Convert.ToInt16(myMouseMacroData[i + 3]);
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 4]);
-                            CompDelay = (HighDelay << 8) + LowDelay;
-                            KeyType = Convert.ToInt16(myMouseMacroData[i + 1]);
-                            switch (KeyType)
+                            stepDelay = (HighDelay << 8) + LowDelay;
+                            keyCode = Convert.ToInt16(myMouseMacroData[i + 1]);
+                            switch (keyCode)
                             {
                                 case 1://左键
                                     item = new LayerItem()
                                     {
-                                        KeyValue = (byte)KeyType,
+                                        KeyValue = (byte)keyCode,
                                         Content = BtnLeft,
                                         MyContent = BtnLeft,
                                         EventType = 4,
                                         Num = Num,
-                                        Delay = CompDelay
+                                        Delay = stepDelay
                                     };
                                     break;
                                 case 2://右键
                                     item = new LayerItem()
                                     {
-                                        KeyValue = (byte)KeyType,
+                                        KeyValue = (byte)keyCode,
                                         Content = BtnRight,
                                         MyContent = BtnRight,
                                         EventType = 4,
                                         Num = Num,
-                                        Delay = CompDelay
+                                        Delay = stepDelay
                                     };
                                     break;
                                 case 3://中键
                                     item = new LayerItem()
                                     {
-                                        KeyValue = (byte)KeyType,
+                                        KeyValue = (byte)keyCode,
                                         Content = BtnMid,
                                         MyContent = BtnMid,
                                         EventType = 4,
                                         Num = Num,
-                                        Delay = CompDelay
+                                        Delay = stepDelay
                                     };
                                     break;
                             }
@@ -1456,41 +1447,41 @@ namespace G90Pro.MainTab
                             Num += 1;
                             HighDelay = Convert.ToInt16(myMouseMacroData[i + 3]);
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 4]);
-                            CompDelay = (HighDelay << 8) + LowDelay;
-                            KeyType = Convert.ToInt16(myMouseMacroData[i + 1]);
-                            switch (KeyType)
+                            stepDelay = (HighDelay << 8) + LowDelay;
+                            keyCode = Convert.ToInt16(myMouseMacroData[i + 1]);
+                            switch (keyCode)
                             {
                                 case 1:
                                     item = new LayerItem()
                                      {
-                                         KeyValue = (byte)KeyType,
+                                         KeyValue = (byte)keyCode,
                                          Content = BtnLeft,
                                          MyContent = BtnLeft,
                                          EventType = 5,
                                          Num = Num,
-                                         Delay = CompDelay
+                                         Delay = stepDelay
                                      };
                                     break;
                                 case 2:
                                     item = new LayerItem()
                                     {
-                                        KeyValue = (byte)KeyType,
+                                        KeyValue = (byte)keyCode,
                                         Content = BtnRight,
                                         MyContent = BtnRight,
                                         EventType = 5,
                                         Num = Num,
-                                        Delay = CompDelay
+                                        Delay = stepDelay
                                     };
                                     break;
                                 case 3:
                                     item = new LayerItem()
                                      {
-                                         KeyValue = (byte)KeyType,
+                                         KeyValue = (byte)keyCode,
                                          Content = BtnMid,
                                          MyContent = BtnMid,
                                          EventType = 5,
                                          Num = Num,
-                                         Delay = CompDelay
+                                         Delay = stepDelay
                                      };
                                     break;
                             }
@@ -1498,39 +1489,39 @@ namespace G90Pro.MainTab
                             break;
                         case 0x06://鼠标坐标
                             Num += 1;
-                            int TempD = 0;
+                            int signByte = 0;
                             // The point record is type, X low, X high, Y low, Y high, one unread
                             // byte, delay high, delay low.
-                            int LowiPointXl = Convert.ToInt16(myMouseMacroData[i + 1]);
+                            int LowPointX = Convert.ToInt16(myMouseMacroData[i + 1]);
                             int HighPointX = Convert.ToInt16(myMouseMacroData[i + 2]);
-                            int TempX = Convert.ToInt16(myMouseMacroData[i + 3]);
-                            int TempY = Convert.ToInt16(myMouseMacroData[i + 4]);
+                            int LowPointY = Convert.ToInt16(myMouseMacroData[i + 3]);
+                            int HighPointY = Convert.ToInt16(myMouseMacroData[i + 4]);
                             int TempDelayHigh = Convert.ToInt16(myMouseMacroData[i + 6]);
                             int TempDelayLow = Convert.ToInt16(myMouseMacroData[i + 7]);
                             int TempDelay = (TempDelayHigh << 8) + TempDelayLow;
                             // X is little-endian; when the high byte has bit 0x80 set, the 16-bit
                             // value is read as two's complement. Example: low 0x10, high 0xFF
                             // gives 0xFF10 = 65296, and 65296 − 65536 = −240.
-                            int PointX = (HighPointX << 8) + LowiPointXl;
-                            TempD = Convert.ToByte(myMouseMacroData[i + 2]);
-                            if ((TempD & 0x80) != 0)//负数 高位补一
+                            int PointX = (HighPointX << 8) + LowPointX;
+                            signByte = Convert.ToByte(myMouseMacroData[i + 2]);
+                            if ((signByte & 0x80) != 0)//负数 高位补一
                             {
                                 PointX = -1 * (0x10000 - PointX);
                             }
                             // Y uses the same layout from bytes 3 and 4, with its sign taken from
                             // byte 4.
-                            int PointY = (TempY << 8) + TempX;
-                            TempD = Convert.ToByte(myMouseMacroData[i + 4]);
-                            if ((TempD & 0x80) != 0)//负数 高位补一
+                            int PointY = (HighPointY << 8) + LowPointY;
+                            signByte = Convert.ToByte(myMouseMacroData[i + 4]);
+                            if ((signByte & 0x80) != 0)//负数 高位补一
                             {
                                 PointY = -1 * (0x10000 - PointY);
                             }
-                            string MyKeycontent = PointStr + " , X:" + PointX + " , Y:" + PointY;
+                            string pointText = PointStr + " , X:" + PointX + " , Y:" + PointY;
                             item = new LayerItem()
                             {
                                 KeyValue = 0,
-                                Content = MyKeycontent,
-                                MyContent = MyKeycontent,
+                                Content = pointText,
+                                MyContent = pointText,
                                 EventType = 6,
                                 Num = Num,
                                 Delay = TempDelay,
@@ -1545,16 +1536,16 @@ namespace G90Pro.MainTab
                             // instead of 3 and 4.
                             HighDelay = Convert.ToInt16(myMouseMacroData[i + 2]);
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 3]);
-                            CompDelay = (HighDelay << 8) + LowDelay;
+                            stepDelay = (HighDelay << 8) + LowDelay;
 
                             item = new LayerItem()
                             {
                                 KeyValue = 0,
-                                Content = WheelUp.ToString(),
-                                MyContent = WheelUp.ToString(),
+                                Content = WheelUp,
+                                MyContent = WheelUp,
                                 EventType = 8,
                                 Num = Num,
-                                Delay = CompDelay
+                                Delay = stepDelay
                             };
                             i = i + 4;
                             break;
@@ -1562,16 +1553,16 @@ namespace G90Pro.MainTab
                             Num += 1;
                             HighDelay = Convert.ToInt16(myMouseMacroData[i + 2]);
                             LowDelay = Convert.ToInt16(myMouseMacroData[i + 3]);
-                            CompDelay = (HighDelay << 8) + LowDelay;
+                            stepDelay = (HighDelay << 8) + LowDelay;
 
                             item = new LayerItem()
                             {
                                 KeyValue = 0,
-                                Content = WheelDown.ToString(),
-                                MyContent = WheelDown.ToString(),
+                                Content = WheelDown,
+                                MyContent = WheelDown,
                                 EventType = 9,
                                 Num = Num,
-                                Delay = CompDelay
+                                Delay = stepDelay
                             };
                             i = i + 4;
                             break;
@@ -1588,14 +1579,14 @@ namespace G90Pro.MainTab
                     // Leading zero delays are not compared. After the first non-zero delay, any
                     // step whose delay differs marks the macro as recorded timing (Hasdelay). If
                     // all delays are equal the macro stays in fixed-delay mode.
-                    if (Delay == 0)
+                    if (sharedDelay == 0)
                     {
-                        Delay = item.Delay;
+                        sharedDelay = item.Delay;
                     }
-                    else if (item.Delay != Delay)
+                    else if (item.Delay != sharedDelay)
                         Hasdelay = true;
                     else
-                        Delay = item.Delay;
+                        sharedDelay = item.Delay;
                     MacroLayers.Add(item);
                 }
                 // Setting IsChecked from code also raises MacroDelay_Checked or
@@ -1609,7 +1600,7 @@ namespace G90Pro.MainTab
                 // In fixed-delay mode the shared delay is shown in the combo. It only matches an
                 // entry when it is a multiple of 10 from 10 to 990, as built by InitDelay.
                 if(MacroDelay.IsChecked == false)
-                    comDelay.SelectedItem=Delay+"ms";
+                    comDelay.SelectedItem=sharedDelay+"ms";
             }
         }
         /// <summary>
@@ -1623,29 +1614,28 @@ namespace G90Pro.MainTab
                 {
                     LayerItem item = null;
                     string content = string.Empty;
-                    int iWheel = 0;
+                    int eventType = 0;
                     if (e.Delta > 0)
                     {
-                        iWheel = 8;
+                        eventType = 8;
                         content = WheelUp;
                     }
                     else
                     {
-                        iWheel = 9;
+                        eventType = 9;
                         content = WheelDown;
                     }
                     if (Is_InsertMacro)
                     {
-                        LayerItem item2 = new LayerItem()
+                        item = new LayerItem()
                         {
                             KeyValue = 0,
-                            Content = content.ToString(),
+                            Content = content,
                             MyContent = content,
-                            EventType = iWheel,
+                            EventType = eventType,
                             Num = ++Num,
                             Delay = 10
                         };
-                        item = item2;
                         CompDelay(item);
                         MacroLayers.Insert(InsertMacroIndex, item);
                         MyMacroDataList.SelectedIndex = InsertMacroIndex;
@@ -1654,16 +1644,15 @@ namespace G90Pro.MainTab
                     }
                     else
                     {
-                        LayerItem item2 = new LayerItem()
+                        item = new LayerItem()
                         {
                             KeyValue = 0,
-                            Content = content.ToString(),
+                            Content = content,
                             MyContent = content,
-                            EventType = iWheel,
+                            EventType = eventType,
                             Num = ++Num,
                             Delay = 10
                         };
-                        item = item2;
                         CompDelay(item);
                         MacroLayers.Add(item);
                         MyMacroDataList.SelectedIndex = MacroLayers.Count - 1;
@@ -1685,22 +1674,22 @@ namespace G90Pro.MainTab
         {
             if (e.Device.Target is Grid && !IsEditMacroName)
             {
-                TempMacroName = MyMacroNameList.SelectedItem as Macro;
+                RenamedMacro = MyMacroNameList.SelectedItem as Macro;
                 imageButton btnEdit = (imageButton)(e.Device.Target as Grid).FindName("btnMacroNameEdit");
-                if (TempMacroName != null)
+                if (RenamedMacro != null)
                 {
                     btnStop_PreviewMouseLeftButtonUp(null, null);
                     //修改界面
-                    G90Pro.子界面.MacroNameEdit win = new G90Pro.子界面.MacroNameEdit(TempMacroName.MacroName);
+                    G90Pro.子界面.MacroNameEdit win = new G90Pro.子界面.MacroNameEdit(RenamedMacro.MacroName);
                     win.Owner = (MainWindow)App.Current.MainWindow;
                     if (win.ShowDialog() == true)
                     {
-                        if (TempMacroName != null)
+                        if (RenamedMacro != null)
                         {
-                            if (TempMacroName.MacroName != win.NewMacroName)
-                                TempMacroName.MacroName = win.NewMacroName;
-                            if (!TempMacroName.IsNewMacro)
-                                ApplyMacro(TempMacroName, OutBuffClass.MsgType.NoMsg);//新建Marco刷新
+                            if (RenamedMacro.MacroName != win.NewMacroName)
+                                RenamedMacro.MacroName = win.NewMacroName;
+                            if (!RenamedMacro.IsNewMacro)
+                                ApplyMacro(RenamedMacro, OutBuffClass.MsgType.NoMsg);//新建Marco刷新
                         }
                     }
                 }
