@@ -63,18 +63,18 @@ namespace G90Pro.MainTab
         /// </summary>
         public string GetHelpFile(string HelpFileName)
         {
-            string GetFilePath = String.Empty;
-            string UserDirTemp = ((G90Pro.MainWindow)Application.Current.MainWindow).Myxml.UserHelpFileFolderDir + HelpFileName;
-            string HelpDirTemp = ((G90Pro.MainWindow)Application.Current.MainWindow).Myxml.HelpFileFolderDir + HelpFileName;
-            if (File.Exists(UserDirTemp))
+            string helpFilePath = String.Empty;
+            string userHelpPath = ((G90Pro.MainWindow)Application.Current.MainWindow).Myxml.UserHelpFileFolderDir + HelpFileName;
+            string defaultHelpPath = ((G90Pro.MainWindow)Application.Current.MainWindow).Myxml.HelpFileFolderDir + HelpFileName;
+            if (File.Exists(userHelpPath))
             {
-                GetFilePath = UserDirTemp;
+                helpFilePath = userHelpPath;
             }
-            else if (File.Exists(HelpDirTemp))
+            else if (File.Exists(defaultHelpPath))
             {
-                GetFilePath = HelpDirTemp;
+                helpFilePath = defaultHelpPath;
             }
-            return GetFilePath;
+            return helpFilePath;
         }
         /// <summary>
         /// Needs liCurrentLan to hold at least 143 entries.
