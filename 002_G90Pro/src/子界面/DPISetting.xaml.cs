@@ -24,14 +24,14 @@ namespace G90Pro.子界面
         /// Level whose values the sliders are editing. The slider handlers pick the MyDPI property
         /// to write from this button's Tag, so it must be set before any slider value changes.
         /// </summary>
-        private RadioButton tempRadBtn;
+        private RadioButton currentLevelBtn;
         private string myDPI6_Y;
         /// <summary>
         /// Text box that last got a key press. The timers normalise this box when they fire; a box
         /// that loses focus is normalised at once and its timer stopped, so a timer never fires
         /// on a box of the other axis or of another level.
         /// </summary>
-        private TextBox txt;
+        private TextBox typedBox;
 
         #region INotifyPropertyChanged 成员
 
@@ -209,8 +209,8 @@ namespace G90Pro.子界面
         /// Debounce for typed values. Each key press restarts the timer, so normalisation runs 700
         /// ms after the last key.
         /// </summary>
-        public DispatcherTimer timerDPI1X = new DispatcherTimer();
-        public DispatcherTimer timerDPI1Y = new DispatcherTimer();
+        public DispatcherTimer timerDPIX = new DispatcherTimer();
+        public DispatcherTimer timerDPIY = new DispatcherTimer();
         public DPISetting()
         {
             InitializeComponent();
@@ -239,11 +239,11 @@ namespace G90Pro.子界面
              MainWindow.MyHID.SysDPI_event += MyHID_SysDPI_event;
 
 
-             timerDPI1X.Interval = TimeSpan.FromMilliseconds(700);
-             timerDPI1X.Tick += myEventHandler1;
+             timerDPIX.Interval = TimeSpan.FromMilliseconds(700);
+             timerDPIX.Tick += timerDPIX_Tick;
 
-             timerDPI1Y.Interval = TimeSpan.FromMilliseconds(700);
-             timerDPI1Y.Tick += myEventHandler2;  
+             timerDPIY.Interval = TimeSpan.FromMilliseconds(700);
+             timerDPIY.Tick += timerDPIY_Tick;  
 
         }
         /// <summary>
@@ -259,10 +259,10 @@ namespace G90Pro.子界面
             Dispatcher.Invoke(
             new Action(delegate
             {
-                // tempRadBtn is set before the sliders move, so their ValueChanged handlers write
+                // currentLevelBtn is set before the sliders move, so their ValueChanged handlers write
                 // into level lv and not the previously selected one.
-                tempRadBtn = DPiList[lv];
-                tempRadBtn.IsChecked = true;
+                currentLevelBtn = DPiList[lv];
+                currentLevelBtn.IsChecked = true;
 
                 sldDPIX.Value = x;
                 sldDPIY.Value = y;
@@ -330,12 +330,12 @@ namespace G90Pro.子界面
             // are the same number.
             for (int i = 0; i <= 4; i++)
             {
-                string temp = MyXml.liCurrentLan[122] + " " + (i + 1);
-                TextBlock txt = new TextBlock();
-                txt.Tag = i;
-                txt.Text = temp;
-                DPiList[i].Content = temp;
-                comboBox1.Items.Add(txt);
+                string levelName = MyXml.liCurrentLan[122] + " " + (i + 1);
+                TextBlock levelItem = new TextBlock();
+                levelItem.Tag = i;
+                levelItem.Text = levelName;
+                DPiList[i].Content = levelName;
+                comboBox1.Items.Add(levelItem);
             }
             // The SelectionChanged this raises loads sliders from properties that are still null,
             // and Convert.ToInt16(null) gives 0. The assignments below then overwrite whatever
@@ -358,7 +358,7 @@ namespace G90Pro.子界面
 
             // Setting IsChecked does not raise Click, so the handler is called directly to load
             // this level into the sliders.
-            btnDPI1_Click(DPiList[MainWindow.MyDirEntity.CurrentDPILv], null); //调用一次是为了设置tempRadBtn同时设置textbox布局
+            btnDPI1_Click(DPiList[MainWindow.MyDirEntity.CurrentDPILv], null); //调用一次是为了设置currentLevelBtn同时设置textbox布局
             DPiList[MainWindow.MyDirEntity.CurrentDPILv].IsChecked = true;
             Debug.WriteLine("        " + MainWindow.MyDirEntity.CurrentDPILv);
         }
@@ -446,19 +446,19 @@ namespace G90Pro.子界面
                     // Copies the edited values into the entity before anything is sent, so the
                     // device commands and the saved profile see the same numbers.
                     DPIValueToBuff();
-                    // If no button is checked, tempRadBtn keeps its last level and CurrentDPILv is
+                    // If no button is checked, currentLevelBtn keeps its last level and CurrentDPILv is
                     // left unchanged.
                     foreach (RadioButton r in DPiList)
                     {
                         if (r.IsChecked == true)
                         {
-                            MainWindow.MyDirEntity.CurrentDPILv = Convert.ToInt16((r.Tag));
-                            tempRadBtn = r;
+                            MainWindow.MyDirEntity.CurrentDPILv = Convert.ToInt16(r.Tag);
+                            currentLevelBtn = r;
                         }
                     }
                     // Active level first, then the per-level X/Y values, then the count of active
                     // levels. The message and the profile save follow.
-                    OutBuffClass.SettingDPI(Convert.ToByte(tempRadBtn.Tag));
+                    OutBuffClass.SettingDPI(Convert.ToByte(currentLevelBtn.Tag));
                     OutBuffClass.SettingDPIXY();
                     OutBuffClass.SettingDPISwitch((Byte)MainWindow.MyDirEntity.DPIMaxLv);
                     OutBuffClass.ShowMsg(SuccessStr);
@@ -564,8 +564,8 @@ namespace G90Pro.子界面
             // Level index 1 is the second button, btnDPI2. The combo change above had selected
             // level 5, so this selects level 2 again and reloads its values.
             MainWindow.MyDirEntity.CurrentDPILv = 1;
-            tempRadBtn = DPiList[MainWindow.MyDirEntity.CurrentDPILv];
-            tempRadBtn.IsChecked = true;
+            currentLevelBtn = DPiList[MainWindow.MyDirEntity.CurrentDPILv];
+            currentLevelBtn.IsChecked = true;
             cheDaccuracy.IsChecked = false;
             btnDPI1_Click(btnDPI2, null);
         }
@@ -577,19 +577,19 @@ namespace G90Pro.子界面
         private void cheDaccuracy_Checked(object sender, RoutedEventArgs e)
         {
             // Only the selected level is changed. Each level keeps its own split flag.
-            MainWindow.MyDirEntity.SwitchDPIXY[Convert.ToInt16(tempRadBtn.Tag)] = 1;
+            MainWindow.MyDirEntity.SwitchDPIXY[Convert.ToInt16(currentLevelBtn.Tag)] = 1;
               ControlVisibility(Visibility.Visible);
-            RadXYSwitchOn(Convert.ToInt16(tempRadBtn.Tag));
+            RadXYSwitchOn(Convert.ToInt16(currentLevelBtn.Tag));
         }
 
         private void cheDaccuracy_Unchecked(object sender, RoutedEventArgs e)
         {
-            MainWindow.MyDirEntity.SwitchDPIXY[Convert.ToInt16(tempRadBtn.Tag)] = 0;
+            MainWindow.MyDirEntity.SwitchDPIXY[Convert.ToInt16(currentLevelBtn.Tag)] = 0;
             // The flag is cleared first. The Y slider then takes X's value, and its ValueChanged
             // writes that into the level's Y, so X and Y match while the split is off.
             sldDPIY.Value = sldDPIX.Value;
               ControlVisibility(Visibility.Hidden);
-            RadXYSwitchOff(Convert.ToInt16(tempRadBtn.Tag));
+            RadXYSwitchOff(Convert.ToInt16(currentLevelBtn.Tag));
         }
 
         /// <summary>
@@ -617,12 +617,12 @@ namespace G90Pro.子界面
 
             // Also called directly with e null, from code and from the text boxes'
             // PreviewMouseDown. sender must be a RadioButton with a Tag from 0 to 4.
-            tempRadBtn = sender as RadioButton;
-            int tag = Convert.ToInt16(tempRadBtn.Tag);
+            currentLevelBtn = sender as RadioButton;
+            int tag = Convert.ToInt16(currentLevelBtn.Tag);
             int switchTag = MainWindow.MyDirEntity.SwitchDPIXY[tag];
             // Setting this can raise Checked or Unchecked, which rewrite SwitchDPIXY for
-            // tempRadBtn. That is why tempRadBtn is assigned first.
-            cheDaccuracy.IsChecked = switchTag == 0 ? false : true;
+            // currentLevelBtn. That is why currentLevelBtn is assigned first.
+            cheDaccuracy.IsChecked = switchTag != 0;
             if (switchTag > 0)
             {
                 RadXYSwitchOn(tag);
@@ -737,7 +737,7 @@ namespace G90Pro.子界面
         {
             // Before any level is selected, slider changes have no level to write to and are
             // ignored.
-            if (tempRadBtn == null) return;
+            if (currentLevelBtn == null) return;
 
             // With the split off, Y follows X. This runs before X is written, and writes Y into
             // the same level.
@@ -745,7 +745,7 @@ namespace G90Pro.子界面
             {
                 sldDPIY.Value = sldDPIX.Value;//RadXYswitch为true是可以分辨率输入x,y
             }
-            switch (Convert.ToInt16(tempRadBtn.Tag))
+            switch (Convert.ToInt16(currentLevelBtn.Tag))
             {
                 case 0:
                     MyDPI1_X = sldDPIX.Value.ToString();
@@ -774,8 +774,8 @@ namespace G90Pro.子界面
         /// </summary>
         private void sldDPIY_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (tempRadBtn == null) return;
-            switch (Convert.ToInt16(tempRadBtn.Tag))
+            if (currentLevelBtn == null) return;
+            switch (Convert.ToInt16(currentLevelBtn.Tag))
             {
                 case 0:
                     MyDPI1_Y = sldDPIY.Value.ToString();
@@ -801,11 +801,11 @@ namespace G90Pro.子界面
 
         private void txtlv1_x_KeyDown(object sender, KeyEventArgs e)  //回车后显示滑动条数
         {
-            txt = sender as TextBox;
+            typedBox = sender as TextBox;
             // Stop then Start restarts the 700 ms interval instead of letting an earlier key press
             // fire it.
-            timerDPI1X.Stop();
-            timerDPI1X.Start();
+            timerDPIX.Stop();
+            timerDPIX.Start();
         }
 
         /// <summary>
@@ -814,34 +814,34 @@ namespace G90Pro.子界面
         /// </summary>
         private void txtlv1_x_LostFocus(object sender, RoutedEventArgs e)
         {
-            timerDPI1X.Stop();
-            string z = (sender as TextBox).Text;
+            timerDPIX.Stop();
+            string text = (sender as TextBox).Text;
             // The digit filter lets pasted text, spaces and numbers too long for an int through;
             // such text is treated like empty text.
-            if (!int.TryParse(z, out _)) z = "";
-            if (z.Length > 2)
+            if (!int.TryParse(text, out _)) text = "";
+            if (text.Length > 2)
             {
                 // Example: "3250" splits into "32" and "50", becomes "3200", and sets slider step
                 // 31.
-                string last_T = z.Substring(z.Length - 2, 2);
-                string last_Back = z.Substring(0, z.Length - 2);
+                string lastTwoDigits = text.Substring(text.Length - 2, 2);
+                string roundedText = text.Substring(0, text.Length - 2);
                 // In this branch the slider gets the value before clamping. "12345" shows "12000"
                 // but passes step 122, which the Slider holds at its Maximum, 119.
-                if (last_T != "00")
+                if (lastTwoDigits != "00")
                 {
                     try
                     {
-                        last_Back = last_Back + "00";
-                        int dpi = Convert.ToInt32(last_Back);
+                        roundedText = roundedText + "00";
+                        int dpi = Convert.ToInt32(roundedText);
                         if (dpi < 100)
                         {
-                            last_Back = "100";
+                            roundedText = "100";
                         }
                         if (dpi > 12000)
                         {
-                            last_Back = "12000";
+                            roundedText = "12000";
                         }
-                        (sender as TextBox).Text = last_Back;
+                        (sender as TextBox).Text = roundedText;
                         sldDPIX.Value = (dpi / 100) - 1;
                     }
                     catch (Exception)
@@ -853,12 +853,12 @@ namespace G90Pro.子界面
                 {
                     // Already a multiple of 100, so only the range is checked. "3200" gives step
                     // 31.
-                    if (Convert.ToInt32(z) > 12000)
+                    if (Convert.ToInt32(text) > 12000)
                     {
                         (sender as TextBox).Text = "12000";
                         sldDPIX.Value = 119;
                     }
-                    else if (Convert.ToInt32(z) < 100)
+                    else if (Convert.ToInt32(text) < 100)
                     {
                         (sender as TextBox).Text = "100";
                         sldDPIX.Value = 0;
@@ -877,7 +877,7 @@ namespace G90Pro.子界面
             }
         }
         /// <summary>
-        /// Loads this box's level (tempRadBtn, split box and sliders) before IsChecked, so slider
+        /// Loads this box's level (currentLevelBtn, split box and sliders) before IsChecked, so slider
         /// writes target this level also when the box is reached with the keyboard, which raises
         /// no PreviewMouseDown.
         /// </summary>
@@ -890,36 +890,36 @@ namespace G90Pro.子界面
 
         private void txtlv1_y_KeyDown(object sender, KeyEventArgs e)
         {
-            txt = sender as TextBox;
-            timerDPI1Y.Stop();
-            timerDPI1Y.Start();
+            typedBox = sender as TextBox;
+            timerDPIY.Stop();
+            timerDPIY.Start();
              
         }
 
         private void txtlv1_y_LostFocus(object sender, RoutedEventArgs e)
         {
-            timerDPI1Y.Stop();
-            string z = (sender as TextBox).Text;
-            if (!int.TryParse(z, out _)) z = "";
-            if (z.Length > 2)
+            timerDPIY.Stop();
+            string text = (sender as TextBox).Text;
+            if (!int.TryParse(text, out _)) text = "";
+            if (text.Length > 2)
             {
-                string last_T = z.Substring(z.Length - 2, 2);
-                string last_Back = z.Substring(0, z.Length - 2);
-                if (last_T != "00")
+                string lastTwoDigits = text.Substring(text.Length - 2, 2);
+                string roundedText = text.Substring(0, text.Length - 2);
+                if (lastTwoDigits != "00")
                 {
                     try
                     {
-                        last_Back = last_Back + "00";
-                        int dpi = Convert.ToInt32(last_Back);
+                        roundedText = roundedText + "00";
+                        int dpi = Convert.ToInt32(roundedText);
                         if (dpi < 100)
                         {
-                            last_Back = "100";
+                            roundedText = "100";
                         }
                         if (dpi > 12000)
                         {
-                            last_Back = "12000";
+                            roundedText = "12000";
                         }
-                        (sender as TextBox).Text = last_Back;
+                        (sender as TextBox).Text = roundedText;
                         sldDPIY.Value = (dpi / 100) - 1;
                     }
                     catch (Exception)
@@ -929,12 +929,12 @@ namespace G90Pro.子界面
                 }
                 else
                 {
-                    if (Convert.ToInt32(z) > 12000)
+                    if (Convert.ToInt32(text) > 12000)
                     {
                         (sender as TextBox).Text = "12000";
                         sldDPIY.Value = 119;
                     }
-                    else if (Convert.ToInt32(z) < 100)
+                    else if (Convert.ToInt32(text) < 100)
                     {
                         (sender as TextBox).Text = "100";
                         sldDPIY.Value = 0;
@@ -988,44 +988,44 @@ namespace G90Pro.子界面
         /// </summary>
         private void txtlv1_x_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (tempRadBtn != null && (sender as TextBox).Tag.ToString() == tempRadBtn.Tag.ToString())
+            if (currentLevelBtn != null && (sender as TextBox).Tag.ToString() == currentLevelBtn.Tag.ToString())
                 txtlv1_x_LostFocus(sender, null);
         }
 
         private void txtlv1_y_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (tempRadBtn != null && (sender as TextBox).Tag.ToString() == tempRadBtn.Tag.ToString())
+            if (currentLevelBtn != null && (sender as TextBox).Tag.ToString() == currentLevelBtn.Tag.ToString())
                 txtlv1_y_LostFocus(sender, null);
         }
 
         /// <summary>
-        /// Same rounding and clamping as the X LostFocus handler, applied to txt when the debounce
-        /// ends. txt must be set by a key press before the timer starts.
+        /// Same rounding and clamping as the X LostFocus handler, applied to typedBox when the debounce
+        /// ends. typedBox must be set by a key press before the timer starts.
         /// </summary>
-        public void myEventHandler1(object sender, EventArgs e)
+        public void timerDPIX_Tick(object sender, EventArgs e)
         {
-            timerDPI1X.Stop();
-            string z = txt.Text;
-            if (!int.TryParse(z, out _)) z = "";
-            if (z.Length > 2)
+            timerDPIX.Stop();
+            string text = typedBox.Text;
+            if (!int.TryParse(text, out _)) text = "";
+            if (text.Length > 2)
             {
-                string last_T = z.Substring(z.Length - 2, 2);
-                string last_Back = z.Substring(0, z.Length - 2);
-                if (last_T != "00")
+                string lastTwoDigits = text.Substring(text.Length - 2, 2);
+                string roundedText = text.Substring(0, text.Length - 2);
+                if (lastTwoDigits != "00")
                 {
                     try
                     {
-                        last_Back = last_Back + "00";
-                        int dpi = Convert.ToInt32(last_Back);
+                        roundedText = roundedText + "00";
+                        int dpi = Convert.ToInt32(roundedText);
                         if (dpi < 100)
                         {
-                            last_Back = "100";
+                            roundedText = "100";
                         }
                         if (dpi > 12000)
                         {
-                            last_Back = "12000";
+                            roundedText = "12000";
                         }
-                        txt.Text = last_Back;
+                        typedBox.Text = roundedText;
                         sldDPIX.Value = (dpi / 100) - 1;
                     }
                     catch (Exception)
@@ -1035,54 +1035,54 @@ namespace G90Pro.子界面
                 }
                 else
                 {
-                    if (Convert.ToInt32(z) > 12000)
+                    if (Convert.ToInt32(text) > 12000)
                     {
-                        txt.Text = "12000";
+                        typedBox.Text = "12000";
                         sldDPIX.Value = 119;
                     }
-                    else if (Convert.ToInt32(z) < 100)
+                    else if (Convert.ToInt32(text) < 100)
                     {
-                        txt.Text = "100";
+                        typedBox.Text = "100";
                         sldDPIX.Value = 0;
                     }
                     else
                     {
-                        sldDPIX.Value = (Convert.ToInt32(txt.Text) / 100) - 1;
+                        sldDPIX.Value = (Convert.ToInt32(typedBox.Text) / 100) - 1;
                     }
                 }
             }
             else
             {
-                txt.Text = "100";
+                typedBox.Text = "100";
                 sldDPIX.Value = 0;
             }
            
         }
 
-        public void myEventHandler2(object sender, EventArgs e )
+        public void timerDPIY_Tick(object sender, EventArgs e )
         {
-            timerDPI1Y.Stop();
-            string z = txt.Text ;
-            if (!int.TryParse(z, out _)) z = "";
-            if (z.Length > 2)
+            timerDPIY.Stop();
+            string text = typedBox.Text ;
+            if (!int.TryParse(text, out _)) text = "";
+            if (text.Length > 2)
             {
-                string last_T = z.Substring(z.Length - 2, 2);
-                string last_Back = z.Substring(0, z.Length - 2);
-                if (last_T != "00")
+                string lastTwoDigits = text.Substring(text.Length - 2, 2);
+                string roundedText = text.Substring(0, text.Length - 2);
+                if (lastTwoDigits != "00")
                 {
                     try
                     {
-                        last_Back = last_Back + "00";
-                        int dpi = Convert.ToInt32(last_Back);
+                        roundedText = roundedText + "00";
+                        int dpi = Convert.ToInt32(roundedText);
                         if (dpi < 100)
                         {
-                            last_Back = "100";
+                            roundedText = "100";
                         }
                         if (dpi > 12000)
                         {
-                            last_Back = "12000";
+                            roundedText = "12000";
                         }
-                        txt.Text = last_Back;
+                        typedBox.Text = roundedText;
                         sldDPIY.Value = (dpi / 100) - 1;
                     }
                     catch (Exception)
@@ -1092,25 +1092,25 @@ namespace G90Pro.子界面
                 }
                 else
                 {
-                    if (Convert.ToInt32(z) > 12000)
+                    if (Convert.ToInt32(text) > 12000)
                     {
-                        txt.Text = "12000";
+                        typedBox.Text = "12000";
                         sldDPIY.Value = 119;
                     }
-                    else if (Convert.ToInt32(z) < 100)
+                    else if (Convert.ToInt32(text) < 100)
                     {
-                        txt.Text = "100";
+                        typedBox.Text = "100";
                         sldDPIY.Value = 0;
                     }
                     else
                     {
-                        sldDPIY.Value = (Convert.ToInt32(txt.Text) / 100) - 1;
+                        sldDPIY.Value = (Convert.ToInt32(typedBox.Text) / 100) - 1;
                     }
                 }
             }
             else
             {
-                txt.Text = "100";
+                typedBox.Text = "100";
                 sldDPIY.Value = 0;
             }
 
