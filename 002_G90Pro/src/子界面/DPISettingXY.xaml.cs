@@ -12,7 +12,7 @@ namespace G90Pro.子界面
 {
 	public partial class DPISettingXY : Window, INotifyPropertyChanged
 	{
-		private RadioButton tempRadBtn;
+		private RadioButton currentLevelBtn;
 		private string myDPI6_Y;
 		private string myDPI1_X;
 		private string myDPI2_X;
@@ -25,7 +25,7 @@ namespace G90Pro.子界面
 		private string myDPI3_Y;
 		private string myDPI4_Y;
 		private string myDPI5_Y;
-		private TextBox txt;
+		private TextBox typedBox;
 		/// <summary>
 		/// Each level has an X and a Y string holding a slider step. Setters raise PropertyChanged
 		/// so bound controls update.
@@ -200,10 +200,10 @@ namespace G90Pro.子界面
 			this.txtDPIY_List.Add(this.txtlv4_y);
 			this.txtDPIY_List.Add(this.txtlv5_y);
 			this.txtDPIY_List.Add(this.txtlv6_y);
-			this.timerDPI1X.Interval = TimeSpan.FromMilliseconds(700.0);
-			this.timerDPI1X.Tick += new EventHandler(this.myEventHandler1);
-			this.timerDPI1Y.Interval = TimeSpan.FromMilliseconds(700.0);
-			this.timerDPI1Y.Tick += new EventHandler(this.myEventHandler2);
+			this.timerDPIX.Interval = TimeSpan.FromMilliseconds(700.0);
+			this.timerDPIX.Tick += new EventHandler(this.timerDPIX_Tick);
+			this.timerDPIY.Interval = TimeSpan.FromMilliseconds(700.0);
+			this.timerDPIY.Tick += new EventHandler(this.timerDPIY_Tick);
 		}
 		/// <summary>
 		/// Runs on the UI thread through Dispatcher.Invoke because it touches controls. It selects
@@ -217,7 +217,7 @@ namespace G90Pro.子界面
 				{
 					// DPILv is used directly as an index, so it must be between 0 and 5.
 					this.btnDPI1_Click(this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv], null);
-					this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv].IsChecked = new bool?(true);
+					this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv].IsChecked = true;
 				}
 				catch (Exception ex)
 				{
@@ -274,7 +274,7 @@ namespace G90Pro.子界面
 				this.MyDPI5_Y = MainWindow.MainProfileEntity.MouseParameterEntity.DPIData5_Y.ToString();
 				this.MyDPI6_Y = MainWindow.MainProfileEntity.MouseParameterEntity.DPIData6_Y.ToString();
 			    btnDPI1_Click(this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv], null);
-			    this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv].IsChecked = new bool?(true);
+			    this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv].IsChecked = true;
 				Debug.WriteLine("        " + MainWindow.MainProfileEntity.MouseParameterEntity.DPILv);
 			}
 			catch (Exception ex)
@@ -287,22 +287,22 @@ namespace G90Pro.子界面
 			switch (MainWindow.MainProfileEntity.MouseParameterEntity.DPILv)
 			{
 			case 0:
-				this.btnDPI1.IsChecked = new bool?(true);
+				this.btnDPI1.IsChecked = true;
 				break;
 			case 1:
-				this.btnDPI2.IsChecked = new bool?(true);
+				this.btnDPI2.IsChecked = true;
 				break;
 			case 2:
-				this.btnDPI3.IsChecked = new bool?(true);
+				this.btnDPI3.IsChecked = true;
 				break;
 			case 3:
-				this.btnDPI4.IsChecked = new bool?(true);
+				this.btnDPI4.IsChecked = true;
 				break;
 			case 4:
-				this.btnDPI5.IsChecked = new bool?(true);
+				this.btnDPI5.IsChecked = true;
 				break;
 			case 5:
-				this.btnDPI6.IsChecked = new bool?(true);
+				this.btnDPI6.IsChecked = true;
 				break;
 			}
 		}
@@ -362,11 +362,10 @@ namespace G90Pro.子界面
 		{
 			foreach (RadioButton current in this.DPiList)
 			{
-				bool? isChecked = current.IsChecked;
-				if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+				if (current.IsChecked == true)
 				{
 					MainWindow.MainProfileEntity.MouseParameterEntity.DPILv = Convert.ToInt16(current.Tag);
-					this.tempRadBtn = current;
+					this.currentLevelBtn = current;
 				}
 			}
 		}
@@ -392,7 +391,7 @@ namespace G90Pro.子界面
 			MainWindow.MainProfileEntity.MouseParameterEntity.DPIMaxLv = (int)this.comboBox1.SelectedValue;
 		}
 		/// <summary>
-		/// The item's Tag is a count, so num is the zero-based index of the last enabled level.
+		/// The item's Tag is a count, so lastLevelIndex is the zero-based index of the last enabled level.
 		/// That level becomes checked and active. Levels above it are unchecked and hidden,
 		/// together with their text boxes.
 		/// </summary>
@@ -400,20 +399,19 @@ namespace G90Pro.子界面
 		{
 			if (this.comboBox1.SelectedItem != null)
 			{
-				int num = Convert.ToInt16((this.comboBox1.SelectedItem as TextBlock).Tag) - 1;
+				int lastLevelIndex = Convert.ToInt16((this.comboBox1.SelectedItem as TextBlock).Tag) - 1;
 				for (int i = 0; i < this.DPiList.Count; i++)
 				{
-					bool? isChecked = this.DPiList[i].IsChecked;
-					if (isChecked.GetValueOrDefault() && isChecked.HasValue && i > num)
+					if (this.DPiList[i].IsChecked == true && i > lastLevelIndex)
 					{
-						this.DPiList[i].IsChecked = new bool?(false);
+						this.DPiList[i].IsChecked = false;
 					}
-					if (i == num)
+					if (i == lastLevelIndex)
 					{
-						this.DPiList[i].IsChecked = new bool?(true);
+						this.DPiList[i].IsChecked = true;
 						this.btnDPI1_Click(this.DPiList[i], null);
 					}
-					if (i <= num)
+					if (i <= lastLevelIndex)
 					{
 						this.DPiList[i].Visibility = Visibility.Visible;
 						this.txtDPIX_List[i].Visibility = Visibility.Visible;
@@ -457,9 +455,9 @@ namespace G90Pro.子界面
 			// DPILv is a zero-based index into DPiList, so 1 means the second level. That is why
 			// btnDPI2 is loaded below.
 			MainWindow.MainProfileEntity.MouseParameterEntity.DPILv = 1;
-			this.tempRadBtn = this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv];
-			this.tempRadBtn.IsChecked = new bool?(true);
-			this.cheDaccuracy.IsChecked = new bool?(false);
+			this.currentLevelBtn = this.DPiList[MainWindow.MainProfileEntity.MouseParameterEntity.DPILv];
+			this.currentLevelBtn.IsChecked = true;
+			this.cheDaccuracy.IsChecked = false;
 			this.btnDPI1_Click(this.btnDPI2, null);
 			// Bind reloads the text values and the controls from the reset profile.
 			this.Bind();
@@ -468,18 +466,18 @@ namespace G90Pro.子界面
 		{
 			// Turns on the separate Y value for the level being edited and shows the Y slider and
 			// its labels.
-			MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[(int)Convert.ToInt16(this.tempRadBtn.Tag)] = 1;
+			MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[Convert.ToInt16(this.currentLevelBtn.Tag)] = 1;
 			this.ControlVisibility(Visibility.Visible);
-			this.RadXYSwitchOn(Convert.ToInt16(this.tempRadBtn.Tag));
+			this.RadXYSwitchOn(Convert.ToInt16(this.currentLevelBtn.Tag));
 		}
 		private void cheDaccuracy_Unchecked(object sender, RoutedEventArgs e)
 		{
 			// When the split is turned off, Y is reset to match X. The slider handler writes that
 			// value into the current level.
-			MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[(int)Convert.ToInt16(this.tempRadBtn.Tag)] = 0;
+			MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[Convert.ToInt16(this.currentLevelBtn.Tag)] = 0;
 			this.sldDPIY.Value = this.sldDPIX.Value;
 			this.ControlVisibility(Visibility.Hidden);
-			this.RadXYSwitchOff(Convert.ToInt16(this.tempRadBtn.Tag));
+			this.RadXYSwitchOff(Convert.ToInt16(this.currentLevelBtn.Tag));
 		}
 		public void ControlVisibility(Visibility myVisbility)
 		{
@@ -495,58 +493,58 @@ namespace G90Pro.子界面
 		}
 		/// <summary>
 		/// This is the shared handler for all level buttons. It is also called directly with a null
-		/// event to switch the sliders to a level. tempRadBtn is assigned first because the
+		/// event to switch the sliders to a level. currentLevelBtn is assigned first because the
 		/// checkbox and slider handlers below write into the level it points to.
 		/// </summary>
 		private void btnDPI1_Click(object sender, RoutedEventArgs e)
 		{
 			// A value still waiting on its 700 ms timer belongs to the level being left (a click or
 			// focus on a box lands here first), so it is applied before the level changes.
-			if (this.timerDPI1X.IsEnabled) this.myEventHandler1(null, null);
-			if (this.timerDPI1Y.IsEnabled) this.myEventHandler2(null, null);
-            this.tempRadBtn = (sender as RadioButton);
-			int num = Convert.ToInt16(this.tempRadBtn.Tag);
-			int num2 = MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[num];
+			if (this.timerDPIX.IsEnabled) this.timerDPIX_Tick(null, null);
+			if (this.timerDPIY.IsEnabled) this.timerDPIY_Tick(null, null);
+            this.currentLevelBtn = (sender as RadioButton);
+			int levelIndex = Convert.ToInt16(this.currentLevelBtn.Tag);
+			int xyFlag = MainWindow.MainProfileEntity.MouseParameterEntity.X_Y_FLAG[levelIndex];
 			// Setting the checkbox runs the Checked or Unchecked handler, and that handler
 			// rewrites X_Y_FLAG for this same level. Unchecked also copies X into Y.
-			this.cheDaccuracy.IsChecked = new bool?(((num2 == 0) ? false : true));
-			if (num2 > 0)
+			this.cheDaccuracy.IsChecked = xyFlag != 0;
+			if (xyFlag > 0)
 			{
-				this.RadXYSwitchOn(num);
+				this.RadXYSwitchOn(levelIndex);
 				this.ControlVisibility(Visibility.Visible);
 			}
 			else
 			{
-				this.RadXYSwitchOff(num);
+				this.RadXYSwitchOff(levelIndex);
 				this.ControlVisibility(Visibility.Hidden);
 			}
 			// X is set before Y. With the split off, moving X also moves Y, so Y must be set last
 			// for its stored value to win. A null string converts to 0.
-			switch (num)
+			switch (levelIndex)
 			{
 			case 0:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI1_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI1_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI1_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI1_Y);
 				return;
 			case 1:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI2_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI2_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI2_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI2_Y);
 				return;
 			case 2:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI3_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI3_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI3_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI3_Y);
 				return;
 			case 3:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI4_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI4_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI4_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI4_Y);
 				return;
 			case 4:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI5_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI5_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI5_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI5_Y);
 				return;
 			case 5:
-				this.sldDPIX.Value = (double)Convert.ToInt16(this.MyDPI6_X);
-				this.sldDPIY.Value = (double)Convert.ToInt16(this.MyDPI6_Y);
+				this.sldDPIX.Value = Convert.ToInt16(this.MyDPI6_X);
+				this.sldDPIY.Value = Convert.ToInt16(this.MyDPI6_Y);
 				return;
 			default:
 				return;
@@ -636,15 +634,14 @@ namespace G90Pro.子界面
 		/// </summary>
 		private void sldDPIX_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
-		    // tempRadBtn stays null until a level has been selected. Without this check, reading
+		    // currentLevelBtn stays null until a level has been selected. Without this check, reading
 		    // its Tag would throw.
-		    if (this.tempRadBtn == null) return;
-			bool? isChecked = this.cheDaccuracy.IsChecked;
-			if (!isChecked.GetValueOrDefault() && isChecked.HasValue)
+		    if (this.currentLevelBtn == null) return;
+			if (this.cheDaccuracy.IsChecked == false)
 			{
 				this.sldDPIY.Value = this.sldDPIX.Value;
 			}
-			switch (Convert.ToInt16(this.tempRadBtn.Tag))
+			switch (Convert.ToInt16(this.currentLevelBtn.Tag))
 			{
 			case 0:
 				this.MyDPI1_X = this.sldDPIX.Value.ToString();
@@ -670,8 +667,8 @@ namespace G90Pro.子界面
 		}
 		private void sldDPIY_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
-            if (this.tempRadBtn == null) return;
-            switch (Convert.ToInt16(this.tempRadBtn.Tag))
+            if (this.currentLevelBtn == null) return;
+            switch (Convert.ToInt16(this.currentLevelBtn.Tag))
 			{
 			case 0:
 				this.MyDPI1_Y = this.sldDPIY.Value.ToString();
@@ -701,42 +698,42 @@ namespace G90Pro.子界面
 		/// </summary>
 		private void txtlv1_x_KeyDown(object sender, KeyEventArgs e)
 		{
-			this.txt = (sender as TextBox);
-			this.timerDPI1X.Stop();
-			this.timerDPI1X.Start();
+			this.typedBox = (sender as TextBox);
+			this.timerDPIX.Stop();
+			this.timerDPIX.Start();
 		}
 		private void txtlv1_x_LostFocus(object sender, RoutedEventArgs e)
 		{
-			// The box is normalised here, so its timer must not fire later on whatever box txt
+			// The box is normalised here, so its timer must not fire later on whatever box typedBox
 			// then holds.
-			this.timerDPI1X.Stop();
+			this.timerDPIX.Stop();
 			string text = (sender as TextBox).Text;
 			// The digit filter lets pasted text, spaces and numbers too long for an int through;
 			// such text is treated like empty text.
 			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
-				string text2 = text.Substring(text.Length - 2, 2);
-				string text3 = text.Substring(0, text.Length - 2);
-				if (text2 != "00")
+				string lastTwoDigits = text.Substring(text.Length - 2, 2);
+				string roundedText = text.Substring(0, text.Length - 2);
+				if (lastTwoDigits != "00")
 				{
 					try
 					{
-						text3 += "00";
-						int num = Convert.ToInt32(text3);
-						if (num < 100)
+						roundedText += "00";
+						int dpi = Convert.ToInt32(roundedText);
+						if (dpi < 100)
 						{
-							text3 = "100";
+							roundedText = "100";
 						}
-						if (num > 12000)
+						if (dpi > 12000)
 						{
-							text3 = "12000";
+							roundedText = "12000";
 						}
-						(sender as TextBox).Text = text3;
+						(sender as TextBox).Text = roundedText;
 						// The slider holds a step index from 0 to 119, and the shown value is
 						// (index + 1) * 100. For example, typing "1650" becomes "1600", and 1600 /
 						// 100 - 1 = 15.
-						this.sldDPIX.Value = (double)(num / 100 - 1);
+						this.sldDPIX.Value = dpi / 100 - 1;
 					}
 					catch (Exception)
 					{
@@ -759,7 +756,7 @@ namespace G90Pro.子界面
 						}
 						else
 						{
-							this.sldDPIX.Value = (double)(Convert.ToInt32((sender as TextBox).Text) / 100 - 1);
+							this.sldDPIX.Value = Convert.ToInt32((sender as TextBox).Text) / 100 - 1;
 						}
 					}
 				}
@@ -779,39 +776,39 @@ namespace G90Pro.子界面
 		{
 			int index = int.Parse((sender as TextBox).Tag.ToString());
 			this.btnDPI1_Click(this.DPiList[index], null);
-			this.DPiList[index].IsChecked = new bool?(true);
+			this.DPiList[index].IsChecked = true;
 		}
 		private void txtlv1_y_KeyDown(object sender, KeyEventArgs e)
 		{
-			this.txt = (sender as TextBox);
-			this.timerDPI1Y.Stop();
-			this.timerDPI1Y.Start();
+			this.typedBox = (sender as TextBox);
+			this.timerDPIY.Stop();
+			this.timerDPIY.Start();
 		}
 		private void txtlv1_y_LostFocus(object sender, RoutedEventArgs e)
 		{
-			this.timerDPI1Y.Stop();
+			this.timerDPIY.Stop();
 			string text = (sender as TextBox).Text;
 			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
-				string text2 = text.Substring(text.Length - 2, 2);
-				string text3 = text.Substring(0, text.Length - 2);
-				if (text2 != "00")
+				string lastTwoDigits = text.Substring(text.Length - 2, 2);
+				string roundedText = text.Substring(0, text.Length - 2);
+				if (lastTwoDigits != "00")
 				{
 					try
 					{
-						text3 += "00";
-						int num = Convert.ToInt32(text3);
-						if (num < 100)
+						roundedText += "00";
+						int dpi = Convert.ToInt32(roundedText);
+						if (dpi < 100)
 						{
-							text3 = "100";
+							roundedText = "100";
 						}
-						if (num > 12000)
+						if (dpi > 12000)
 						{
-							text3 = "12000";
+							roundedText = "12000";
 						}
-						(sender as TextBox).Text = text3;
-						this.sldDPIY.Value = (double)(num / 100 - 1);
+						(sender as TextBox).Text = roundedText;
+						this.sldDPIY.Value = dpi / 100 - 1;
 					}
 					catch (Exception)
 					{
@@ -834,7 +831,7 @@ namespace G90Pro.子界面
 						}
 						else
 						{
-							this.sldDPIY.Value = (double)(Convert.ToInt32((sender as TextBox).Text) / 100 - 1);
+							this.sldDPIY.Value = Convert.ToInt32((sender as TextBox).Text) / 100 - 1;
 						}
 					}
 				}
@@ -849,7 +846,7 @@ namespace G90Pro.子界面
 		{
 			int index = int.Parse((sender as TextBox).Tag.ToString());
 			this.btnDPI1_Click(this.DPiList[index], null);
-			this.DPiList[index].IsChecked = new bool?(true);
+			this.DPiList[index].IsChecked = true;
 		}
 		private void dpi_Closing(object sender, CancelEventArgs e)
 		{
@@ -863,46 +860,46 @@ namespace G90Pro.子界面
 		/// </summary>
 		private void txtlv1_x_MouseLeave(object sender, MouseEventArgs e)
 		{
-			if (this.tempRadBtn != null && (sender as TextBox).Tag.ToString() == this.tempRadBtn.Tag.ToString())
+			if (this.currentLevelBtn != null && (sender as TextBox).Tag.ToString() == this.currentLevelBtn.Tag.ToString())
 				this.txtlv1_x_LostFocus(sender, null);
 		}
 		private void txtlv1_y_MouseLeave(object sender, MouseEventArgs e)
 		{
-			if (this.tempRadBtn != null && (sender as TextBox).Tag.ToString() == this.tempRadBtn.Tag.ToString())
+			if (this.currentLevelBtn != null && (sender as TextBox).Tag.ToString() == this.currentLevelBtn.Tag.ToString())
 				this.txtlv1_y_LostFocus(sender, null);
 		}
-		public DispatcherTimer timerDPI1X = new DispatcherTimer();
-		public DispatcherTimer timerDPI1Y = new DispatcherTimer();
+		public DispatcherTimer timerDPIX = new DispatcherTimer();
+		public DispatcherTimer timerDPIY = new DispatcherTimer();
 		/// <summary>
 		/// Runs 700 ms after the last keystroke in an X box. The timer is stopped first, so one
-		/// burst of typing is handled only once. It acts on txt, which is the box that last
+		/// burst of typing is handled only once. It acts on typedBox, which is the box that last
 		/// received a key; LostFocus stops it once focus leaves that box.
 		/// </summary>
-		public void myEventHandler1(object sender, EventArgs e)
+		public void timerDPIX_Tick(object sender, EventArgs e)
 		{
-			this.timerDPI1X.Stop();
-			string text = this.txt.Text;
+			this.timerDPIX.Stop();
+			string text = this.typedBox.Text;
 			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
-				string text2 = text.Substring(text.Length - 2, 2);
-				string text3 = text.Substring(0, text.Length - 2);
-				if (text2 != "00")
+				string lastTwoDigits = text.Substring(text.Length - 2, 2);
+				string roundedText = text.Substring(0, text.Length - 2);
+				if (lastTwoDigits != "00")
 				{
 					try
 					{
-						text3 += "00";
-						int num = Convert.ToInt32(text3);
-						if (num < 100)
+						roundedText += "00";
+						int dpi = Convert.ToInt32(roundedText);
+						if (dpi < 100)
 						{
-							text3 = "100";
+							roundedText = "100";
 						}
-						if (num > 12000)
+						if (dpi > 12000)
 						{
-							text3 = "12000";
+							roundedText = "12000";
 						}
-						this.txt.Text = text3;
-						this.sldDPIX.Value = (double)(num / 100 - 1);
+						this.typedBox.Text = roundedText;
+						this.sldDPIX.Value = dpi / 100 - 1;
 					}
 					catch (Exception)
 					{
@@ -913,60 +910,60 @@ namespace G90Pro.子界面
 				{
 					if (Convert.ToInt32(text) > 12000)
 					{
-						this.txt.Text = "12000";
+						this.typedBox.Text = "12000";
 						this.sldDPIX.Value = 119.0;
 					}
 					else
 					{
 						if (Convert.ToInt32(text) < 100)
 						{
-							this.txt.Text = "100";
+							this.typedBox.Text = "100";
 							this.sldDPIX.Value = 0.0;
 						}
 						else
 						{
-							this.sldDPIX.Value = (double)(Convert.ToInt32(this.txt.Text) / 100 - 1);
+							this.sldDPIX.Value = Convert.ToInt32(this.typedBox.Text) / 100 - 1;
 						}
 					}
 				}
 			}
 			else
 			{
-				this.txt.Text = "100";
+				this.typedBox.Text = "100";
 				this.sldDPIX.Value = 0.0;
 			}
 		}
 		/// <summary>
-		/// This is the Y-box version of myEventHandler1. It shares the txt field with the X
-		/// handler, so txt always holds whichever box was typed in last; moving to another box
+		/// This is the Y-box version of timerDPIX_Tick. It shares the typedBox field with the X
+		/// handler, so typedBox always holds whichever box was typed in last; moving to another box
 		/// runs btnDPI1_Click, which applies a pending value first, so neither fires on the other
 		/// axis's box.
 		/// </summary>
-		public void myEventHandler2(object sender, EventArgs e)
+		public void timerDPIY_Tick(object sender, EventArgs e)
 		{
-			this.timerDPI1Y.Stop();
-			string text = this.txt.Text;
+			this.timerDPIY.Stop();
+			string text = this.typedBox.Text;
 			if (!int.TryParse(text, out _)) text = "";
 			if (text.Length > 2)
 			{
-				string text2 = text.Substring(text.Length - 2, 2);
-				string text3 = text.Substring(0, text.Length - 2);
-				if (text2 != "00")
+				string lastTwoDigits = text.Substring(text.Length - 2, 2);
+				string roundedText = text.Substring(0, text.Length - 2);
+				if (lastTwoDigits != "00")
 				{
 					try
 					{
-						text3 += "00";
-						int num = Convert.ToInt32(text3);
-						if (num < 100)
+						roundedText += "00";
+						int dpi = Convert.ToInt32(roundedText);
+						if (dpi < 100)
 						{
-							text3 = "100";
+							roundedText = "100";
 						}
-						if (num > 12000)
+						if (dpi > 12000)
 						{
-							text3 = "12000";
+							roundedText = "12000";
 						}
-						this.txt.Text = text3;
-						this.sldDPIY.Value = (double)(num / 100 - 1);
+						this.typedBox.Text = roundedText;
+						this.sldDPIY.Value = dpi / 100 - 1;
 					}
 					catch (Exception)
 					{
@@ -977,26 +974,26 @@ namespace G90Pro.子界面
 				{
 					if (Convert.ToInt32(text) > 12000)
 					{
-						this.txt.Text = "12000";
+						this.typedBox.Text = "12000";
 						this.sldDPIY.Value = 119.0;
 					}
 					else
 					{
 						if (Convert.ToInt32(text) < 100)
 						{
-							this.txt.Text = "100";
+							this.typedBox.Text = "100";
 							this.sldDPIY.Value = 0.0;
 						}
 						else
 						{
-							this.sldDPIY.Value = (double)(Convert.ToInt32(this.txt.Text) / 100 - 1);
+							this.sldDPIY.Value = Convert.ToInt32(this.typedBox.Text) / 100 - 1;
 						}
 					}
 				}
 			}
 			else
 			{
-				this.txt.Text = "100";
+				this.typedBox.Text = "100";
 				this.sldDPIY.Value = 0.0;
 			}
 		}
