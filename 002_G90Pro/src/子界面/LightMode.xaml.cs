@@ -100,14 +100,14 @@ namespace G90Pro.子界面
 
             // Index 2 of comMode is the spectrum item (tag 4), which has no colour to pick. The
             // thumb still moves in that mode, but no colour is read.
-            if (!(comMode.SelectedIndex == 2))
+            if (comMode.SelectedIndex != 2)
             {
-                var c = Map.GetPixel((int)x, (int)y);
-                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B));
+                var pixel = Map.GetPixel((int)x, (int)y);
+                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B));
 
-                RGBValue.TrR.slider1.Value = c.R;
-                RGBValue.TrG.slider1.Value = c.G;
-                RGBValue.TrB.slider1.Value = c.B;
+                RGBValue.TrR.slider1.Value = pixel.R;
+                RGBValue.TrG.slider1.Value = pixel.G;
+                RGBValue.TrB.slider1.Value = pixel.B;
             }
 
 
@@ -133,12 +133,12 @@ namespace G90Pro.子界面
                 Canvas.SetLeft(thumb1, pos.X - 10);             //X current left of Canvas or X local coordination  
                 Canvas.SetTop(thumb1, pos.Y - 10);              //Y current top of Canvas or Y local coordination
 
-                var bm = Map.GetPixel((int)(pos.X - 10), (int)(pos.Y - 10));                //Map is publlic bitmap object
+                var pixel = Map.GetPixel((int)(pos.X - 10), (int)(pos.Y - 10));                //Map is publlic bitmap object
 
-                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bm.A, bm.R, bm.G, bm.B));
-                RGBValue.TrR.slider1.Value = bm.R;
-                RGBValue.TrG.slider1.Value = bm.G;
-                RGBValue.TrB.slider1.Value = bm.B;
+                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B));
+                RGBValue.TrR.slider1.Value = pixel.R;
+                RGBValue.TrG.slider1.Value = pixel.G;
+                RGBValue.TrB.slider1.Value = pixel.B;
             }
         }
         //SliderValue值改变时触发事件将值传递到canvas1
@@ -146,11 +146,11 @@ namespace G90Pro.子界面
         {
             // Index 2 of comMode is the spectrum item (tag 4). In that mode slider changes leave
             // the swatch alone.
-            if (!(comMode.SelectedIndex == 2))
+            if (comMode.SelectedIndex != 2)
             {
                 // The slider values are cast to byte, and alpha is always 255.
-                System.Drawing.Color cl = System.Drawing.Color.FromArgb(255, (byte)RGBValue.TrR.slider1.Value, (byte)RGBValue.TrG.slider1.Value, (byte)RGBValue.TrB.slider1.Value);
-                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(cl.A, cl.R, cl.G, cl.B));
+                System.Drawing.Color color = System.Drawing.Color.FromArgb(255, (byte)RGBValue.TrR.slider1.Value, (byte)RGBValue.TrG.slider1.Value, (byte)RGBValue.TrB.slider1.Value);
+                DIYColor.SelectedBorder.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
             }
         }
         #endregion
@@ -181,8 +181,8 @@ namespace G90Pro.子界面
                 IsRandom = 1;//默认模式，值为1
 
             // Region tags are 2 for all, 0 for wheel and 1 for logo, as set in the XAML.
-            int index = Convert.ToInt16((comRegion.SelectedItem as TextBlock).Tag);
-            switch (index)
+            int region = Convert.ToInt16((comRegion.SelectedItem as TextBlock).Tag);
+            switch (region)
             {
                 case 0:
 
@@ -215,7 +215,7 @@ namespace G90Pro.子界面
             //写灯光配置
             OutBuffClass.SettingLight();
             //保存最后选项
-            SQLManage.SaveLastLight(index);
+            SQLManage.SaveLastLight(region);
             // The zones' data is kept with the profile; the colour plate is refilled from it.
             SQLManage.SaveMode(MainWindow.CurMouseProfileIndex, MainWindow.MyDirEntity);
         }
@@ -277,14 +277,14 @@ namespace G90Pro.子界面
                     // cannot overflow.
                     Speed = (byte)(Speed + 19);
                     MainWindow.MyDirEntity.Light_Type_Data_2[2] = (byte)Random;     //Mode 2是否默认模式
-                    MainWindow.MyDirEntity.Light_Type_Data_2[3] = (byte)Speed;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[3] = Speed;
 
-                    MainWindow.MyDirEntity.Light_Type_Data_2[4] = (byte)colorBrush.Color.R;
-                    MainWindow.MyDirEntity.Light_Type_Data_2[5] = (byte)colorBrush.Color.G;
-                    MainWindow.MyDirEntity.Light_Type_Data_2[6] = (byte)colorBrush.Color.B;
-                    MainWindow.MyDirEntity.Light_Type_Data_2[7] = (byte)colorBrush2.Color.R;
-                    MainWindow.MyDirEntity.Light_Type_Data_2[8] = (byte)colorBrush2.Color.G;
-                    MainWindow.MyDirEntity.Light_Type_Data_2[9] = (byte)colorBrush2.Color.B;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[4] = colorBrush.Color.R;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[5] = colorBrush.Color.G;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[6] = colorBrush.Color.B;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[7] = colorBrush2.Color.R;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[8] = colorBrush2.Color.G;
+                    MainWindow.MyDirEntity.Light_Type_Data_2[9] = colorBrush2.Color.B;
                     // Byte 10 is 2 for reactive mode and 0 for static mode.
                     MainWindow.MyDirEntity.Light_Type_Data_2[10] = 2;   //是否循环
                     break;
@@ -349,14 +349,14 @@ namespace G90Pro.子界面
                     // value back.
                     Speed = (byte)(Speed + 19);
                     MainWindow.MyDirEntity.Light_Type_Data_1[2] = (byte)Random;     //Mode 2是否默认模式
-                    MainWindow.MyDirEntity.Light_Type_Data_1[3] = (byte)Speed;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[3] = Speed;
 
-                    MainWindow.MyDirEntity.Light_Type_Data_1[4] = (byte)colorBrush.Color.R;
-                    MainWindow.MyDirEntity.Light_Type_Data_1[5] = (byte)colorBrush.Color.G;
-                    MainWindow.MyDirEntity.Light_Type_Data_1[6] = (byte)colorBrush.Color.B;
-                    MainWindow.MyDirEntity.Light_Type_Data_1[7] = (byte)colorBrush2.Color.R;
-                    MainWindow.MyDirEntity.Light_Type_Data_1[8] = (byte)colorBrush2.Color.G;
-                    MainWindow.MyDirEntity.Light_Type_Data_1[9] = (byte)colorBrush2.Color.B;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[4] = colorBrush.Color.R;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[5] = colorBrush.Color.G;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[6] = colorBrush.Color.B;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[7] = colorBrush2.Color.R;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[8] = colorBrush2.Color.G;
+                    MainWindow.MyDirEntity.Light_Type_Data_1[9] = colorBrush2.Color.B;
                     MainWindow.MyDirEntity.Light_Type_Data_1[10] = 2;   //双色模式
                     break;
             }
@@ -376,19 +376,19 @@ namespace G90Pro.子界面
             // each has a selection.
             if (comRegion.SelectedItem != null && comMode.SelectedItem != null)
             {
-                int Num = Convert.ToInt16((comRegion.SelectedItem as TextBlock).Tag);
-                int i = Convert.ToInt16((comMode.SelectedItem as TextBlock).Tag);                
-                ModeSelectionChanged(Num, i);
+                int region = Convert.ToInt16((comRegion.SelectedItem as TextBlock).Tag);
+                int mode = Convert.ToInt16((comMode.SelectedItem as TextBlock).Tag);                
+                ModeSelectionChanged(region, mode);
             }
         }
 
-        public void ModeSelectionChanged(int Num, int i)
+        public void ModeSelectionChanged(int region, int mode)
         {
            
             // Only row 0 is read, so the table must hold at least one row for this mode and
             // region. Colours are stored as strings that ColorConverter can parse, such as
             // "#FF0000".
-            DataTable dt = SQLManage.GetColorData(i ,Num);
+            DataTable dt = SQLManage.GetColorData(mode ,region);
             // A previous mode may have hidden the swatches or the colour panel or disabled the
             // speed slider. These lines restore them before the switch below hides what the new
             // mode does not use.
@@ -397,7 +397,7 @@ namespace G90Pro.子界面
             if (ColorSetting.Visibility == Visibility.Hidden) ColorSetting.Visibility = Visibility.Visible;
 
             if (!trb_Speed.IsEnabled) trb_Speed.IsEnabled = true;
-            switch (i)
+            switch (mode)
             {
                 case 2://呼吸                           
                     Debug.WriteLine("呼吸");
@@ -447,10 +447,10 @@ namespace G90Pro.子界面
                     // Reactive speed is stored 19 above the slider value, so a stored 59 shows as
                     // 40 on the slider. Minimum and Maximum are set before Value so the value is
                     // not clamped to the 1..40 range left by another mode.
-                    int v = Convert.ToInt16(dt.Rows[0]["Speed"]) - 19;
+                    int sliderSpeed = Convert.ToInt16(dt.Rows[0]["Speed"]) - 19;
                     trb_Speed.Minimum = 30;
                     trb_Speed.Maximum = 60;
-                    trb_Speed.Value = v;
+                    trb_Speed.Value = sliderSpeed;
                     trb_Breather.Value = Convert.ToInt16(dt.Rows[0]["Brightness"]);
                     if (Convert.ToInt16(dt.Rows[0]["Random"]) == 1)
                         RadDefault.IsChecked = true;
@@ -472,15 +472,15 @@ namespace G90Pro.子界面
             {
                 // Index 2 of comMode is the spectrum item (tag 4). In that mode preset clicks
                 // leave the swatch alone.
-                if (!(comMode.SelectedIndex == 2))
+                if (comMode.SelectedIndex != 2)
                 {
-                    var b = sender as Border;
+                    var border = sender as Border;
 
-                    DIYColor.SelectedBorder.Background = b.Background;
-                    var c = ((SolidColorBrush)b.Background).Color;
-                    RGBValue.TrR.slider1.Value = c.R;
-                    RGBValue.TrG.slider1.Value = c.G;
-                    RGBValue.TrB.slider1.Value = c.B;
+                    DIYColor.SelectedBorder.Background = border.Background;
+                    var color = ((SolidColorBrush)border.Background).Color;
+                    RGBValue.TrR.slider1.Value = color.R;
+                    RGBValue.TrG.slider1.Value = color.G;
+                    RGBValue.TrB.slider1.Value = color.B;
                 }
             }
         }
@@ -541,11 +541,11 @@ namespace G90Pro.子界面
         {
             // Copies the chosen swatch into the sliders, which then fire TrR_MyColor_Event. Sender
             // must be a CheckBox with a SolidColorBrush background.
-            var b = sender as System.Windows.Controls.CheckBox;
-            var c = ((SolidColorBrush)b.Background).Color;
-            RGBValue.TrR.slider1.Value = c.R;
-            RGBValue.TrG.slider1.Value = c.G;
-            RGBValue.TrB.slider1.Value = c.B;
+            var swatch = sender as System.Windows.Controls.CheckBox;
+            var color = ((SolidColorBrush)swatch.Background).Color;
+            RGBValue.TrR.slider1.Value = color.R;
+            RGBValue.TrG.slider1.Value = color.G;
+            RGBValue.TrB.slider1.Value = color.B;
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
