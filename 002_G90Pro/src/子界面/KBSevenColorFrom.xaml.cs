@@ -18,7 +18,7 @@ namespace G90Pro.子界面
     {
         CheckBox SelectBox;
         //设置颜色事件
-        public delegate void SetCheckColorEvent(int ColorNumber, System.Windows.Media.Color colorNumber);
+        public delegate void SetCheckColorEvent(int ColorNumber, System.Windows.Media.Color color);
         public event SetCheckColorEvent SetColor_event;
 
         //下载键盘颜色配置文件
@@ -181,16 +181,16 @@ namespace G90Pro.子界面
         /// </summary>
         private void ColorBox2_Unchecked(object sender, RoutedEventArgs e)
         {
-            bool SureNoCheck = false;
+            bool anyChecked = false;
             foreach (var item in ColorCheckBoxList)
             {
                 if (item.IsChecked.GetValueOrDefault())
                 {
-                    SureNoCheck = true;
+                    anyChecked = true;
                     break;
                 }
             }
-            if (!SureNoCheck)
+            if (!anyChecked)
             {
                 (sender as CheckBox).IsChecked = true;
             }
