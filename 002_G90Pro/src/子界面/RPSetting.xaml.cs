@@ -19,16 +19,16 @@ namespace G90Pro.子界面
         /// The selected rate is the one button whose IsEnable is false; Save reads it back by that
         /// rule.
         /// </summary>
-        private List<imageButton> listimgbtn = new List<imageButton>();
+        private List<imageButton> rateButtons = new List<imageButton>();
         public int TempRP;
         public DriverEntity myDriveren;
         public RPSetting(DriverEntity _myDriveren)
         {
             InitializeComponent();
-            listimgbtn.Add(btn125);
-            listimgbtn.Add(btn250);
-            listimgbtn.Add(btn500);
-            listimgbtn.Add(btn1000);
+            rateButtons.Add(btn125);
+            rateButtons.Add(btn250);
+            rateButtons.Add(btn500);
+            rateButtons.Add(btn1000);
             myDriveren = _myDriveren;
             Bind(myDriveren.ReportRate);    
         }
@@ -38,18 +38,18 @@ namespace G90Pro.子界面
         public RPSetting()
         {
             InitializeComponent();
-            listimgbtn.Add(btn125);
-            listimgbtn.Add(btn250);
-            listimgbtn.Add(btn500);
-            listimgbtn.Add(btn1000);
+            rateButtons.Add(btn125);
+            rateButtons.Add(btn250);
+            rateButtons.Add(btn500);
+            rateButtons.Add(btn1000);
             Bind(MainWindow.MyDirEntity.ReportRate);         
         }
         /// <summary>
         /// Device codes map to buttons: 0 is 1000, 1 is 250, 2 is 500, 8 is 125 (the buttons' Tags).
         /// </summary>
-        public void Bind(int hz)
+        public void Bind(int rateCode)
         {
-            switch (hz)
+            switch (rateCode)
             {
                 case 0:
                     btn1000.IsEnable = false;
@@ -91,8 +91,8 @@ namespace G90Pro.子界面
         /// </summary>
         private void btn250_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            foreach(imageButton temp in listimgbtn)
-                temp.IsEnable = true;
+            foreach(imageButton button in rateButtons)
+                button.IsEnable = true;
             (sender as imageButton).IsEnable = false;
         }
 
@@ -105,8 +105,8 @@ namespace G90Pro.子界面
         /// </summary>
         private void btnDefault_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            foreach (imageButton temp in listimgbtn)
-                temp.IsEnable = true;
+            foreach (imageButton button in rateButtons)
+                button.IsEnable = true;
             btn1000.IsEnable = false;
         }
 
@@ -136,7 +136,7 @@ namespace G90Pro.子界面
         private void btnSave_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // A non-numeric Tag throws FormatException; a null Tag gives 0.
-            TempRP = Convert.ToInt16((listimgbtn.Find(x => x.IsEnable == false)).Tag);
+            TempRP = Convert.ToInt16(rateButtons.Find(x => x.IsEnable == false).Tag);
             MainWindow.MyDirEntity.ReportRate = TempRP;
             OutBuffClass.SettingRP();
             SQLManage.SaveMode(MainWindow.CurMouseProfileIndex, MainWindow.MyDirEntity);
