@@ -45,7 +45,7 @@ namespace G90Pro.子界面
                 slider1.Value = System.Windows.Forms.SystemInformation.MouseSpeed;
             // Setting IsChecked to true raises Checked, so opening the window already sends
             // precision to the device.
-            cheDaccuracy.IsChecked = (MousePointaccuracy==0) ? false : true;
+            cheDaccuracy.IsChecked = MousePointaccuracy != 0;
             // Convert.ToInt16 rounds halves to even, e.g. 10.5 to 10 and 11.5 to 12.
             MousePoint = Convert.ToInt16(slider1.Value);
             MainWindow.MyDirEntity.MousePoint = MousePoint;
