@@ -100,11 +100,9 @@ namespace G90Pro.子界面
         /// </summary>
         public int DPIDataToBarValue(int data)
         {
-            int result = 0;
             // Turns a device code into the slider value; btnSave_MouseLeftButtonUp turns it back
             // with MG635UAChangeDpiData.
-            result = FunctionClass.MG635UADPIDictionary[data];
-            return result;
+            return FunctionClass.MG635UADPIDictionary[data];
         }
         /// <summary>
         /// 根据 DPI 数据转换为 字符串DPI值
