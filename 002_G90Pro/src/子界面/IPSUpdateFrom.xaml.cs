@@ -36,7 +36,7 @@ namespace G90Pro.子界面
                 {
                     // Only setting true rebuilds the path, as StartupPath\FW\ plus
                     // AutoMTPFilePath; setting false leaves MTPFilePath as it was.
-                    MTPFilePath = SysForm.Application.StartupPath.ToString() + "\\FW\\" + AutoMTPFilePath;
+                    MTPFilePath = SysForm.Application.StartupPath + "\\FW\\" + AutoMTPFilePath;
                 }
             }
         }
@@ -412,7 +412,7 @@ namespace G90Pro.子界面
                 if (!IsAutoUpdate)
                 {
                     OpenFileDialog fileDialog = new OpenFileDialog();
-                    String dialogPath = SysForm.Application.StartupPath.ToString() + "\\FW";
+                    String dialogPath = SysForm.Application.StartupPath + "\\FW";
                     fileDialog.InitialDirectory = dialogPath;
                     fileDialog.Filter = "(*.MTP) | *.MTP";
                     fileDialog.RestoreDirectory = true;
@@ -532,10 +532,10 @@ namespace G90Pro.子界面
             UPFW_WriteData[7] = 0x99;
             UPFW_WriteData[8] = 0xEE;
 
-            bool stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData);
+            bool sent = MainWindow.MyHID.SendToDevice64(UPFW_WriteData);
             byte[] UPFW_WriteData9 = new byte[0x9];
             UPFW_WriteData9[1] = 0x8F;
-            stue = MainWindow.MyHID.SendToDevice64(UPFW_WriteData9);
+            sent = MainWindow.MyHID.SendToDevice64(UPFW_WriteData9);
             // The feature read that followed (its result unused) has no counterpart here: this
             // version's device layer keeps no raw handle and takes replies on its reader thread.
         }
