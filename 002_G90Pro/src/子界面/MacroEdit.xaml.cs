@@ -268,9 +268,9 @@ namespace G90Pro.子界面
                     break;
                 case 1:
                     Delay = Convert.ToInt32(txtDelay.Text);
-                    // Example: WheelUp at index 3 gives tempi 4, so KeyValue 0 and EventType 8.
-                    int tempi = cmdMouseKey.SelectedIndex + 1;
-                    if (tempi > 3)
+                    // Example: WheelUp at index 3 gives buttonNumber 4, so KeyValue 0 and EventType 8.
+                    int buttonNumber = cmdMouseKey.SelectedIndex + 1;
+                    if (buttonNumber > 3)
                     {
                         KeyValue = 0;
                         if (cmdMouseKey.SelectedIndex == 3)
@@ -284,7 +284,7 @@ namespace G90Pro.子界面
                     }
                     else
                     {
-                        KeyValue = tempi;
+                        KeyValue = buttonNumber;
                         if (comboBox.SelectedIndex > 0)
                         {
                             EventType = 5;
@@ -503,10 +503,10 @@ namespace G90Pro.子界面
         }
         private void cmdMouseKey_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            int tempi = cmdMouseKey.SelectedIndex;
+            int mouseKeyIndex = cmdMouseKey.SelectedIndex;
             // Indexes 3 and 4 are wheels, which have no down/up, so the action box is disabled.
             // Buttons reset to Down.
-            if (tempi >= 3)
+            if (mouseKeyIndex >= 3)
             {
                 comboBox.IsEnabled = false;
             }
