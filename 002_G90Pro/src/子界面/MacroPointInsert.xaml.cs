@@ -42,7 +42,7 @@ namespace G90Pro.子界面
         }
         private void txtDelay_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            TextBox tt = sender as TextBox;
+            TextBox textBox = sender as TextBox;
             if (e.Text.Length > 0)
             {
                 Regex re = new Regex("[^0-9]+");
@@ -71,7 +71,7 @@ namespace G90Pro.子界面
 
         private void txtKey_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            TextBox tt = sender as TextBox;
+            TextBox textBox = sender as TextBox;
             if (e.Text.Length > 0)
             {
                 // Accepts digits and '-'. A minus is kept only when the box is empty or when it
@@ -81,11 +81,11 @@ namespace G90Pro.子界面
             }
             if (e.Text == "-")
             {
-                if (tt.Text.Length > 0)
+                if (textBox.Text.Length > 0)
                 {
                     e.Handled = true;
                 }
-                if (tt.SelectionLength > 0)
+                if (textBox.SelectionLength > 0)
                 {
                     e.Handled = false;
                 }
@@ -152,33 +152,33 @@ namespace G90Pro.子界面
         /// </summary>
         private void PointY_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-            TextBox tt = sender as TextBox;
+            TextBox textBox = sender as TextBox;
             try
             {
-                if (tt.Text.Length > 0)
+                if (textBox.Text.Length > 0)
                 {
 
-                    if (Convert.ToInt32(tt.Text) > 9999) tt.Text = "9999";
-                    if (Convert.ToInt32(tt.Text) < -9999) tt.Text = "-9999";
+                    if (Convert.ToInt32(textBox.Text) > 9999) textBox.Text = "9999";
+                    if (Convert.ToInt32(textBox.Text) < -9999) textBox.Text = "-9999";
 
                 }
-                else tt.Text = "1";
+                else textBox.Text = "1";
             }
             catch (System.Exception ex)
             {
-                if (tt.Text.Length > 0)
+                if (textBox.Text.Length > 0)
                 {
-                    char[] CList = tt.Text.ToCharArray();
-                    for (int i = 1; i < CList.Length; i++)
+                    char[] chars = textBox.Text.ToCharArray();
+                    for (int i = 1; i < chars.Length; i++)
                     {
-                        if (CList[i] == '-')
+                        if (chars[i] == '-')
                         {
                             e.Handled = false;
                         }
                     }
                 }
             }
-            tt.SelectionStart = tt.Text.Length;
+            textBox.SelectionStart = textBox.Text.Length;
         }
 
     }
