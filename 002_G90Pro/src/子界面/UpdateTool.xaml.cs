@@ -120,8 +120,8 @@ namespace G90Pro.子界面
                         btnCancel.Visibility = Visibility.Hidden;
                         // The countdown sleeps in a loop, so it gets its own thread to keep the
                         // window responsive.
-                        Thread MyCount2 = new Thread(new ThreadStart(TimeCount));
-                        MyCount2.Start();
+                        Thread countdownThread = new Thread(new ThreadStart(TimeCount));
+                        countdownThread.Start();
                         break;
                     case BootloaderClass.UpdateAction.升级开始:
                         POP.Visibility = Visibility.Hidden;
@@ -471,13 +471,13 @@ namespace G90Pro.子界面
             {
                 FileStream file = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.Read);
                 System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-                byte[] retVal = md5.ComputeHash(file);
+                byte[] hash = md5.ComputeHash(file);
                 file.Close();
 
                 StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < retVal.Length; i++)
+                for (int i = 0; i < hash.Length; i++)
                 {
-                    sb.Append(retVal[i].ToString("x2"));
+                    sb.Append(hash[i].ToString("x2"));
                 }
                 return sb.ToString();
             }
