@@ -76,17 +76,17 @@ namespace G90Pro.子界面
 
               // The report is written on a worker thread so the device write does not hold up the
               // UI thread.
-              Thread ts = new Thread(() =>
+              Thread sendThread = new Thread(() =>
                     {
-                        byte[] d = new byte[65];
+                        byte[] report = new byte[65];
                         // Byte 0 is kept 0; the three bytes after it form the command.
-                        d[0] = 0;
-                        d[1] = 10;
-                        d[2] = 10;
-                        d[3] = 20;
-                        MainWindow.MyHID.SendToDevice64(d);
+                        report[0] = 0;
+                        report[1] = 10;
+                        report[2] = 10;
+                        report[3] = 20;
+                        MainWindow.MyHID.SendToDevice64(report);
                     });
-              ts.Start();
+              sendThread.Start();
 
             }
             else
@@ -118,15 +118,15 @@ namespace G90Pro.子界面
             {
                 // Each hex digit of FWver becomes one version part. For example, 0x11 → "1 1" →
                 // "V1.1", and 0x1A → "V1.A".
-                string s = MainWindow.MyHID.FWver.ToString("X2");
-                char[] cc = s.ToCharArray();
-                s = string.Empty;
-                foreach (char c in cc)
+                string verStr = MainWindow.MyHID.FWver.ToString("X2");
+                char[] verChars = verStr.ToCharArray();
+                verStr = string.Empty;
+                foreach (char verChar in verChars)
                 {
-                    s = s + c + " ";
+                    verStr = verStr + verChar + " ";
                 }
-                string FW = s.Trim().Replace(' ', '.');
-                txtVer.Text = "当前固件版本:" + "V" + FW;
+                string version = verStr.Trim().Replace(' ', '.');
+                txtVer.Text = "当前固件版本:" + "V" + version;
             }
         }
 
