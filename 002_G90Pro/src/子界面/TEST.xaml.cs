@@ -12,7 +12,7 @@ namespace G90Pro.子界面
         public TEST()
         {
             InitializeComponent();
-            // 64 boxes, one per report byte. Box i fills d[i + 1].
+            // 64 boxes, one per report byte. Box i fills report[i + 1].
             for (int i = 0; i < 64; i++)
             {
                 TextBox txt = new TextBox();
@@ -33,7 +33,7 @@ namespace G90Pro.子界面
             {
                 try
                 {
-                    txt1();
+                    SendBoxBytes();
                 }
                 catch (Exception ex)
                 {
@@ -42,14 +42,14 @@ namespace G90Pro.子界面
             }
             else
             {
-             txt2();
+             SendTypedBytes();
             }
        }
 
-        public void txt1()
+        public void SendBoxBytes()
         {
-            // d[0] always stays 0 ahead of the 64 data bytes.
-            byte[] d = new byte[65];
+            // report[0] always stays 0 ahead of the 64 data bytes.
+            byte[] report = new byte[65];
             for (int i = 0; i < ShowPanel.Children.Count; i++)
             {
                 if (ShowPanel.Children[i] is TextBox)
@@ -57,42 +57,42 @@ namespace G90Pro.子界面
                     TextBox txt = ShowPanel.Children[i] as TextBox;
                     // Convert.ToByte throws on empty or non-numeric text or values outside 0–255;
                     // button_Click catches it before anything is sent.
-                    d[1 + i] = Convert .ToByte ( txt.Text);
+                    report[1 + i] = Convert .ToByte ( txt.Text);
                 }
             }
 
-            string str = string.Empty;
-            // The shown bytes start at 1, leaving out d[0].
-            for (int i = 1; i < d.Length; i++)
+            string sentText = string.Empty;
+            // The shown bytes start at 1, leaving out report[0].
+            for (int i = 1; i < report.Length; i++)
             {
-                str += d[i] + " ";
+                sentText += report[i] + " ";
             }
-            // The checksum is taken over the whole 65-byte array, including d[0].
-            textBlock.Text = "发送：" + str.Trim() + "  CheckSum:" + Cmd.OutBuffClass.checksum(d);
-            MainWindow.MyHID.SendToDevice64(d);
+            // The checksum is taken over the whole 65-byte array, including report[0].
+            textBlock.Text = "发送：" + sentText.Trim() + "  CheckSum:" + Cmd.OutBuffClass.checksum(report);
+            MainWindow.MyHID.SendToDevice64(report);
         }
-        public void txt2()
+        public void SendTypedBytes()
         {
             try
             {
-                byte[] d = new byte[65];
-                string str = runInput.Text.Trim();
+                byte[] report = new byte[65];
+                string line = runInput.Text.Trim();
                 // Splitting on single spaces means repeated spaces give empty entries, which
-                // ToByte rejects. More than 64 values run past d. Both throw into the catch below.
+                // ToByte rejects. More than 64 values run past report. Both throw into the catch below.
                 // Fewer values leave the remaining bytes 0.
-                string[] strs = str.Split(new char[] { ' ' });
-                for (int i = 0; i < strs.Length; i++)
+                string[] values = line.Split(new char[] { ' ' });
+                for (int i = 0; i < values.Length; i++)
                 {
-                    d[1 + i] = Convert .ToByte(strs[i]);
+                    report[1 + i] = Convert .ToByte(values[i]);
                 }
 
-                string str1 = string.Empty;
-                for (int i = 1; i < d.Length; i++)
+                string sentText = string.Empty;
+                for (int i = 1; i < report.Length; i++)
                 {
-                    str1 += d[i] + " ";
+                    sentText += report[i] + " ";
                 }
-                textBlock.Text = "发送：" + str1.Trim() + "  CheckSum:" + Cmd.OutBuffClass.checksum(d);
-                MainWindow.MyHID.SendToDevice64(d);
+                textBlock.Text = "发送：" + sentText.Trim() + "  CheckSum:" + Cmd.OutBuffClass.checksum(report);
+                MainWindow.MyHID.SendToDevice64(report);
             }
             catch (Exception ex)
             {
