@@ -62,11 +62,11 @@ namespace G90Pro.子界面
         public DispatcherTimer Hidtimer = new DispatcherTimer();
         public DispatcherTimer timer2 = new DispatcherTimer();
 
-        private double es;
+        private double stopTop;
         public double StopTop
         {
-            get { return es; }
-            set { es = value; }
+            get { return stopTop; }
+            set { stopTop = value; }
         }
 
         public void Start()
@@ -134,10 +134,10 @@ namespace G90Pro.子界面
             // The target is one full height below StopTop. For example, StopTop 890 with Height
             // 150 closes at 1040.
             Showtimer.Stop();
-            double height = StopTop + this.Height;
+            double hiddenTop = StopTop + this.Height;
             if (Hidtimer.IsEnabled == true)
             {
-                if (this.Top < height)
+                if (this.Top < hiddenTop)
                 { this.Top += 5; }
                 else
                 {
