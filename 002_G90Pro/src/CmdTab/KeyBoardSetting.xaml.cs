@@ -37,10 +37,7 @@ namespace G90Pro.CmdTab
             set
             {
                 noraml = value;
-                // Casting to Key and back leaves the number unchanged.
-                Key k = (Key)noraml;
-                int q = (int)k;
-                labNoraml.Text = Cmd.MouseDefinedManage.getKeyName(q);
+                labNoraml.Text = Cmd.MouseDefinedManage.getKeyName(noraml);
             }
         }
 
@@ -84,7 +81,7 @@ namespace G90Pro.CmdTab
             InitializeComponent();
         }
 
-        public void Bend(int _Noram, int _Special1, int _Special2, int _Special3)
+        public void Bind(int _Noram, int _Special1, int _Special2, int _Special3)
         {
             // This must run first, because BindKeyBoard branches on CurrentKey. If no pattern
             // matches, such as all four being zero, CurrentKey keeps its earlier value.

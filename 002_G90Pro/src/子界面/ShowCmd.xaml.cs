@@ -118,7 +118,7 @@ namespace G90Pro.子界面
                     break;
                 case KeySetting.KeyType.键盘命令:
                     this.MyCmd.SelectedIndex = 5;
-                    btnKeyBoard.Bend(_nSetting.Noraml, _nSetting.Special1, _nSetting.Special2, _nSetting.Special3);
+                    btnKeyBoard.Bind(_nSetting.Noraml, _nSetting.Special1, _nSetting.Special2, _nSetting.Special3);
                     break;
             }
         }
