@@ -32,12 +32,12 @@ namespace G90Pro.CmdTab
             ClearIsEnable();
             // Every Tag must hold a whole number within Int16 range, or this throws. With no
             // match, all buttons stay reset.
-            var temp = ListIcon.Find(var => System.Convert.ToInt16(var.Tag.ToString()) == ShowCmd.FunactionID);
-            if (temp != null)
+            var icon = ListIcon.Find(var => System.Convert.ToInt16(var.Tag.ToString()) == ShowCmd.FunactionID);
+            if (icon != null)
             {
                 // IsEnable false is what marks a button as the selected one; ClearIsEnable sets
                 // every button back to true.
-                temp.IsEnable = false;
+                icon.IsEnable = false;
             }
         }
 
@@ -65,7 +65,7 @@ namespace G90Pro.CmdTab
         {
             foreach (var btn in ListIcon)
             {
-                if (btn.IsEnable == false) (btn).IsEnable = true;
+                if (btn.IsEnable == false) btn.IsEnable = true;
             }
         }
     }

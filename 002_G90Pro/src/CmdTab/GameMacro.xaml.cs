@@ -80,9 +80,9 @@ namespace G90Pro.CmdTab
             ClearIsEnable();
             GetMode(Key);
             // The Tag holds the decimal macro ID, the same value as Byte1.
-            IconButton find = ListIcon.Find(var => Convert.ToInt16(var.Tag.ToString()) == Byte1);
-            if (find != null)
-                find.IsEnable = false;
+            IconButton icon = ListIcon.Find(var => Convert.ToInt16(var.Tag.ToString()) == Byte1);
+            if (icon != null)
+                icon.IsEnable = false;
         }
 
         private void Macro_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

@@ -93,8 +93,8 @@ namespace G90Pro.CmdTab
         public void Bind(string name)
         {
             ClearIsEnable();
-            var val = this.ListIcon.Find(var => var.Text == name);
-            if (val != null) val.IsEnable = false;
+            var icon = this.ListIcon.Find(var => var.Text == name);
+            if (icon != null) icon.IsEnable = false;
         }
 
 
