@@ -32,8 +32,8 @@ namespace G90Pro.Control
                         {
                             // Bit i stands for box i. For example, MultiIndex 0x05 checks b1 and
                             // b3 and unchecks the rest.
-                            int ss = 1 << i;
-                            if ((ss & MultiIndex) != 0)
+                            int bit = 1 << i;
+                            if ((bit & MultiIndex) != 0)
                             {
                                 MyListBorder[i].IsChecked = true;
                             }
@@ -46,15 +46,15 @@ namespace G90Pro.Control
                     else
                     {
                         // RadIndex has to be 0 to 6 here.
-                        var s = MyListBorder[this.RadIndex];
-                        foreach (CheckBox b in MyListBorder)
+                        var selected = MyListBorder[this.RadIndex];
+                        foreach (CheckBox box in MyListBorder)
                         {
-                            if (b == s)
+                            if (box == selected)
                             {
-                                b.IsChecked = true;
+                                box.IsChecked = true;
                             }
                             else
-                                b.IsChecked = false;
+                                box.IsChecked = false;
                         }
                     }
                 }
@@ -82,26 +82,26 @@ namespace G90Pro.Control
             MyListBorder.Add(b6);
             MyListBorder.Add(b7);
         }
-        protected virtual void OnColorChanged(EventArgs e,CheckBox sb)
+        protected virtual void OnColorChanged(EventArgs e,CheckBox box)
         {
             if (ColorChanged != null)
             {
-                ColorChanged(sb, e);
+                ColorChanged(box, e);
             }
         }
         /// <summary>
         /// The bytes are read as consecutive R, G, B triples, and 21 bytes fill the seven swatches.
         /// For example, {255,0,0, ...} makes the first swatch red.
         /// </summary>
-        public void Bind(byte[] ColorCanven)
+        public void Bind(byte[] colorBytes)
         {
             try
             {
                 myColorList.Clear();
-                for (int i = 0; i < ColorCanven.Length;)
+                for (int i = 0; i < colorBytes.Length;)
                 {
                     SolidColorBrush br = new SolidColorBrush();
-                    br.Color = Color.FromArgb(255, ColorCanven[i], ColorCanven[i + 1], ColorCanven[i + 2]);
+                    br.Color = Color.FromArgb(255, colorBytes[i], colorBytes[i + 1], colorBytes[i + 2]);
                     SolidColorBrushClass sbc = new SolidColorBrushClass();
                     sbc.Sb = br;
                     myColorList.Add(sbc);
@@ -125,8 +125,8 @@ namespace G90Pro.Control
             {
                 for (int i = 0; i < 7; i++)
                 {
-                    int ss = 1 << i;
-                    if ((ss & MultiIndex) != 0)
+                    int bit = 1 << i;
+                    if ((bit & MultiIndex) != 0)
                     {
                         MyListBorder[i].IsChecked = true;
                     }
@@ -166,12 +166,12 @@ namespace G90Pro.Control
             {
                 // By the time this runs, the sender is already unchecked, so the scan asks whether
                 // any other box is still checked.
-                bool b = false;
+                bool anyChecked = false;
                 foreach (CheckBox childrenElement in MyListBorder)
                 {
                     if (childrenElement.IsChecked == true)
                     {
-                        b = true;
+                        anyChecked = true;
                         break;
                     }
                 }
@@ -180,7 +180,7 @@ namespace G90Pro.Control
                 // re-checked. The Checked handler sets the bit again and raises ColorChanged.
                 // While IsMulti checks the boxes of MultiIndex, bits are still left, so nothing is
                 // re-checked.
-                if (!b && MultiIndex == 0)
+                if (!anyChecked && MultiIndex == 0)
                 {
                     (sender as CheckBox).IsChecked = true;
                 }
@@ -224,38 +224,38 @@ namespace G90Pro.Control
         }
         public  void UncheckedGetMultiIndex(int Index)
         {
-            int ss = 0;
+            int mask = 0;
                 switch (Index)
                 {
                     case 0:
                         // (byte)-2 is 0xFE, so the AND clears bit 0 and every bit above bit 7.
                         // Likewise, -65 becomes 0xBF and clears bit 6.
-                        ss = -2;
-                        MultiIndex &= (byte)ss;
+                        mask = -2;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 1:
-                        ss = -3;
-                        MultiIndex &= (byte)ss;
+                        mask = -3;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 2:
-                        ss = -5;
-                        MultiIndex &= (byte)ss;
+                        mask = -5;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 3:
-                        ss = -9;
-                        MultiIndex &= (byte)ss;
+                        mask = -9;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 4:
-                        ss = -17;
-                        MultiIndex &= (byte)ss;
+                        mask = -17;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 5:
-                        ss = -33;
-                        MultiIndex &= (byte)ss;
+                        mask = -33;
+                        MultiIndex &= (byte)mask;
                         break;
                     case 6:
-                        ss = -65;
-                        MultiIndex &= (byte)ss;
+                        mask = -65;
+                        MultiIndex &= (byte)mask;
                         break;
                 }
         }
