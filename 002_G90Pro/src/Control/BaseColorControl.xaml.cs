@@ -17,13 +17,13 @@ namespace G90Pro.Control
         public event EventHandler ColorChanged;
 
 
-        protected virtual void OnColorChanged(EventArgs e,Border sb)
+        protected virtual void OnColorChanged(EventArgs e,Border border)
         {
             if (this.ColorChanged != null)
             {
                 // The sender is the clicked Border, not this control, so subscribers read the
                 // colour from it.
-                ColorChanged(sb, e);
+                ColorChanged(border, e);
             }
         }
 
@@ -39,8 +39,8 @@ namespace G90Pro.Control
         {
             // The release is raised on the Border under the pointer, which may differ from the one
             // pressed.
-            Border sb = sender as Border;
-            OnColorChanged(EventArgs.Empty,sb);
+            Border border = sender as Border;
+            OnColorChanged(EventArgs.Empty,border);
         }
     }
 }

@@ -44,10 +44,10 @@ namespace G90Pro.Control
         {
             // Null when the selection is cleared or the item is not an EmpProfile; both cases show
             // the default picture below.
-            EmpProfile bit = list.SelectedItem as EmpProfile;
-            if (bit != null)
+            EmpProfile profile = list.SelectedItem as EmpProfile;
+            if (profile != null)
             {
-                img.Source = bit.ProfileIcon;
+                img.Source = profile.ProfileIcon;
                 OnSelectChanged(EventArgs.Empty);
             }
             else

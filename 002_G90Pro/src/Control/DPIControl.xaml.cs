@@ -190,17 +190,17 @@ namespace G90Pro.Control
         }
 
         /// <summary>
-        /// The sender must be a DPIButton, because otherwise t is null and reading its Tag throws.
+        /// The sender must be a DPIButton, because otherwise button is null and reading its Tag throws.
         /// currentLv is set before the slider moves so that ValueChanged writes into the newly
         /// chosen level. Tags are "0" to "6".
         /// </summary>
         private void dPIButton1_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             clearCheck();
-            DPIButton t = sender as DPIButton;
-            currentLv = Convert.ToInt16(t.Tag);
-            slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(t.LvValue));
-            t.SetIck(true);
+            DPIButton button = sender as DPIButton;
+            currentLv = Convert.ToInt16(button.Tag);
+            slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(button.LvValue));
+            button.SetIck(true);
         }
 
         /// <summary>
