@@ -15,20 +15,20 @@ namespace G90Pro.Control
         public ShowImageButton(double x,double y)
         {
             InitializeComponent();
-            timer = new System.Threading.Timer(MyDelegate);
+            timer = new System.Threading.Timer(Timer_Tick);
             // Mouse-out closing is allowed only once the first tick fires, 1500 ms after opening.
             timer.Change(1500, 4000);
             // Places the bar 40 above and 150 left of the given point.
             this.Top = y-40;
             this.Left = x-150;
         }
-        void MyDelegate(object state)
+        void Timer_Tick(object state)
         {
             // The timer callback runs on a pool thread, so the flag and disposal are marshalled to
             // the UI thread.
-            this.Dispatcher.BeginInvoke(new UpdateTimer(MyEventFunc));
+            this.Dispatcher.BeginInvoke(new UpdateTimer(AllowCloseOnLeave));
         }
-        void MyEventFunc()
+        void AllowCloseOnLeave()
         {
             IsExit = true;
             timer.Dispose();
