@@ -20,8 +20,8 @@ namespace G90Pro
     public enum ReportOffset { Parameter = 1 }
 
     /// <summary>
-    /// Command bytes sent at ReportOffset.Parameter. The tree gives no value for the switch to
-    /// the bootloader; 0x08 is one no other command of this mouse uses.
+    /// Command bytes sent at ReportOffset.Parameter. No value is given for the switch to the
+    /// bootloader; 0x08 is one no other command of this mouse uses.
     /// </summary>
     public enum CmdRpt : byte { 去BootLoader = 0x08 }
 }

@@ -536,8 +536,8 @@ namespace G90Pro.子界面
             byte[] UPFW_WriteData9 = new byte[0x9];
             UPFW_WriteData9[1] = 0x8F;
             sent = MainWindow.MyHID.SendToDevice64(UPFW_WriteData9);
-            // The feature read that followed (its result unused) has no counterpart here: this
-            // version's device layer keeps no raw handle and takes replies on its reader thread.
+            // No feature report is read here: this version's device layer keeps no raw handle and
+            // takes replies on its reader thread.
         }
 
 
