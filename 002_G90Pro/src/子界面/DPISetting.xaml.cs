@@ -969,8 +969,8 @@ namespace G90Pro.子界面
             smallIconButton1.Text = MyXml.liCurrentLan[120];
             labSwitch.Text = MyXml.liCurrentLan[121];
             labxy.Text = MyXml.liCurrentLan[123];
-            btnDefault.Text = MyXml.liCurrentLan[124];
-            btnSave.Text = MyXml.liCurrentLan[125];
+            btnDefault.Text = MyXml.liCurrentLan[(int)MyXml.LanSet.恢复默认];
+            btnSave.Text = MyXml.liCurrentLan[(int)MyXml.LanSet.保存];
 
             SuccessStr = MyXml.liCurrentLan[110];
 

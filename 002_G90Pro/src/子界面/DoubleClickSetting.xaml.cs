@@ -62,8 +62,8 @@ namespace G90Pro.子界面
         public void FontSetting()
         {
             smallIconButton1.Text = MyXml.liCurrentLan[132];
-            btnDefault.Text = MyXml.liCurrentLan[124];
-            btnSave.Text = MyXml.liCurrentLan[125];
+            btnDefault.Text = MyXml.liCurrentLan[(int)MyXml.LanSet.恢复默认];
+            btnSave.Text = MyXml.liCurrentLan[(int)MyXml.LanSet.保存];
 
             smallIconButton1.FontFamily = new FontFamily(MyXml.FontFamily);
             btnDefault.FontFamily = new FontFamily(MyXml.FontFamily);
