@@ -210,14 +210,14 @@ namespace G90Pro
                             item.Byte4 = 0;
                             break;
                         case 3:
-                            item.KeyID = Entity_MouseProfile.WhileFrontDefault;
+                            item.KeyID = Entity_MouseProfile.WheelFrontDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
                             item.Byte4 = 0;
                             break;
                         case 4:
-                            item.KeyID = Entity_MouseProfile.WhileBehindDefault;
+                            item.KeyID = Entity_MouseProfile.WheelBehindDefault;
                             item.Byte1 = 0;
                             item.Byte2 = 0;
                             item.Byte3 = 0;
@@ -1302,14 +1302,14 @@ namespace G90Pro
                         item.Byte4 = 0;
                         break;
                     case 3:
-                        item.KeyID = Entity_MouseProfile.WhileFrontDefault;
+                        item.KeyID = Entity_MouseProfile.WheelFrontDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;
                         item.Byte4 = 0;
                         break;
                     case 4:
-                        item.KeyID = Entity_MouseProfile.WhileBehindDefault;
+                        item.KeyID = Entity_MouseProfile.WheelBehindDefault;
                         item.Byte1 = 0;
                         item.Byte2 = 0;
                         item.Byte3 = 0;

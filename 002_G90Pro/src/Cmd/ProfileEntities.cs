@@ -19,8 +19,8 @@ namespace G90Pro.Cmd
         public const byte LeftBtnDefault = 0xB0;
         public const byte RightBtnDefault = 0xB1;
         public const byte MiddleBtnDefault = 0xB2;
-        public const byte WhileFrontDefault = 0xB5;
-        public const byte WhileBehindDefault = 0xB6;
+        public const byte WheelFrontDefault = 0xB5;
+        public const byte WheelBehindDefault = 0xB6;
         public const byte K4BtnDefault = 0xB3;
         public const byte K5BtnDefault = 0xB4;
         public const byte DPIBtnDefault = 0xC1;

@@ -449,63 +449,63 @@ namespace G90Pro.MainTab
                         switch (item.KeyIndex)
                         {
                             case 0:
-                                item.KeyID = (byte)Entity_MouseProfile.LeftBtnDefault;
+                                item.KeyID = Entity_MouseProfile.LeftBtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 1:
-                                item.KeyID = (byte)Entity_MouseProfile.RightBtnDefault;
+                                item.KeyID = Entity_MouseProfile.RightBtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 2:
-                                item.KeyID = (byte)Entity_MouseProfile.MiddleBtnDefault;
+                                item.KeyID = Entity_MouseProfile.MiddleBtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 3:
-                                item.KeyID = (byte)Entity_MouseProfile.WhileFrontDefault;
+                                item.KeyID = Entity_MouseProfile.WheelFrontDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 4:
-                                item.KeyID = (byte)Entity_MouseProfile.WhileBehindDefault;
+                                item.KeyID = Entity_MouseProfile.WheelBehindDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 5:
-                                item.KeyID = (byte)Entity_MouseProfile.K4BtnDefault;
+                                item.KeyID = Entity_MouseProfile.K4BtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 6:
-                                item.KeyID = (byte)Entity_MouseProfile.K5BtnDefault;
+                                item.KeyID = Entity_MouseProfile.K5BtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 7:
-                                item.KeyID = (byte)Entity_MouseProfile.DPIBtnDefault;
+                                item.KeyID = Entity_MouseProfile.DPIBtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
                                 item.Byte4 = 0x00;
                                 break;
                             case 8:
-                                item.KeyID = (byte)Entity_MouseProfile.ProfileBtnDefault;
+                                item.KeyID = Entity_MouseProfile.ProfileBtnDefault;
                                 item.Byte1 = 0x00;
                                 item.Byte2 = 0x00;
                                 item.Byte3 = 0x00;
