@@ -74,9 +74,9 @@ namespace G90Pro.Control
         {
             InitializeComponent();
             timer.Interval = TimeSpan.FromMilliseconds(1000);
-            timer.Tick += new EventHandler(myEventHandler);
+            timer.Tick += new EventHandler(timer_Tick);
         }
-        public void SetIck(Boolean isCheck)
+        public void SetCheck(Boolean isCheck)
         {
             ck.IsChecked = isCheck;
         }
@@ -120,7 +120,7 @@ namespace G90Pro.Control
         }
 
         //状态触发
-        public void myEventHandler(object sender, EventArgs e)
+        public void timer_Tick(object sender, EventArgs e)
         {
             ConventNumber();
             // Stopping here makes the timer fire only once per typing pause.

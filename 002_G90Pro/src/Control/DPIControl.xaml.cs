@@ -174,13 +174,13 @@ namespace G90Pro.Control
         /// </summary>
         public void clearCheck()
         {
-            dPIButton1.SetIck(false);
-            dPIButton2.SetIck(false);
-            dPIButton3.SetIck(false);
-            dPIButton4.SetIck(false);
-            dPIButton5.SetIck(false);
-            dPIButton6.SetIck(false);
-            dPIButton7.SetIck(false);
+            dPIButton1.SetCheck(false);
+            dPIButton2.SetCheck(false);
+            dPIButton3.SetCheck(false);
+            dPIButton4.SetCheck(false);
+            dPIButton5.SetCheck(false);
+            dPIButton6.SetCheck(false);
+            dPIButton7.SetCheck(false);
         }
 
 
@@ -200,7 +200,7 @@ namespace G90Pro.Control
             DPIButton button = sender as DPIButton;
             currentLv = Convert.ToInt16(button.Tag);
             slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(button.LvValue));
-            button.SetIck(true);
+            button.SetCheck(true);
         }
 
         /// <summary>
@@ -214,37 +214,37 @@ namespace G90Pro.Control
                 case 0:
                     currentLv = Convert.ToInt16(dPIButton1.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton1.LvValue));
-                    dPIButton1.SetIck(true);
+                    dPIButton1.SetCheck(true);
                     break;
                 case 1:
                     currentLv = Convert.ToInt16(dPIButton2.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton2.LvValue));
-                    dPIButton2.SetIck(true);
+                    dPIButton2.SetCheck(true);
                     break;
                 case 2:
                     currentLv = Convert.ToInt16(dPIButton3.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton3.LvValue));
-                    dPIButton3.SetIck(true);
+                    dPIButton3.SetCheck(true);
                     break;
                 case 3:
                     currentLv = Convert.ToInt16(dPIButton4.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton4.LvValue));
-                    dPIButton4.SetIck(true);
+                    dPIButton4.SetCheck(true);
                     break;
                 case 4:
                     currentLv = Convert.ToInt16(dPIButton5.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton5.LvValue));
-                    dPIButton5.SetIck(true);
+                    dPIButton5.SetCheck(true);
                     break;
                 case 5:
                     currentLv = Convert.ToInt16(dPIButton6.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton6.LvValue));
-                    dPIButton6.SetIck(true);
+                    dPIButton6.SetCheck(true);
                     break;
                 case 6:
                     currentLv = Convert.ToInt16(dPIButton7.Tag);
                     slider1.Value = Array.FindIndex(DPIArray, (int var) => var == Convert.ToInt16(dPIButton7.LvValue));
-                    dPIButton7.SetIck(true);
+                    dPIButton7.SetCheck(true);
                     break;
             }
         }

@@ -36,57 +36,57 @@ namespace G90Pro.子界面
             {
 
                 case 0:
-                    this.dPIControl1.dPIButton1.SetIck(true);
-                    this.dPIControl1.dPIButton2.SetIck(false);
-                    this.dPIControl1.dPIButton3.SetIck(false);
-                    this.dPIControl1.dPIButton4.SetIck(false);
-                    this.dPIControl1.dPIButton5.SetIck(false);
-                    this.dPIControl1.dPIButton6.SetIck(false);
+                    this.dPIControl1.dPIButton1.SetCheck(true);
+                    this.dPIControl1.dPIButton2.SetCheck(false);
+                    this.dPIControl1.dPIButton3.SetCheck(false);
+                    this.dPIControl1.dPIButton4.SetCheck(false);
+                    this.dPIControl1.dPIButton5.SetCheck(false);
+                    this.dPIControl1.dPIButton6.SetCheck(false);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData1_X));
                     break;
                 case 1:
-                    this.dPIControl1.dPIButton1.SetIck(false);
-                    this.dPIControl1.dPIButton2.SetIck(true);
-                    this.dPIControl1.dPIButton3.SetIck(false);
-                    this.dPIControl1.dPIButton4.SetIck(false);
-                    this.dPIControl1.dPIButton5.SetIck(false);
-                    this.dPIControl1.dPIButton6.SetIck(false);
+                    this.dPIControl1.dPIButton1.SetCheck(false);
+                    this.dPIControl1.dPIButton2.SetCheck(true);
+                    this.dPIControl1.dPIButton3.SetCheck(false);
+                    this.dPIControl1.dPIButton4.SetCheck(false);
+                    this.dPIControl1.dPIButton5.SetCheck(false);
+                    this.dPIControl1.dPIButton6.SetCheck(false);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData2_X));
                     break;
                 case 2:
-                    this.dPIControl1.dPIButton1.SetIck(false);
-                    this.dPIControl1.dPIButton2.SetIck(false);
-                    this.dPIControl1.dPIButton3.SetIck(true);
-                    this.dPIControl1.dPIButton4.SetIck(false);
-                    this.dPIControl1.dPIButton5.SetIck(false);
-                    this.dPIControl1.dPIButton6.SetIck(false);
+                    this.dPIControl1.dPIButton1.SetCheck(false);
+                    this.dPIControl1.dPIButton2.SetCheck(false);
+                    this.dPIControl1.dPIButton3.SetCheck(true);
+                    this.dPIControl1.dPIButton4.SetCheck(false);
+                    this.dPIControl1.dPIButton5.SetCheck(false);
+                    this.dPIControl1.dPIButton6.SetCheck(false);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData3_X));
                     break;
                 case 3:
-                    this.dPIControl1.dPIButton1.SetIck(false);
-                    this.dPIControl1.dPIButton2.SetIck(false);
-                    this.dPIControl1.dPIButton3.SetIck(false);
-                    this.dPIControl1.dPIButton4.SetIck(true);
-                    this.dPIControl1.dPIButton5.SetIck(false);
-                    this.dPIControl1.dPIButton6.SetIck(false);
+                    this.dPIControl1.dPIButton1.SetCheck(false);
+                    this.dPIControl1.dPIButton2.SetCheck(false);
+                    this.dPIControl1.dPIButton3.SetCheck(false);
+                    this.dPIControl1.dPIButton4.SetCheck(true);
+                    this.dPIControl1.dPIButton5.SetCheck(false);
+                    this.dPIControl1.dPIButton6.SetCheck(false);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData4_X));
                     break;
                 case 4:
-                    this.dPIControl1.dPIButton1.SetIck(false);
-                    this.dPIControl1.dPIButton2.SetIck(false);
-                    this.dPIControl1.dPIButton3.SetIck(false);
-                    this.dPIControl1.dPIButton4.SetIck(false);
-                    this.dPIControl1.dPIButton5.SetIck(true);
-                    this.dPIControl1.dPIButton6.SetIck(false);
+                    this.dPIControl1.dPIButton1.SetCheck(false);
+                    this.dPIControl1.dPIButton2.SetCheck(false);
+                    this.dPIControl1.dPIButton3.SetCheck(false);
+                    this.dPIControl1.dPIButton4.SetCheck(false);
+                    this.dPIControl1.dPIButton5.SetCheck(true);
+                    this.dPIControl1.dPIButton6.SetCheck(false);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData5_X));
                     break;
                 case 5:
-                    this.dPIControl1.dPIButton1.SetIck(false);
-                    this.dPIControl1.dPIButton2.SetIck(false);
-                    this.dPIControl1.dPIButton3.SetIck(false);
-                    this.dPIControl1.dPIButton4.SetIck(false);
-                    this.dPIControl1.dPIButton5.SetIck(false);
-                    this.dPIControl1.dPIButton6.SetIck(true);
+                    this.dPIControl1.dPIButton1.SetCheck(false);
+                    this.dPIControl1.dPIButton2.SetCheck(false);
+                    this.dPIControl1.dPIButton3.SetCheck(false);
+                    this.dPIControl1.dPIButton4.SetCheck(false);
+                    this.dPIControl1.dPIButton5.SetCheck(false);
+                    this.dPIControl1.dPIButton6.SetCheck(true);
                     this.dPIControl1.SetSlider(DPIDataToBarValue(MainWindow.MainProfileEntity.MouseParameterEntity.DPIData6_X));
                     break;
 

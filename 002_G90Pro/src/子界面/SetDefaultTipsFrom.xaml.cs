@@ -21,11 +21,11 @@ namespace G90Pro.子界面
             // The notice closes itself four seconds after it appears; the countdown starts on
             // Loaded, not in the constructor.
             timer.Interval = TimeSpan.FromMilliseconds(4000);
-            timer.Tick += new EventHandler(myEventHandler);
+            timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
             canvas1.Visibility = System.Windows.Visibility.Visible;
         }
-        public void myEventHandler(object sender, EventArgs e)
+        public void timer_Tick(object sender, EventArgs e)
         {
             // Stop first so the timer cannot tick again on a closed window.
             timer.Stop();
